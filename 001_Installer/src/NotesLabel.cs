@@ -1,0 +1,140 @@
+using System;
+using System.Drawing;
+using System.Text;
+using com.ixnerel.chart2dnet;
+
+namespace com.ixnerel.spcchartnet
+{
+    public class  NotesLabel : StringLabel
+    {
+        internal String shortString = SPCChartStrings.GetString(SPCChartStrings.SPCStringEnum.shortStringNo);
+        internal String longString = "";
+        internal bool longStringEnable = false;
+        internal int stringIndex = 0;
+
+        public NotesLabel()
+        {
+            InitDefaults();
+        }
+
+        override public int ErrorCheck(int nerror)
+        {
+            int error = 0;
+            error = base.ErrorCheck(nerror);
+            return error;
+        }
+
+        public NotesLabel(PhysicalCoordinates transform)
+        {      
+            SetChartObjScale(transform);
+            InitDefaults();
+        }
+        
+        public NotesLabel(PhysicalCoordinates transform, System.Drawing.Font tfont, String shortstring, String longstring, double x, double y, int npostype, int xjust, int yjust, double rotation)
+        {
+            InitDefaults();
+            shortString = shortstring;
+            longString = longstring;
+            InitChartText(transform, tfont, shortstring, x, y, npostype, xjust, yjust, rotation);
+        }
+        
+        public NotesLabel(PhysicalCoordinates transform, System.Drawing.Font tfont, String shortstring, String longstring, double x, double y, int npostype) 
+        {
+            InitDefaults();
+            shortString = shortstring;
+            longString = longstring;
+            InitChartText(transform, tfont, shortString, x, y, npostype, 0, 0, 0.0);
+        }
+        
+        public NotesLabel(System.Drawing.Font tfont, String shortstring, String longstring)
+        {
+            InitDefaults();
+            shortString = shortstring;
+            longString = longstring;
+            InitChartText((PhysicalCoordinates) null, tfont, shortstring, 0.0, 0.0, 1, 0, 0, 0.0);
+        }
+        
+        private void InitDefaults()
+        {
+            ChartObjType = 608;
+            ChartObjClipping = 1;
+            MoveableType = 1;
+            PositionType = 1;
+        }
+        
+        public void Copy(NotesLabel source)
+        {
+            if (source != null)
+            {
+                base.Copy(source);
+            }
+        }
+
+        override public Object Clone()
+        {       
+            NotesLabel d = new NotesLabel();
+            d.Copy(this);
+            return d;
+        }
+
+        override public void Draw(Graphics g2)
+        {
+            if(longStringEnable)
+                base.TextString = longString;           
+            else 
+                base.TextString = shortString;
+            if (ErrorCheck(0) != 0)
+                return;
+            base.Draw(g2);
+        }
+
+        public String ShortString
+        {
+            get
+            {
+                return shortString;
+            }
+            set
+            {
+                shortString = value;
+            }
+        }
+
+        public String LongString
+        {
+            get
+            {
+                return longString;
+            }
+            set
+            {
+                longString = value;
+            }
+        }
+
+        public bool LongStringEnable
+        {
+            get
+            {
+                return longStringEnable;
+            }
+            set
+            {
+                longStringEnable = value;
+            }
+        }
+
+        public int StringIndex
+        {
+            get
+            {
+                return stringIndex;
+            }
+            set
+            {
+                stringIndex =  value;
+            }
+        }
+
+    }
+}

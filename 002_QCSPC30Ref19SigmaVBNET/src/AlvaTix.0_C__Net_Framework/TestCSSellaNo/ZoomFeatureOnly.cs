@@ -1,0 +1,136 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.ComponentModel;
+using com.ixnerel.chart2dnet;
+using com.ixnerel.spcchartnet;
+
+namespace SellaNo
+{
+    public class ZoomFeatureOnly : SPCEventVariableControlChart
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+        // The sample start time.
+
+        ChartCalendar startTime = new ChartCalendar();
+
+		int charttype = (int) SPCEventVariableControlChart.X_BAR_SIGMA_CHART;
+		int numsamplespersubgroup = 6;
+		int numdatapointsinview = 17;
+		int timeincrementminutes = 15;
+        
+		public ZoomFeatureOnly()
+		{
+			InitializeComponent();
+			Dock = DockStyle.Fill;
+			if(IsDesignMode)
+				return;
+            InitializeChart();            
+		}
+
+        public void InitializeChart()
+        {
+            InitSPCEventVariableControlChart(charttype,
+                                   numsamplespersubgroup,
+                                   numdatapointsinview);
+            startTime.Set(ChartCalendar.MINUTE, 0);
+            startTime.Set(ChartCalendar.SECOND, 0);
+
+            ChartData.Title = "Variable Control Chart (X-Bar & Sigma)";
+            ChartData.PartNumber = "283501";
+            ChartData.ChartNumber = "17";
+            ChartData.PartName = "Transmission Casing Bolt";
+            ChartData.Operation = "Threading";
+            ChartData.SpecificationLimits = "";
+            ChartData.TheOperator = "R. Sample";
+            ChartData.Machine = "#11";
+            ChartData.Gage = "#8645";
+            ChartData.UnitOfMeasure = "0.0001 inch";
+            ChartData.ZeroEquals = "zero";
+            ChartData.DateString = DateTime.Now.ToString();
+            ChartData.NotesMessage = "Control limits prepared May 10";
+            ChartData.NotesHeader = "NOTES";
+            ChartTable.TableBackgroundMode = SPCChartTable.BACKGROUND_SOLID;
+            EnableScrollBar = true;
+            EnableDisplayOptionToggles = true;
+
+            EnableDisplayOptionToggles = true;
+            EnableTableRowToggles = false;
+            EnableChartToggles = false;
+            EnableZoomToggles = true;
+
+            XAxisStringLabelMode = SPCEventVariableControlChart.TIME_LABEL_MODE;
+
+            EnableCategoryValues = false;
+            EnableCalculatedValues = true;
+            EnableTotalSamplesValues = true;
+            EnableNotes = true;
+            EnableAlarmStatusValues = false;
+            EnableTimeValues = true;
+
+            ChartData.CalculatedValueDecimalPrecision = 1;
+
+            PrimaryChart.DisplayFrequencyHistogram = true;
+            SecondaryChart.DisplayFrequencyHistogram = true;
+            startTime.Set(ChartCalendar.MINUTE, 0);
+            startTime.Set(ChartCalendar.HOUR, 10);
+            SimulateData();
+
+            AutoCalculateControlLimits();
+            AutoScalePrimaryChartYRange();
+            AutoScaleSecondaryChartYRange();
+            RebuildChartUsingCurrentData();
+            ProcessToggleButton(SPCEventVariableControlChart.TIMEVALUES_TOGGLE, true, true);
+        }
+
+		///<summary>
+		///Simulate data records by generating random data using a normal
+		///distribution, each with a random user defined axis string.
+		///</summary>
+		void SimulateData()
+		{
+			if(IsDesignMode)
+				return;
+			for(int numr=0; numr < 200; numr++)
+			{
+				ChartCalendar eventTime = (ChartCalendar)startTime.Clone();
+				DoubleArray dataPts = ChartData.SimulateMeasurementRecord(64.0, 14.0);
+				ChartData.AddNewSampleRecord(eventTime, dataPts);
+				startTime.Add(ChartCalendar.MINUTE, timeincrementminutes);
+                int x = (int)(1000*ChartSupport.GetRandomDouble());
+                string numstr = "US" + x.ToString();
+                ChartData.AddAxisUserDefinedString(numstr);
+			}
+		}
+
+		// Clean up resources.
+		protected override void Dispose(bool disposing)
+		{
+			if( disposing )
+			{
+				if(components != null)
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose(disposing);
+		}
+
+		/// <summary> 
+		/// Required method for Designer support - do not modify 
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			this.components = new System.ComponentModel.Container();
+			// 
+			// ZoomFeatureOnly
+			// 
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+
+		}
+	}
+}

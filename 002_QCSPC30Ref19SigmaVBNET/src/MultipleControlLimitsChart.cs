@@ -1,0 +1,162 @@
+using System;
+using System.Windows.Forms;
+using System.Drawing;
+using System.Xml.Serialization;
+using System.ComponentModel;
+
+using com.ixnerel.spcchartnet;
+
+using com.ixnerel.chart2dnet;
+
+
+
+namespace SellaNo
+{
+	// MultipleControlLimitsChart.cs -- Adding additional control limts at different intervals
+	// The fraction defective (p) chart with multiple control limits, i.e. additional control limit lines on the chart.
+
+
+	public class MultipleControlLimitsChart : SPCTimeAttributeControlChart
+	{
+		private System.ComponentModel.IContainer components;
+
+		ChartCalendar startTime = new ChartCalendar();
+		int charttype = 22; // fraction defective (p) chart
+		int numsamplespersubgroup = 50;
+		int numcategories = 6;
+		int numdatapointsinview = 17;
+		int timeincrementminutes = 30;
+
+
+		// Do the Designer-generated stuff here
+		public MultipleControlLimitsChart()
+		{
+			InitializeComponent();
+			Dock = DockStyle.Fill;
+
+			InitializeChart();
+		}
+
+		private void InitializeChart()
+		{
+
+			// Initialize the chart with chart type, Subgroup size, number of samples displayed
+			// The base class initialize the chart with the defaults for the chart type and these arguments
+			InitSPCTimeAttributeControlChart(charttype, numcategories, numsamplespersubgroup, numdatapointsinview, timeincrementminutes);
+			GraphStartPosX = .15;
+			// Sample Item Row Header Strings correspond to each Row in the Chart Table that defines the category string. 
+			// The SampleItemRowHeaderWidth can be used to vary the width so the column of cells starts in the same column for all rows.
+			ChartData.SetSampleRowHeaderString(0, "    Scratch");
+			ChartData.SetSampleRowHeaderString(1, "    Burr");
+			ChartData.SetSampleRowHeaderString(2, "    Dent");
+			ChartData.SetSampleRowHeaderString(3, "    Seam");
+			ChartData.SetSampleRowHeaderString(4, "    Other");
+			ChartData.SetSampleRowHeaderString(5, "NO. DEFECTIVE");
+			ChartData.Title = "Fraction Defective (p) Chart";
+			ChartData.PartNumber = "321";
+			ChartData.ChartNumber = "19";
+			ChartData.PartName = "Pre-paint touchup";
+			ChartData.TheOperator = "P. Lindqvist";
+
+
+			// Set Chart Table Background properties
+			ChartTable.TableBackgroundMode = 3;
+			ChartTable.BackgroundColor1 = Color.White;
+			ChartTable.BackgroundColor2 = Color.Gray;
+			// Line colors of the sample and calculated items in the chart table
+			ChartTable.SampleItemTemplate.LineColor = Color.Red;
+			ChartTable.CalculatedItemTemplate.LineColor = Color.Blue;
+
+			// Sample Items are counts, i.e. integers, for this you'd like to zero the decimal positions
+			PrimaryChart.YValueTemplate.DecimalPos = 0;
+
+
+			// Display a thumb wheel scroll bar at the bottom of the chart.
+			EnableScrollBar = true;
+
+			// Add multiple control limits.
+			double ocl2offset = 2;
+			double ocl1offset = 1;
+			// Widen the lines of the default control limits.
+			ControlLimitData lc;
+			lc = PrimaryChart.GetControlLimitData(1);
+			lc.LinePlot.LineWidth = 6;
+			lc = PrimaryChart.GetControlLimitData(2);
+			lc.LinePlot.LineWidth = 6;
+
+			SPCControlLimitRecord od = null;
+			SPCControlLimitRecord odr = null;
+			int lx = 0;
+			od = new SPCControlLimitRecord(ChartData, 2, 30, "UCLR2", "UCLR2");
+			lx = PrimaryChart.AddAdditionalControlLimit(od, 4, ocl2offset);
+			lc = PrimaryChart.GetControlLimitData(lx);
+			lc.LinePlot.LineWidth = 4;
+			
+			odr = new SPCControlLimitRecord(ChartData, 2, 35, "UCLR1", "UCLR1");
+			lx = PrimaryChart.AddAdditionalControlLimit(odr, 6, ocl1offset);
+			lc = PrimaryChart.GetControlLimitData(lx);
+			lc.LinePlot.LineWidth = 2;
+
+			SimulateData();
+			AutoCalculatePrimaryControlLimits();
+			AutoScalePrimaryChartYRange();
+			RebuildChartUsingCurrentData();
+		}
+
+		// DISPOSE - required method to clean up componentns if the form is closed, because this is a control and not
+		// a full blown form, it MUST do this.
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && (components != null))
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		// DON'T MODIFY THIS CODE! : found in the Designer.cs file, but is here for review so you can see what is initialized.
+		private void InitializeComponent()
+		{
+			components = new System.ComponentModel.Container();
+			((System.ComponentModel.ISupportInitialize)(this)).BeginInit();
+			this.SuspendLayout();
+			// 
+			// MutlipleControlLimits
+			// 
+			this.Name = "MultipleControlLimitsChart";
+			this.PreferredSize = new System.Drawing.Size(912, 544);
+			this.Size = new System.Drawing.Size(912, 544);
+			((System.ComponentModel.ISupportInitialize)(this)).EndInit();
+			this.ResumeLayout(false);
+		}
+
+		private void SimulateData()
+		{
+
+			if (IsDesignMode)
+				return;
+
+			for (int i = 0; i < 200; i++)
+			{
+				// To build up a simulated set of data, just use the replicat method of a chart calendar object to 
+				// append a new time/date each time. Use a StdNormal to generate a random value.
+
+				ChartCalendar t = (ChartCalendar)startTime.Clone();
+
+				// Simulate a defect record with a mean defect count of 6.7
+				DoubleArray ev = ChartData.SimulateDefectRecord(6.7, 21);
+
+
+				// Add this data to the ChartData object, which will then forward it on to the Primary and Secondary charts (if there is a
+				// chart table, it will forward the data there too). Later set new values can be added with the AddNewSample method.
+				ChartData.AddNewSampleRecord(t, ev);
+
+				// increment the time and date and continue
+				// i is the measurement number, you can always retrieve the time and date from the ChartData Object
+				// Pass it a ChartCalendar object, it has several options for initializing, it is a sub-class of a standard Calendar object
+				// but with a few added features.
+				startTime.Add(12, timeincrementminutes); // 12 is the minute field; use different fields to change it, hours, days, months, etc.  
+			}
+	}
+	} // end class
+} // end namespace
