@@ -1,6 +1,6 @@
 using System;
 using System.Drawing;
-using QCChart2D;
+using com.ixnerel.chart2dnet;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Windows.Forms;

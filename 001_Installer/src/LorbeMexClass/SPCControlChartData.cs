@@ -189,18 +189,18 @@ namespace com.ixnerel.spcchartnet
 	if(charttype == EWMA_CHART)
 	{ 
 		numCalculatedValues = 2;
-		v1 = new SPCCalculatedValueRecord(PERCENT_DEFECTIVE_PARTS_CHART,defaultEWMAString);
+		v1 = new SPCCalculatedValueRecord(SPCCalculatedValueRecord.SPC_EWMA_CALC,defaultEWMAString);
 		calculatedValues.Add(v1); // exponential weighted moving average
-		v1 = new SPCCalculatedValueRecord(TABCUSUM_CHART,defaultMeanString);
+		v1 = new SPCCalculatedValueRecord(SPCCalculatedValueRecord.SPC_MEAN_CALC,defaultMeanString);
 		calculatedValues.Add(v1); // mean
 		varstring = defaultXString;
 		SPCCalculatedValueRecord calval = (SPCCalculatedValueRecord) calculatedValues[primaryCalculatedVariableIndex]; 
-		cl = new SPCControlLimitRecord(this,calval,SPCChartObj.targetlimitIndex,0.0,varstring,varstring + " " + defaultTargetString); 
+		cl = new SPCControlLimitRecord(this,calval,SPCControlLimitRecord.SPC_NOTA_LIMIT,0.0,varstring,varstring + " " + defaultTargetString); 
 		controlLimitValues.Add(cl);
-		cl = new SPCControlLimitRecord(this,calval,SPCChartObj.lowcontrollimitIndex,0.0,defaultLowControlLimitString,varstring + " " + defaultLowAlarmMessageString); 
+		cl = new SPCControlLimitRecord(this,calval,SPCControlLimitRecord.SPC_LOWERTHAN_LIMIT,0.0,defaultLowControlLimitString,varstring + " " + defaultLowAlarmMessageString); 
 		cl.SetControlRule(0,1,true,0);
 		controlLimitValues.Add(cl);
-		cl = new SPCControlLimitRecord(this,calval,SPCChartObj.highcontrollimitIndex,0.0,defaultUpperControlLimitString,varstring + " " + defaultHighAlarmMessageString); 
+		cl = new SPCControlLimitRecord(this,calval,SPCControlLimitRecord.SPC_GREATERTHAN_LIMIT,0.0,defaultUpperControlLimitString,varstring + " " + defaultHighAlarmMessageString); 
 		cl.SetControlRule(0,2,true,0);
 		controlLimitValues.Add(cl);
 		numControlLimitValues = 3;
@@ -211,16 +211,16 @@ namespace com.ixnerel.spcchartnet
 	{
 		numCalculatedValues = 1;
  
-		v1 = new SPCCalculatedValueRecord(FRACTION_DEFECTIVE_PARTS_CHART,defaultMovingAverageString);
+		v1 = new SPCCalculatedValueRecord(SPCCalculatedValueRecord.SPC_MA_CALC,defaultMovingAverageString);
 		calculatedValues.Add(v1);
   		varstring = defaultXString;
 		SPCCalculatedValueRecord calval = (SPCCalculatedValueRecord) calculatedValues[primaryCalculatedVariableIndex]; 
-		cl = new SPCControlLimitRecord(this,calval,SPCChartObj.targetlimitIndex,0.0,varstring,varstring + " " + defaultTargetString); 
+		cl = new SPCControlLimitRecord(this,calval,SPCControlLimitRecord.SPC_NOTA_LIMIT,0.0,varstring,varstring + " " + defaultTargetString); 
 		controlLimitValues.Add(cl);
-		cl = new SPCControlLimitRecord(this,calval,SPCChartObj.lowcontrollimitIndex,0.0,defaultLowControlLimitString,varstring + " " + defaultLowAlarmMessageString); 
+		cl = new SPCControlLimitRecord(this,calval,SPCControlLimitRecord.SPC_LOWERTHAN_LIMIT,0.0,defaultLowControlLimitString,varstring + " " + defaultLowAlarmMessageString); 
 		cl.SetControlRule(0,1,true,0);
 		controlLimitValues.Add(cl);
-		cl = new SPCControlLimitRecord(this,calval,SPCChartObj.highcontrollimitIndex,0.0,defaultUpperControlLimitString,varstring + " " + defaultHighAlarmMessageString); 
+		cl = new SPCControlLimitRecord(this,calval,SPCControlLimitRecord.SPC_GREATERTHAN_LIMIT,0.0,defaultUpperControlLimitString,varstring + " " + defaultHighAlarmMessageString); 
 		cl.SetControlRule(0,2,true,0);
 		controlLimitValues.Add(cl);
 		numControlLimitValues = 3;
@@ -229,39 +229,39 @@ namespace com.ixnerel.spcchartnet
 	else if(charttype == TABCUSUM_CHART)
 	{
 		numCalculatedValues = 3;
-		v1 = new SPCCalculatedValueRecord(NUMBER_DEFECTIVE_PARTS_CHART,defaultCusumCPlusString);
+		v1 = new SPCCalculatedValueRecord(SPCCalculatedValueRecord.SPC_CUSUM_CPLUS_CALC,defaultCusumCPlusString);
 		v1.processMean = processMean;
 		v1.cusumKValue = cusumKValue;
 		calculatedValues.Add(v1); // CUSUM c+
  
-		v1 = new SPCCalculatedValueRecord(NUMBER_DEFECTS_CHART,defaultCusumCMinusString);
+		v1 = new SPCCalculatedValueRecord(SPCCalculatedValueRecord.SPC_CUSUM_CMINUS_CALC,defaultCusumCMinusString);
 		v1.processMean = processMean;
 		v1.cusumKValue = cusumKValue;	
 		calculatedValues.Add(v1); // CUSUM c-
  
-		v1 = new SPCCalculatedValueRecord(TABCUSUM_CHART,defaultMeanString);
+		v1 = new SPCCalculatedValueRecord(SPCCalculatedValueRecord.SPC_MEAN_CALC,defaultMeanString);
 		calculatedValues.Add(v1); // Mean
  
 		varstring = defaultXString;
 		SPCCalculatedValueRecord calval = (SPCCalculatedValueRecord) calculatedValues[primaryCalculatedVariableIndex]; 
 		SPCCalculatedValueRecord calval1 = (SPCCalculatedValueRecord) calculatedValues[secondaryCalculatedVariableIndex]; 
-		cl = new SPCControlLimitRecord(this,calval,SPCChartObj.targetlimitIndex,0.0,varstring,varstring + " " + defaultTargetString); 
+		cl = new SPCControlLimitRecord(this,calval,SPCControlLimitRecord.SPC_NOTA_LIMIT,0.0,varstring,varstring + " " + defaultTargetString); 
 		cl.AlarmDisplay = false; // special case for the CUSUM Limits, so the primairy limits do not show
 		controlLimitValues.Add(cl);
-		cl = new SPCControlLimitRecord(this,calval,SPCChartObj.lowcontrollimitIndex,0.0,defaultLowControlLimitString,varstring + " " + defaultLowAlarmMessageString);
+		cl = new SPCControlLimitRecord(this,calval,SPCControlLimitRecord.SPC_LOWERTHAN_LIMIT,0.0,defaultLowControlLimitString,varstring + " " + defaultLowAlarmMessageString);
 		cl.SetControlRule(0,1,true,0);  
 		cl.AlarmDisplay = false; // special case for the CUSUM Limits, so the primairy limits do not show
 		controlLimitValues.Add(cl);
-		cl = new SPCControlLimitRecord(this,calval,SPCChartObj.highcontrollimitIndex,0.0,defaultUpperControlLimitString,varstring + " " + defaultHighAlarmMessageString); 
+		cl = new SPCControlLimitRecord(this,calval,SPCControlLimitRecord.SPC_GREATERTHAN_LIMIT,0.0,defaultUpperControlLimitString,varstring + " " + defaultHighAlarmMessageString); 
 		cl.SetControlRule(0,2,true,0);
 		controlLimitValues.Add(cl);
-		cl = new SPCControlLimitRecord(this,calval1,SPCChartObj.targetlimitIndex,0.0,limitstring,limitstring + " " + defaultTargetString); 
+		cl = new SPCControlLimitRecord(this,calval1,SPCControlLimitRecord.SPC_NOTA_LIMIT,0.0,limitstring,limitstring + " " + defaultTargetString); 
 		cl.AlarmDisplay = false;
-		cl = new SPCControlLimitRecord(this,calval1,SPCChartObj.lowcontrollimitIndex,0.0,defaultLowControlLimitString,limitstring + " " + defaultLowAlarmMessageString); 
+		cl = new SPCControlLimitRecord(this,calval1,SPCControlLimitRecord.SPC_LOWERTHAN_LIMIT,0.0,defaultLowControlLimitString,limitstring + " " + defaultLowAlarmMessageString); 
 		cl.SetControlRule(0,1,true,1);  
 		cl.AlarmDisplay = true; // special case for the CUSUM Limits, so the alarm shows in status.
 		cl.ComparisonOperator = false;
-		cl = new SPCControlLimitRecord(this,calval1,SPCChartObj.highcontrollimitIndex,0.0,defaultUpperControlLimitString,limitstring + " " + defaultHighAlarmMessageString); 
+		cl = new SPCControlLimitRecord(this,calval1,SPCControlLimitRecord.SPC_GREATERTHAN_LIMIT,0.0,defaultUpperControlLimitString,limitstring + " " + defaultHighAlarmMessageString); 
 		cl.AlarmDisplay = false;
 		numControlLimitValues = 3;
 		numControlCharts = 1;
@@ -272,17 +272,17 @@ namespace com.ixnerel.spcchartnet
 	{
 		numCalculatedValues = 1;
  
-		v1 = new SPCCalculatedValueRecord(NUMBER_DEFECTS_PER_MILLION_CHART,defaultSampleValueString);
+		v1 = new SPCCalculatedValueRecord(SPCCalculatedValueRecord.SPC_INDIVIDUAL_COPY_VALUE,defaultSampleValueString);
 		calculatedValues.Add(v1);
 
 		varstring = defaultXString;
 		SPCCalculatedValueRecord calval = (SPCCalculatedValueRecord) calculatedValues[primaryCalculatedVariableIndex]; 
-		cl = new SPCControlLimitRecord(this,calval,SPCChartObj.targetlimitIndex,0.0,varstring,varstring + " " + defaultTargetString); 
+		cl = new SPCControlLimitRecord(this,calval,SPCControlLimitRecord.SPC_NOTA_LIMIT,0.0,varstring,varstring + " " + defaultTargetString); 
 		controlLimitValues.Add(cl);
-		cl = new SPCControlLimitRecord(this,calval,SPCChartObj.lowcontrollimitIndex,0.0,defaultLowControlLimitString,varstring + " " + defaultLowAlarmMessageString); 
+		cl = new SPCControlLimitRecord(this,calval,SPCControlLimitRecord.SPC_LOWERTHAN_LIMIT,0.0,defaultLowControlLimitString,varstring + " " + defaultLowAlarmMessageString); 
 		cl.SetControlRule(0,1,true,0);
 		controlLimitValues.Add(cl);
-		cl = new SPCControlLimitRecord(this,calval,SPCChartObj.highcontrollimitIndex,0.0,defaultUpperControlLimitString,varstring + " " + defaultHighAlarmMessageString); 
+		cl = new SPCControlLimitRecord(this,calval,SPCControlLimitRecord.SPC_GREATERTHAN_LIMIT,0.0,defaultUpperControlLimitString,varstring + " " + defaultHighAlarmMessageString); 
 		cl.SetControlRule(0,2,true,0);
 		controlLimitValues.Add(cl);
 		numControlLimitValues = 3;
@@ -398,13 +398,13 @@ namespace com.ixnerel.spcchartnet
   
 	cv = (SPCCalculatedValueRecord) calculatedValues[primaryCalculatedVariableIndex]; 
 	
-	cl = new SPCControlLimitRecord(this,cv ,SPCChartObj.targetlimitIndex ,0.0, defaultPBarString, defaultPBarString);
+	cl = new SPCControlLimitRecord(this,cv ,SPCControlLimitRecord.SPC_NOTA_LIMIT ,0.0, defaultPBarString, defaultPBarString);
 	controlLimitValues.Add(cl);
-	cl = new SPCControlLimitRecord(this,cv ,SPCChartObj.lowcontrollimitIndex,0.0,defaultAttributeLCLString,defaultAttributeLCLString);
+	cl = new SPCControlLimitRecord(this,cv ,SPCControlLimitRecord.SPC_LOWERTHAN_LIMIT,0.0,defaultAttributeLCLString,defaultAttributeLCLString);
 	cl.comparisonOperator = false;
 	cl.SetControlRule(0,1,true,0);
 	controlLimitValues.Add(cl); 
-	cl = new SPCControlLimitRecord(this,cv ,SPCChartObj.highcontrollimitIndex,0.0,defaultAttributeUCLString,defaultAttributeUCLString);
+	cl = new SPCControlLimitRecord(this,cv ,SPCControlLimitRecord.SPC_GREATERTHAN_LIMIT,0.0,defaultAttributeUCLString,defaultAttributeUCLString);
 	cl.SetControlRule(0,2,true,0);
 	controlLimitValues.Add(cl);
 

@@ -13,7 +13,7 @@ namespace com.ixnerel.spcchartnet
         internal void GetSecondaryControlLimits_VSS(int primaryindex, int secondaryindex, double sigmalevel, ref double target, ref double xbar, ref double rbar, double[] lcl, double[] ucl, int samplesubgroupsize, bool reinit)
         {
             SPCCalculatedValueRecord record = this.GetCalculatedValueRecord(secondaryindex);  // secondary record
-            int calvaltype = TABCUSUM_CHART;
+            int calvaltype = SPCCalculatedValueRecord.SPC_MEAN_CALC;
             double thesigmalevel = 1.0, sigmavalue = 1.0;
             int m = 1;
 
@@ -25,7 +25,7 @@ namespace com.ixnerel.spcchartnet
                     // to derive the secondary chart control limit values
                     if (reinit)
                     {
-                        calvaltype = CUSTOM_ATTRIBUTE_CONTROL_CHART;
+                        calvaltype = SPCCalculatedValueRecord.SPC_STD_DEVIATION_VSS_CALC;
                         // overloaded to mean average defect fraction
                         if (this.processSigmaOverride)
                             rbar = this.processSigma;

@@ -107,7 +107,7 @@ namespace com.ixnerel.spcchartnet
       controlLimitSigmaLevel=sigmalevel;
       switch(spcControlLimitType)
       {
-          case SPCControlParameters.SPC_MEASUREDDATA: 
+          case SPCChartObjects.SPC_MEASURED_VARIABLE: 
                  plotLineAttrib.Copy(defaultMeasuredPlotLineAttrib);
                  plotSymbolAttrib.Copy(defaultMeasuredPlotLineAttrib);
                  plotSymbolAttrib.FillFlag=true;
@@ -115,24 +115,24 @@ namespace com.ixnerel.spcchartnet
                  plotSymbolAttrib.SymbolSize=defaultPlotSymbolSize;
                  plotSymbol=defaultMeasuredDataPlotSymbol;
           break;
-          case SPCControlParameters.SPC_TARGETLIMIT: 
+          case SPCChartObjects.SPC_CONTROL_TARGET: 
                  plotLineAttrib.Copy(defaultTargetPlotLineAttrib);
           break;
-          case SPCControlParameters.SPC_L1CONTROLLIMIT:
-          case SPCControlParameters.SPC_L2CONTROLLIMIT: 
-          case SPCControlParameters.SPC_L3CONTROLLIMIT: 
-          case SPCControlParameters.SPC_PCLCONTROLLIMIT: 
-          case SPCControlParameters.SPC_SLCONTROLLIMIT:   
+          case SPCChartObjects.SPC_LOWER_CONTROL_LIMIT_1:
+          case SPCChartObjects.SPC_LOWER_CONTROL_LIMIT_2: 
+          case SPCChartObjects.SPC_LOWER_CONTROL_LIMIT_3: 
+          case SPCChartObjects.SPC_LOWER_PC_LIMIT: 
+          case SPCChartObjects.SPC_LOWER_SPEC_LIMIT:   
                  plotLineAttrib.Copy(defaultLCLPlotLineAttrib);
           break;
-          case SPCControlParameters.SPC_U1CONTROLLIMIT: 
-          case SPCControlParameters.SPC_U2CONTROLLIMIT: 
-          case SPCControlParameters.SPC_U3CONTROLLIMIT: 
-          case SPCControlParameters.SPC_PCUCONTROLLIMIT: 
-          case SPCControlParameters.SPC_SUCONTROLLIMIT:
+          case SPCChartObjects.SPC_UPPER_CONTROL_LIMIT_1: 
+          case SPCChartObjects.SPC_UPPER_CONTROL_LIMIT_2: 
+          case SPCChartObjects.SPC_UPPER_CONTROL_LIMIT_3: 
+          case SPCChartObjects.SPC_UPPER_PC_LIMIT: 
+          case SPCChartObjects.SPC_UPPER_SPEC_LIMIT:
                  plotLineAttrib.Copy(defaultUCLPlotLineAttrib);
           break;
-          case SPCControlParameters.SPC_SAMPLEDDATA: 
+          case SPCChartObjects.SPC_SAMPLED_DATA: 
                  plotLineAttrib.Copy(defaultSamplePlotLineAttrib);
                  plotSymbolAttrib.Copy(defaultSamplePlotLineAttrib);
                  plotSymbolAttrib.FillFlag=true;
@@ -150,7 +150,7 @@ namespace com.ixnerel.spcchartnet
       controlLimitSigmaLevel=sigmalevel;
       switch(spcControlLimitType)
       {
-          case SPCControlParameters.SPC_MEASUREDDATA: 
+          case SPCChartObjects.SPC_MEASURED_VARIABLE: 
                  plotLineAttrib.Copy(defaultMeasuredPlotLineAttrib);
                  plotSymbolAttrib.Copy(defaultMeasuredPlotLineAttrib);
                  plotSymbolAttrib.FillFlag=true;
@@ -158,24 +158,24 @@ namespace com.ixnerel.spcchartnet
                  plotSymbolAttrib.SymbolSize=defaultPlotSymbolSize;
                  plotSymbol=defaultMeasuredDataPlotSymbol;
           break;
-          case SPCControlParameters.SPC_TARGETLIMIT: 
+          case SPCChartObjects.SPC_CONTROL_TARGET: 
                  plotLineAttrib.Copy(defaultTargetPlotLineAttrib);
           break;
-          case SPCControlParameters.SPC_L1CONTROLLIMIT:
-          case SPCControlParameters.SPC_L2CONTROLLIMIT: 
-          case SPCControlParameters.SPC_L3CONTROLLIMIT: 
-          case SPCControlParameters.SPC_PCLCONTROLLIMIT: 
-          case SPCControlParameters.SPC_SLCONTROLLIMIT:   
+          case SPCChartObjects.SPC_LOWER_CONTROL_LIMIT_1:
+          case SPCChartObjects.SPC_LOWER_CONTROL_LIMIT_2: 
+          case SPCChartObjects.SPC_LOWER_CONTROL_LIMIT_3: 
+          case SPCChartObjects.SPC_LOWER_PC_LIMIT: 
+          case SPCChartObjects.SPC_LOWER_SPEC_LIMIT:   
                  plotLineAttrib.Copy(defaultLCLPlotLineAttrib);
           break;
-          case SPCControlParameters.SPC_U1CONTROLLIMIT: 
-          case SPCControlParameters.SPC_U2CONTROLLIMIT: 
-          case SPCControlParameters.SPC_U3CONTROLLIMIT: 
-          case SPCControlParameters.SPC_PCUCONTROLLIMIT: 
-          case SPCControlParameters.SPC_SUCONTROLLIMIT:
+          case SPCChartObjects.SPC_UPPER_CONTROL_LIMIT_1: 
+          case SPCChartObjects.SPC_UPPER_CONTROL_LIMIT_2: 
+          case SPCChartObjects.SPC_UPPER_CONTROL_LIMIT_3: 
+          case SPCChartObjects.SPC_UPPER_PC_LIMIT: 
+          case SPCChartObjects.SPC_UPPER_SPEC_LIMIT:
                  plotLineAttrib.Copy(defaultUCLPlotLineAttrib);
           break;
-          case SPCControlParameters.SPC_SAMPLEDDATA: 
+          case SPCChartObjects.SPC_SAMPLED_DATA: 
                  plotLineAttrib.Copy(defaultSamplePlotLineAttrib);
                  plotSymbolAttrib.Copy(defaultSamplePlotLineAttrib);
                  plotSymbolAttrib.FillFlag=true;

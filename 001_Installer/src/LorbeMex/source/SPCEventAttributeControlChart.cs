@@ -126,7 +126,7 @@ namespace com.ixnerel.spcchartnet
 			InitSPCChartBase(SPCChartType, numcategories, numsamplespersubgroup, numdatapointsinview, 1);
 			SetChartTypeSpecificValues(SPCChartType);
 			InitChart();
-			xAxisStringLabelMode = (int)AXIS_LABEL_MODE.AXIS_LABEL_MODE_EVENT;
+			xAxisStringLabelMode = (int)SPCChartObjects.AXIS_LABEL_MODE_DEFAULT;
 		}
 
 		//*********************************************************************
@@ -269,51 +269,51 @@ namespace com.ixnerel.spcchartnet
 			SecondaryChart.DisplayChart = false;
 			GraphStartPosX = 0.12;	// left position of chart (.12-.225)
 			GraphStopPosX = 0.90;	// right position of chart (.825-.875)
-			SPCChartType = SPCChartTypeEnum.SPC_U_CHART; // type of chart
+			SPCChartType = SPCControlChartData.PERCENT_DEFECTIVE_PARTS_CHART; // type of chart
 			if (PrimaryChart != null)  xScaleMode = (int) ChartObj.MAP_MODE.SCALE_DATA_INDEX;
 			xAxisTickMode = com.ixnerel.chart2dnet.ChartObj.TICK_RULE.USER_POINTS_PER_TICK;
-			XAxisStringLabelMode = (int)SPCChartBase.AXIS_LABEL_MODE.AXIS_LABEL_MODE_TIME;
+			XAxisStringLabelMode = (int)SPCChartObjects.AXIS_LABEL_MODE_TIME;
 		}
 
 		private void SetChartTypeSpecificValues(int charttype)
 		{
 			switch(charttype) 
 			{ 
-				case SPCChartTypeEnum.SPC_U_CHART: 
+				case SPCControlChartData.PERCENT_DEFECTIVE_PARTS_CHART: 
 					PrimaryChart.ChartValueSource = 1;	// Use calculated values
-					PrimaryChart.ChartValueIndex = SPCChartTypeEnum.CHARTVALUE_VALUE1;		
+					PrimaryChart.ChartValueIndex = 0;		
 					break;
 				case 22: 
 					PrimaryChart.ChartValueSource = 1;	// Use calculated values
-					PrimaryChart.ChartValueIndex = SPCChartTypeEnum.CHARTVALUE_VALUE1;		
+					PrimaryChart.ChartValueIndex = 0;		
 					break;
 				case 23: 
 					PrimaryChart.ChartValueSource = 1;	// Use calculated values
-					PrimaryChart.ChartValueIndex = SPCChartTypeEnum.CHARTVALUE_VALUE1;		
+					PrimaryChart.ChartValueIndex = 0;		
 					break;
 				case 25: 
 					PrimaryChart.ChartValueSource = 1;	// Use calculated values
-					PrimaryChart.ChartValueIndex = SPCChartTypeEnum.CHARTVALUE_VALUE1;		
+					PrimaryChart.ChartValueIndex = 0;		
 					break;
 				case 24: 
 					PrimaryChart.ChartValueSource = 1;	// Use calculated values
-					PrimaryChart.ChartValueIndex = SPCChartTypeEnum.CHARTVALUE_VALUE1;		
+					PrimaryChart.ChartValueIndex = 0;		
 					break;
 				case 26: 
 					PrimaryChart.ChartValueSource = 1;	// Use calculated values
-					PrimaryChart.ChartValueIndex = SPCChartTypeEnum.CHARTVALUE_VALUE1;		
+					PrimaryChart.ChartValueIndex = 0;		
 					break;
 				case 28: 
 					PrimaryChart.ChartValueSource = 1;	// Use calculated values
-					PrimaryChart.ChartValueIndex = SPCChartTypeEnum.CHARTVALUE_VALUE1;		
+					PrimaryChart.ChartValueIndex = 0;		
 					break;
 				case 27: 
 					PrimaryChart.ChartValueSource = 1;	// Use calculated values
-					PrimaryChart.ChartValueIndex = SPCChartTypeEnum.CHARTVALUE_VALUE1;		
+					PrimaryChart.ChartValueIndex = 0;		
 					break;
 				case 30: 
 					PrimaryChart.ChartValueSource = 1;	// Use calculated values
-					PrimaryChart.ChartValueIndex = SPCChartTypeEnum.CHARTVALUE_VALUE2;		
+					PrimaryChart.ChartValueIndex = 1;		
 					break;
 			}
 

@@ -86,7 +86,7 @@ namespace com.ixnerel.spcchartnet
 			if((charttype == 5) || (charttype == 8))
 				numsamplespersubgroup = 1;   // no need to ask for this parameter
 
-			if (charttype == SPCChartTypeEnum.SPC_CUSUM_CHART)
+			if (charttype == SPCControlChartData.TABCUSUM_CHART)
 				InitSPCEventCusumControlChart(SPCChartType,numsamplespersubgroup,numdatapointsinview,
 									 0,0.5,5);
 			else
@@ -119,7 +119,7 @@ namespace com.ixnerel.spcchartnet
 				(charttype == 8))
 				numsamplespersubgroup = 1;   // no need to ask for this parameter
 
-			if (charttype == SPCChartTypeEnum.SPC_CUSUM_CHART)
+			if (charttype == SPCControlChartData.TABCUSUM_CHART)
 				InitSPCEventCusumControlChart(SPCChartType,numsamplespersubgroup,numdatapointsinview,
 					0,0.5,5);
 			else
@@ -151,7 +151,7 @@ namespace com.ixnerel.spcchartnet
 				(charttype == 8))
 				numsamplespersubgroup = 1;   // no need to ask for this parameter
 
-			if (charttype == SPCChartTypeEnum.SPC_CUSUM_CHART)
+			if (charttype == SPCControlChartData.TABCUSUM_CHART)
 				InitSPCEventCusumControlChart(SPCChartType,numsamplespersubgroup,numdatapointsinview,
 					0.0, 0.5, 5);
 			else
@@ -162,7 +162,7 @@ namespace com.ixnerel.spcchartnet
 			}
 
 			CalcNumCharts();
-			xAxisStringLabelMode = (int)SPCChartBase.AXIS_LABEL_MODE.AXIS_LABEL_MODE_EVENT;
+			xAxisStringLabelMode = (int)SPCChartObjects.AXIS_LABEL_MODE_DEFAULT;
 		}
 
 		//*********************************************************************
@@ -201,22 +201,22 @@ namespace com.ixnerel.spcchartnet
 			chartData.cusumHValue = hvalue;
 
 			// H, positive, negative, mean control limits
-			ChartData.SetControlLimitValue((int)SPCChartData.CONTROLLIMITOBJ.LIMIT_POSITIVE_CUSUM, hvalue);
-			ChartData.SetControlLimitValue((int) SPCChartData.CONTROLLIMITOBJ.LIMIT_NEGATIVE_CUSUM, -hvalue); 
-			ChartData.SetControlLimitValue((int) SPCChartData.CONTROLLIMITOBJ.LIMIT_MEAN,mean);
+			ChartData.SetControlLimitValue((int)SPCChartObjects.SPC_UPPER_CONTROL_LIMIT, hvalue);
+			ChartData.SetControlLimitValue((int) SPCChartObjects.SPC_LOWER_CONTROL_LIMIT, -hvalue); 
+			ChartData.SetControlLimitValue((int) SPCChartObjects.SPC_CONTROL_TARGET,mean);
 
 			PrimaryChart.processVariableData.SPCPlotObj.plotType = SPCPlotObj.PLOT_CUSUM;
 			PrimaryChart.processVariableData2.SPCPlotObj.plotType = SPCPlotObj.PLOT_CUSUM;
 
 
 			InitChart();
-			PrimaryChart.EnableControlLimitItem((int)SPCChartData.CONTROLLIMITOBJ.LIMIT_CENTER,false);
-            PrimaryChart.EnableControlLimitItem((int)SPCChartData.CONTROLLIMITOBJ.LIMIT_NEGATIVE_CUSUM, true);
-            PrimaryChart.EnableControlLimitItem((int)SPCChartData.CONTROLLIMITOBJ.LIMIT_POSITIVE_CUSUM, true);
-			SecondaryChart.EnableControlLimitItem((int)SPCChartData.CONTROLLIMITOBJ.LIMIT_CENTER,true);
+			PrimaryChart.EnableControlLimitItem((int)SPCChartObjects.SPC_CONTROL_TARGET,false);
+            PrimaryChart.EnableControlLimitItem((int)SPCChartObjects.SPC_LOWER_CONTROL_LIMIT, true);
+            PrimaryChart.EnableControlLimitItem((int)SPCChartObjects.SPC_UPPER_CONTROL_LIMIT, true);
+			SecondaryChart.EnableControlLimitItem((int)SPCChartObjects.SPC_CONTROL_TARGET,true);
 			// Secondary chart disabled for CUSUM
-			SecondaryChart.EnableControlLimitItem((int) SPCChartData.CONTROLLIMITOBJ.LIMIT_NEGATIVE_CUSUM, false);
-			SecondaryChart.EnableControlLimitItem((int) SPCChartData.CONTROLLIMITOBJ.LIMIT_POSITIVE_CUSUM, false);
+			SecondaryChart.EnableControlLimitItem((int) SPCChartObjects.SPC_LOWER_CONTROL_LIMIT, false);
+			SecondaryChart.EnableControlLimitItem((int) SPCChartObjects.SPC_UPPER_CONTROL_LIMIT, false);
 
 			((ChartText)PrimaryChart.YAxisTitle).TextString = "C-   C+";	// special labels
 
@@ -357,10 +357,10 @@ namespace com.ixnerel.spcchartnet
 			SecondaryChart.DisplayChart = true;	// true for R-chart
 			GraphStartPosX = 0.200;	// left position of chart (.12-.225)
 			GraphStopPosX = 0.875;	// right position of chart (.825-.875)
-			SPCChartType = SPCChartTypeEnum.SPC_X_CHART; // type of chart
+			SPCChartType = 2; // type of chart
 			XScaleMode = (int) ChartObj.MAP_MODE.SCALE_DATA_INDEX;
 			xAxisTickMode = com.ixnerel.chart2dnet.ChartObj.TICK_RULE.USER_POINTS_PER_TICK;
-			XAxisStringLabelMode = (int)SPCChartBase.AXIS_LABEL_MODE.AXIS_LABEL_MODE_TIME;
+			XAxisStringLabelMode = (int)SPCChartObjects.AXIS_LABEL_MODE_TIME;
 		}
 
 		private void SetChartTypeSpecificValues(int charttype)
@@ -370,39 +370,39 @@ namespace com.ixnerel.spcchartnet
 			{ 
 				case 1: 
 					PrimaryChart.ChartValueSource = 1;	// Use calculated values
-					PrimaryChart.ChartValueIndex = SPCChartTypeEnum.CHARTVALUE_VALUE1;		
+					PrimaryChart.ChartValueIndex = 0;		
 					SecondaryChart.ChartValueSource= 1;	// Use calculated values
-					SecondaryChart.ChartValueIndex = SPCChartTypeEnum.CHARTVALUE_VALUE2;		
+					SecondaryChart.ChartValueIndex = 1;		
 					break;
-				case SPCChartTypeEnum.SPC_X_CHART: 
+				case 2: 
 					PrimaryChart.ChartValueSource = 1;	// Use calculated values
-					PrimaryChart.ChartValueIndex = SPCChartTypeEnum.CHARTVALUE_VALUE1;		
+					PrimaryChart.ChartValueIndex = 0;		
 					SecondaryChart.ChartValueSource= 1;	// Use calculated values
-					SecondaryChart.ChartValueIndex = SPCChartTypeEnum.CHARTVALUE_VALUE2;		
+					SecondaryChart.ChartValueIndex = 1;		
 					break;
 				case 3: 
 					PrimaryChart.ChartValueSource = 1;	// Use calculated values
-					PrimaryChart.ChartValueIndex = SPCChartTypeEnum.CHARTVALUE_VALUE1;		
+					PrimaryChart.ChartValueIndex = 0;		
 					SecondaryChart.ChartValueSource= 1;	// Use calculated values
-					SecondaryChart.ChartValueIndex = SPCChartTypeEnum.CHARTVALUE_VALUE2;		
+					SecondaryChart.ChartValueIndex = 1;		
 					break;
 				case 5: 
 					PrimaryChart.ChartValueSource = 1;	// Use calculated values
-					PrimaryChart.ChartValueIndex = SPCChartTypeEnum.CHARTVALUE_VALUE1;		
+					PrimaryChart.ChartValueIndex = 0;		
 					SecondaryChart.ChartValueSource= 1;	// Use calculated values
-					SecondaryChart.ChartValueIndex = SPCChartTypeEnum.CHARTVALUE_VALUE2;		
+					SecondaryChart.ChartValueIndex = 1;		
 					break;
 				case 8: 
 					PrimaryChart.ChartValueSource = 1;	// Use calculated values
-					PrimaryChart.ChartValueIndex = SPCChartTypeEnum.CHARTVALUE_VALUE1;		
+					PrimaryChart.ChartValueIndex = 0;		
 					PrimaryChart.DisplayChart = true;
 					SecondaryChart.DisplayChart = false;
 					break;
 				case 6: 
 					PrimaryChart.ChartValueSource = 1;	// Use calculated values
-					PrimaryChart.ChartValueIndex = SPCChartTypeEnum.CHARTVALUE_VALUE1;		
+					PrimaryChart.ChartValueIndex = 0;		
 					SecondaryChart.ChartValueSource= 1;	// Use calculated values
-					SecondaryChart.ChartValueIndex = SPCChartTypeEnum.CHARTVALUE_VALUE2;		
+					SecondaryChart.ChartValueIndex = 1;		
 					break;
 				case 10: 
 					PrimaryChart.DisplayChart = true;
@@ -410,7 +410,7 @@ namespace com.ixnerel.spcchartnet
 					GraphStartPosX = 0.120;
 					GraphStopPosX = 0.875;
 					PrimaryChart.ChartValueSource = 1;	// Use calculated values
-					PrimaryChart.ChartValueIndex = SPCChartTypeEnum.CHARTVALUE_VALUE1;		
+					PrimaryChart.ChartValueIndex = 0;		
 					break;
 				case 11: 
 					PrimaryChart.DisplayChart = true;
@@ -418,7 +418,7 @@ namespace com.ixnerel.spcchartnet
 					GraphStartPosX = 0.120;
 					GraphStopPosX = 0.875;
 					PrimaryChart.ChartValueSource = 1;	// Use calculated values
-					PrimaryChart.ChartValueIndex = SPCChartTypeEnum.CHARTVALUE_VALUE1;		
+					PrimaryChart.ChartValueIndex = 0;		
 					break;
 				case 13: 
 					PrimaryChart.DisplayChart = true;
@@ -426,9 +426,9 @@ namespace com.ixnerel.spcchartnet
 					GraphStartPosX = 0.120;
 					GraphStopPosX = 0.875;
 					PrimaryChart.ChartValueSource = 1;	// Use calculated values
-					PrimaryChart.ChartValueIndex = SPCChartTypeEnum.CHARTVALUE_VALUE1;		
+					PrimaryChart.ChartValueIndex = 0;		
 					SecondaryChart.ChartValueSource= 1;	// Use calculated values
-					SecondaryChart.ChartValueIndex = SPCChartTypeEnum.CHARTVALUE_VALUE2;		
+					SecondaryChart.ChartValueIndex = 1;		
 					break;
 				case 14: 
 					PrimaryChart.DisplayChart = true;
@@ -436,21 +436,21 @@ namespace com.ixnerel.spcchartnet
 					GraphStartPosX = 0.120;
 					GraphStopPosX = 0.875;
 					PrimaryChart.ChartValueSource = 1;	// Use calculated values
-					PrimaryChart.ChartValueIndex = SPCChartTypeEnum.CHARTVALUE_VALUE1;		
+					PrimaryChart.ChartValueIndex = 0;		
 					SecondaryChart.ChartValueSource= 1;	// Use calculated values
-					SecondaryChart.ChartValueIndex = SPCChartTypeEnum.CHARTVALUE_VALUE2;		
+					SecondaryChart.ChartValueIndex = 1;		
 					break;
 
-				case SPCChartTypeEnum.SPC_CUSUM_CHART: 
+				case SPCControlChartData.TABCUSUM_CHART: 
 					PrimaryChart.DisplayChart = true;	// both on same graph
 					PrimaryChart.enableProcessVariableData2 = true;
 					SecondaryChart.DisplayChart = false;
 					GraphStartPosX = 0.120;
 					GraphStopPosX = 0.875;
 					PrimaryChart.ChartValueSource = 1;	// Use calculated values
-					PrimaryChart.ChartValueIndex = SPCChartTypeEnum.CHARTVALUE_VALUE1;	
+					PrimaryChart.ChartValueIndex = 0;	
 					SecondaryChart.ChartValueSource= 1;	// Use calculated values
-					SecondaryChart.ChartValueIndex =  SPCChartTypeEnum.CHARTVALUE_VALUE3;			
+					SecondaryChart.ChartValueIndex =  2;			
 					break;
 				case 16: 
 					PrimaryChart.DisplayChart = true;
@@ -459,11 +459,11 @@ namespace com.ixnerel.spcchartnet
 					GraphStartPosX = 0.120;
 					GraphStopPosX = 0.875;
 					PrimaryChart.ChartValueSource = 1;	// Use calculated values
-					PrimaryChart.ChartValueIndex = SPCChartTypeEnum.CHARTVALUE_VALUE1;		
+					PrimaryChart.ChartValueIndex = 0;		
 					SecondaryChart.ChartValueSource= 1;	// Use calculated values
-					SecondaryChart.ChartValueIndex = SPCChartTypeEnum.CHARTVALUE_VALUE2;	
+					SecondaryChart.ChartValueIndex = 1;	
 					ThirdChart.ChartValueSource= 1;	// Use calculated values
-					ThirdChart.ChartValueIndex = SPCChartTypeEnum.CHARTVALUE_VALUE3;		
+					ThirdChart.ChartValueIndex = 2;		
 					break;
 
 			}

@@ -72,7 +72,7 @@ namespace com.ixnerel.spcchartnet
 			double Pcapu; 
 			double sigma;
 			double control_constant=SPCControlParameters.GetSPCControlParameter(samplesize,2);
-			int sigma_index=SPCCalculatedValueRecord.SPC_MEAN;
+			int sigma_index=SPCCalculatedValueRecord.SPC_MEAN_CALC;
 
 			if(calculatedValueMeanSrc.IsValueValid()==false)
 				return Double.MaxValue;
@@ -85,25 +85,25 @@ namespace com.ixnerel.spcchartnet
 			switch(calctype)
 			{
 				case SPC_CP_CALC:
-					Average=calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN);
+					Average=calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
 					sigma=calculatedValueSigmaSrc.GetCalculatedValueStatistic(sigma_index)/control_constant;
 					if(Math.Abs(sigma)>1.0e-30)
 						Pcap=(usl-lsl)/(6.0*sigma);
 					break;
 				case SPC_CPL_CALC:
-					Average=calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN);
+					Average=calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
 					sigma=calculatedValueSigmaSrc.GetCalculatedValueStatistic(sigma_index)/control_constant;
 					if(Math.Abs(sigma)>1.0e-30)
 						Pcap=(Average-lsl)/(3.0*sigma);
 					break;
 				case SPC_CPU_CALC:
-					Average=calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN);
+					Average=calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
 					sigma=calculatedValueSigmaSrc.GetCalculatedValueStatistic(sigma_index)/control_constant;
 					if(Math.Abs(sigma)>1.0e-30)
 						Pcap=(usl-Average)/(3.0*sigma);
 					break;
 				case SPC_CPK_CALC:
-					Average=calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN);
+					Average=calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
 					sigma=calculatedValueSigmaSrc.GetCalculatedValueStatistic(sigma_index)/control_constant;
 					if(Math.Abs(sigma)>1.0e-30)
 					{
@@ -114,7 +114,7 @@ namespace com.ixnerel.spcchartnet
 					break;
 				case SPC_CPM_CALC:
 					{
-						Average=calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN);
+						Average=calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
 						Stdevw=calculatedValueSigmaSrc.GetCalculatedValueStatistic(sigma_index)/control_constant;
 						if (Math.Abs(Stdevw) > 1.0e-30)
 						{
@@ -127,25 +127,25 @@ namespace com.ixnerel.spcchartnet
 						break;
 					}
 				case SPC_PP_CALC:
-					Average=calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN);
+					Average=calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
 					sigma=spcDataVar.GetTotalSampleSigma(calculatedValueSigmaSrc.calculatedValues.Length);
 					if(Math.Abs(sigma)>1.0e-30)
 						Pcap=(usl-lsl)/(6.0*sigma);
 					break;
 				case SPC_PPL_CALC:
-					Average=calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN);
+					Average=calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
 					sigma=spcDataVar.GetTotalSampleSigma(calculatedValueSigmaSrc.calculatedValues.Length);
 					if(Math.Abs(sigma)>1.0e-30)
 						Pcap=(Average-lsl)/(3.0*sigma);
 					break;
 				case SPC_PPU_CALC:
-					Average=calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN);
+					Average=calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
 					sigma=spcDataVar.GetTotalSampleSigma(calculatedValueSigmaSrc.calculatedValues.Length);
 					if(Math.Abs(sigma)>1.0e-30)
 						Pcap=(usl-Average)/(3.0*sigma);
 					break;
 				case SPC_PPK_CALC:
-					Average=calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN);
+					Average=calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
 					sigma=spcDataVar.GetTotalSampleSigma(calculatedValueSigmaSrc.calculatedValues.Length);
 					if(Math.Abs(sigma)>1.0e-30)
 					{
@@ -159,7 +159,7 @@ namespace com.ixnerel.spcchartnet
 					break;
 				case SPC_PPM_LSL_EXP_CALC:
 					{
-						double sampledMean=calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN);
+						double sampledMean=calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
 						double sampledSigma=spcDataVar.GetTotalSampleSigma(calculatedValueSigmaSrc.calculatedValues.Length);
 						if(Math.Abs(sampledSigma)>1.0e-30)
 						{
@@ -173,7 +173,7 @@ namespace com.ixnerel.spcchartnet
 					break;
 				case SPC_PPM_USL_EXP_CALC:
 					{
-						double sampledMean=calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN);
+						double sampledMean=calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
 						double sampledSigma=spcDataVar.GetTotalSampleSigma(calculatedValueSigmaSrc.calculatedValues.Length);
 						if(Math.Abs(sampledSigma)>1.0e-30)
 						{
@@ -187,7 +187,7 @@ namespace com.ixnerel.spcchartnet
 					break;
 				case SPC_PPM_TOT_EXP_CALC:
 					{
-						double sampledMean=calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN);
+						double sampledMean=calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
 						double sampledSigma=spcDataVar.GetTotalSampleSigma(calculatedValueSigmaSrc.calculatedValues.Length);
 						if(Math.Abs(sampledSigma)>1.0e-30)
 						{
@@ -248,7 +248,7 @@ namespace com.ixnerel.spcchartnet
 			double Average;
 			double sigma;
 			double control_constant=SPCControlParameters.GetSPCControlParameter(samplesize,2);
-			int sigma_index=SPCCalculatedValueRecord.SPC_MEAN;
+			int sigma_index=SPCCalculatedValueRecord.SPC_MEAN_CALC;
 			double [] calcValues=new double[10];
 			for(int i=0;i<calcValues.Length;i++)
 				calcValues[i]=0.0;
@@ -257,7 +257,7 @@ namespace com.ixnerel.spcchartnet
 				// individuals chart
 				sigma_index=39; 
 
-			Average=calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN);
+			Average=calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
 
 			// CP
 			sigma=calculatedValueSigmaSrc.GetCalculatedValueStatistic(sigma_index)/control_constant;
@@ -286,13 +286,13 @@ namespace com.ixnerel.spcchartnet
 		{
 			if(SPCChartBase.IsIndividualRangeChartType(processvar.SPCChartType)==true)
 			{   // individuals chart
-				calculatedValueMeanSrc=new SPCCalculatedValueRecord(SPCCalculatedValueRecord.SPC_INDIV_MEAN,"PC Mean");
-				calculatedValueSigmaSrc=new SPCCalculatedValueRecord(SPCCalculatedValueRecord.SPC_INDIV_CUSTOM,"PC_RANGE");
+				calculatedValueMeanSrc=new SPCCalculatedValueRecord(SPCCalculatedValueRecord.SPC_INDIVIDUAL_COPY_VALUE,"PC Mean");
+				calculatedValueSigmaSrc=new SPCCalculatedValueRecord(SPCCalculatedValueRecord.SPC_INDIVIDUAL_ABS_RANGE_CALC,"PC_RANGE");
 			}
 			else
 			{
-				calculatedValueMeanSrc=new SPCCalculatedValueRecord(SPCCalculatedValueRecord.SPC_MEAN,"PC Mean");
-				calculatedValueSigmaSrc=new SPCCalculatedValueRecord(SPCCalculatedValueRecord.SPC_CUSTOM,"PC_RANGE");
+				calculatedValueMeanSrc=new SPCCalculatedValueRecord(SPCCalculatedValueRecord.SPC_MEAN_CALC,"PC Mean");
+				calculatedValueSigmaSrc=new SPCCalculatedValueRecord(SPCCalculatedValueRecord.SPC_CUSTOM_CALC,"PC_RANGE");
 			}
 		}
 

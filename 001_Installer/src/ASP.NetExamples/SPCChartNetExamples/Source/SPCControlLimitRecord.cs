@@ -579,7 +579,7 @@ namespace com.ixnerel.spcchartnet
 				ppos    = SPCChartStrings.GetString(SPCChartStrings.SPCStringEnum.primarychart) ;
 			else
 				ppos    = SPCChartStrings.GetString(SPCChartStrings.SPCStringEnum.secondarychart) ;
-			String rulestring =  SPCChartStrings.GetString(SPCChartStrings.SPCStringEnum.spcrulestring0 + controlRuleSet)  ;
+			String rulestring =  SPCChartStrings.GetString(SPCChartStrings.SPCStringEnum.basic + controlRuleSet)  ;
 			String violationbegin = SPCChartStrings.GetString(SPCChartStrings.SPCStringEnum.rule)  + " #" + controlRuleNum + " " + SPCChartStrings.GetString(SPCChartStrings.SPCStringEnum.violation);
 			String rulemofn = "" + numberValuesForRuleViolation + " of " + numberValuesInCalculation;
 			String templatestring = getTemplateString(spcRuleTemplate);

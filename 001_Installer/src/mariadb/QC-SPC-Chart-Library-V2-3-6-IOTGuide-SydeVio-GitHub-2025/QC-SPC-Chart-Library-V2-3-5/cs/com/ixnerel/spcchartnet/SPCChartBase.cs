@@ -878,7 +878,7 @@ namespace com.ixnerel.spcchartnet
                 double ypos = ((SimpleDataset)controllimitdata.PlotEventSimpleDataset).GetYDataValue(last);
                 string xstring = ChartSupport.NumToString(ypos, 1, decs, "");
                 xstring = controllimitdata.LimitString + "=" + xstring;
-                if (controllimitdata.labelPosition == SPCControlPlotObjectData.LINE_LEFT)
+                if (controllimitdata.labelPosition == SPCControlPlotObjectData.SPC_CONTROL_LABEL_INSIDE_PLOTAREA)
                 {
                     lab.InitChartText(ptransform, controllimitdata.labelFont, xstring, xpos, ypos, 1, xjust, yjust, 0.0);
                     lab.ChartObjAttributes = controllimitdata.LabelAttrib;
@@ -906,16 +906,16 @@ namespace com.ixnerel.spcchartnet
             Color c = Color.Black;
             int primaryalarm = chartData.primaryControlLimitAlarms[sampleindex];
             int secondaryalarm = chartData.secondaryControlLimitAlarms[sampleindex];
-            if (secondaryalarm != SPCControlLimitRecord.NO_LIMIT_SELECTED || primaryalarm != SPCControlLimitRecord.NO_LIMIT_SELECTED)
+            if (secondaryalarm != SPCControlLimitRecord.SPC_NOTA_LIMIT || primaryalarm != SPCControlLimitRecord.SPC_NOTA_LIMIT)
             {
                 // select primary alarm
                 int alarmidx = 0;
-                if (primaryalarm != SPCControlLimitRecord.NO_LIMIT_SELECTED) alarmidx = primaryalarm;
+                if (primaryalarm != SPCControlLimitRecord.SPC_NOTA_LIMIT) alarmidx = primaryalarm;
                 else
-                    if (secondaryalarm != SPCControlLimitRecord.NO_LIMIT_SELECTED) alarmidx = secondaryalarm;
+                    if (secondaryalarm != SPCControlLimitRecord.SPC_NOTA_LIMIT) alarmidx = secondaryalarm;
 
                 SPCControlLimitRecord clr = (SPCControlLimitRecord)chartData.controlLimitValues[alarmidx];
-                if (clr.controlLimitType != SPCControlLimitRecord.NO_ALARM)
+                if (clr.controlLimitType != SPCControlLimitRecord.SPC_NOTA_LIMIT)
                 {
                     SPCControlPlotObjectData coi = clr.SPCPlotObjectData;
                     if (coi != null)
@@ -930,12 +930,12 @@ namespace com.ixnerel.spcchartnet
                             case ALARM_HIGHLIGHT_TEXT:
                                 break;
                             case ALARM_HIGHLIGHT_BAR:
-                                chartTable.tableBackgroundMode = SPCGeneralizedTableDisplay.TABLE_ALARM;
+                                chartTable.tableBackgroundMode = SPCGeneralizedTableDisplay.TABLE_SINGLE_COLOR_BACKGROUND_GRIDCELL;
                                 chartTable.backgroundColor1 = c;
                                 chartTable.backgroundLineWidth = 1;
                                 break;
                             case ALARM_HIGHLIGHT_OUTLINE:
-                                chartTable.tableBackgroundMode = SPCGeneralizedTableDisplay.TABLE_ALARM;
+                                chartTable.tableBackgroundMode = SPCGeneralizedTableDisplay.TABLE_SINGLE_COLOR_BACKGROUND_GRIDCELL;
                                 chartTable.backgroundColor2 = c;
                                 chartTable.backgroundLineWidth = 2;
                                 break;
@@ -961,16 +961,16 @@ namespace com.ixnerel.spcchartnet
             secalarm = chartData.secondaryControlLimitAlarms[sampleindex];
 
 
-            if (secalarm != SPCControlLimitRecord.NO_LIMIT_SELECTED || prialarm != SPCControlLimitRecord.NO_LIMIT_SELECTED)
+            if (secalarm != SPCControlLimitRecord.SPC_NOTA_LIMIT || prialarm != SPCControlLimitRecord.SPC_NOTA_LIMIT)
             {
                 SPCControlLimitRecord clr = (SPCControlLimitRecord)chartData.controlLimitValues[prialarm];
-                if (prialarm != SPCControlLimitRecord.NO_LIMIT_SELECTED && prilabel != null)
+                if (prialarm != SPCControlLimitRecord.SPC_NOTA_LIMIT && prilabel != null)
                 {
                     prilabel.LongString = chartData.GetAlarmNotesString(sampleindex, chartData.GetTimeValue(sampleindex), clr);
                     alarmstring = clr.alarmStatusRowString;
                     if (alarmstring == "") alarmstring = "-";
                 }
-                if (secalarm != SPCControlLimitRecord.NO_LIMIT_SELECTED && seclabel != null)
+                if (secalarm != SPCControlLimitRecord.SPC_NOTA_LIMIT && seclabel != null)
                 {
                     seclabel.LongString = chartData.GetAlarmNotesString(sampleindex, chartData.GetTimeValue(sampleindex), (SPCControlLimitRecord)chartData.controlLimitValues[secalarm]);
                     alarmstring = clr.alarmStatusRowString;
@@ -1001,8 +1001,8 @@ namespace com.ixnerel.spcchartnet
                 seclabel.TextBgColor = secctextcolor;
                 seclabel.TextBgMode = false;
             }
-            if (prialarm != SPCControlLimitRecord.NO_LIMIT_SELECTED) retval = prialarm;
-            else if(secalarm != SPCControlLimitRecord.NO_LIMIT_SELECTED) retval = secalarm;
+            if (prialarm != SPCControlLimitRecord.SPC_NOTA_LIMIT) retval = prialarm;
+            else if(secalarm != SPCControlLimitRecord.SPC_NOTA_LIMIT) retval = secalarm;
             return retval;
         }
         /// <summary>
@@ -1015,13 +1015,13 @@ namespace com.ixnerel.spcchartnet
         {
             Color c = text.LineColor;
             int alarmidx = chartData.primaryControlLimitAlarms[sampleindex];
-            if (alarmidx == SPCControlLimitRecord.NO_LIMIT_SELECTED)
+            if (alarmidx == SPCControlLimitRecord.SPC_NOTA_LIMIT)
                 alarmidx = chartData.secondaryControlLimitAlarms[sampleindex];
-            if (alarmidx != SPCControlLimitRecord.NO_LIMIT_SELECTED)
+            if (alarmidx != SPCControlLimitRecord.SPC_NOTA_LIMIT)
             {
                 SPCControlLimitRecord clr = (SPCControlLimitRecord)chartData.controlLimitValues[alarmidx];
                 SPCControlPlotObjectData coi = clr.SPCPlotObjectData;
-                if (clr.controlLimitType != SPCControlLimitRecord.NO_ALARM)
+                if (clr.controlLimitType != SPCControlLimitRecord.SPC_NOTA_LIMIT)
                 {
                     if (coi != null)
                     {
@@ -1066,7 +1066,7 @@ namespace com.ixnerel.spcchartnet
 
                     if (decs == -1)
                     {
-                        Double max = sampleArray.GetCalculatedValueStatistic(SPCSampledValueRecord.RANGE);
+                        Double max = sampleArray.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_RANGE_CALC);
                         decs = SPCControlChartData.CalcRangeBasedDecimalPos(max);
 
                     }
@@ -1241,7 +1241,7 @@ namespace com.ixnerel.spcchartnet
                     SPCCalculatedValueRecord calcArray = chartData.GetCalculatedValueRecord(i);
                     if (decs == -1)
                     {
-                        double range = calcArray.GetCalculatedValueStatistic(SPCCalculatedValueRecord.RANGE);
+                        double range = calcArray.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_RANGE_CALC);
                         decs = Math.Min(8, SPCControlChartData.CalcRangeBasedDecimalPos(range));
                     }
 
@@ -1542,11 +1542,11 @@ namespace com.ixnerel.spcchartnet
 		/// <param name="testvalue">value to test; set to zero for any lcl zero test</param>
 		public void DisableAttributeLCLZero(double testvalue,bool letestmode)
 		{
-            if((letestmode && PrimaryChart.GetControlLimitData(SPCControlPlotObjectData.LOW_CL).ControlLimitRecord.ControlLimitValue <= testvalue)||
-                (!letestmode && PrimaryChart.GetControlLimitData(SPCControlPlotObjectData.LOW_CL).ControlLimitRecord.ControlLimitValue < testvalue))
-            PrimaryChart.EnableControlLimitItem(SPCControlPlotObjectData.LOW_CL, false);
+            if((letestmode && PrimaryChart.GetControlLimitData(SPCChartObjects.SPC_LOWER_CONTROL_LIMIT).ControlLimitRecord.ControlLimitValue <= testvalue)||
+                (!letestmode && PrimaryChart.GetControlLimitData(SPCChartObjects.SPC_LOWER_CONTROL_LIMIT).ControlLimitRecord.ControlLimitValue < testvalue))
+            PrimaryChart.EnableControlLimitItem(SPCChartObjects.SPC_LOWER_CONTROL_LIMIT, false);
 			else
-			    PrimaryChart.EnableControlLimitItem(SPCControlPlotObjectData.LOW_CL, true);
+			    PrimaryChart.EnableControlLimitItem(SPCChartObjects.SPC_LOWER_CONTROL_LIMIT, true);
 		}
 		/// <summary>
 		/// Disables the display of the attribute chart lower control limit if it is zero.
@@ -1601,7 +1601,7 @@ namespace com.ixnerel.spcchartnet
  				            AssignLimitValue(pobjdata, target, lclvalues, uclvalues);
                             SPCControlLimitRecord clr = pobjdata.ControlLimitRecord;
                             clr.AddControlLimitHistoryValue(clr.ControlLimitValue);
-                            if (clr.controlLimitType > SPCControlLimitRecord.NO_ALARM)
+                            if (clr.controlLimitType > SPCControlLimitRecord.SPC_NOTA_LIMIT)
                             {
                                 if (j < chartData.CurrentNumberRecords)
                                 {
@@ -1611,14 +1611,14 @@ namespace com.ixnerel.spcchartnet
                                     alarmselected |= alarmforce;
                                     if (alarmselected)
                                     {
-                                        if (clr.ControlLimitType == SPCControlLimitRecord.LCL1_LIMIT)
+                                        if (clr.ControlLimitType == SPCControlLimitRecord.SPC_LOWERTHAN_LIMIT)
                                         {
                                             if (chartData.GetControlLimitValue(clr.spcControlLimitIndex) < chartData.GetControlLimitValue(chartData.primaryControlLimitAlarms[j]) ||
                                                 chartData.primaryControlLimitAlarms[j] == 0)
                                                 chartData.primaryControlLimitAlarms[j] = clr.spcControlLimitIndex;
                                         }
                                         else
-                                            if (clr.ControlLimitType == SPCControlLimitRecord.UCL1_LIMIT)
+                                            if (clr.ControlLimitType == SPCControlLimitRecord.SPC_GREATERTHAN_LIMIT)
                                         {
                                             if (chartData.GetControlLimitValue(clr.spcControlLimitIndex) > chartData.GetControlLimitValue(chartData.primaryControlLimitAlarms[j]) ||
                                                 chartData.primaryControlLimitAlarms[j] == 0)
@@ -1640,7 +1640,7 @@ namespace com.ixnerel.spcchartnet
                         }
                     }
                     else
-                    if (pobjdata.limitMode == SPCControlPlotObjectData.CALCULATE_LIMIT || pobjdata.limitMode == SPCControlPlotObjectData.FILE_LIMIT)
+                    if (pobjdata.limitMode == SPCChartObjects.CONTROL_LINE_FIXED || pobjdata.limitMode == SPCChartObjects.CONTROL_LINE_VARIABLE)
                     {
                         SPCControlLimitRecord clr = pobjdata.ControlLimitRecord;
                         if (i == 0)
@@ -1650,9 +1650,9 @@ namespace com.ixnerel.spcchartnet
                             for (int j = 0; j < clr.ControlLimitValues.Length; j++)
                             {
                                 if (clr.spcPlotObjectData.spcControlLimitType != SPCChartBase.SECONDARY_CHART_OPTION &&
-                                    clr.spcPlotObjectData.spcControlLimitType != SPCControlPlotObjectData.CENTERLINE_CL)
+                                    clr.spcPlotObjectData.spcControlLimitType != SPCChartObjects.SPC_CONTROL_TARGET)
                                     clr.SetControlLimitHistoryValue(j, clr.ControlLimitValue);
-                                if (clr.controlLimitType > SPCControlLimitRecord.NO_ALARM)
+                                if (clr.controlLimitType > SPCControlLimitRecord.SPC_NOTA_LIMIT)
                                 {
                                         if ( j < chartData.CurrentNumberRecords)
                                         {
@@ -1663,28 +1663,28 @@ namespace com.ixnerel.spcchartnet
                                             else
                                                 val = chartData.GetCalculatedValue(primaryChart.chartValueIndex, j);
                                             bool alarmselected = clr.CheckAlarm(val, j);
-                                            bool alarmforce = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).CheckAlarmForcing(SPCChartForceAlarm.PRIMARY_ALARM_SELECTION, clr.ControlLimitType);
+                                            bool alarmforce = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).CheckAlarmForcing(SPCChartObjects.PRIMARY_CHART, clr.ControlLimitType);
                                             alarmselected = alarmselected | alarmforce;
                                             if (alarmselected)
                                             {
-                                                if (clr.ControlLimitType == SPCControlLimitRecord.LCL1_LIMIT)
+                                                if (clr.ControlLimitType == SPCControlLimitRecord.SPC_LOWERTHAN_LIMIT)
                                                 {
                                                     // lower the lcl index (larger) the greater the significance
                                                     if (chartData.GetControlLimitValue(clr.spcControlLimitIndex) < chartData.GetControlLimitValue(chartData.primaryControlLimitAlarms[j])
                                                         || chartData.primaryControlLimitAlarms[j] == 0)
                                                         chartData.primaryControlLimitAlarms[j] = clr.spcControlLimitIndex;
-                                                    int forcevalue = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(SPCChartForceAlarm.PRIMARY_ALARM_SELECTION);
+                                                    int forcevalue = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(SPCChartObjects.PRIMARY_CHART);
                                                     if (forcevalue == SPCChartForceAlarm.FORCE_ALARM)
                                                         chartData.primaryControlLimitAlarms[j] = clr.spcControlLimitIndex;
                                                 }
                                                 else
-                                                    if (clr.ControlLimitType == SPCControlLimitRecord.UCL1_LIMIT)
+                                                    if (clr.ControlLimitType == SPCControlLimitRecord.SPC_GREATERTHAN_LIMIT)
                                                 {
                                                     //lower the uclindex (smaller) the greater the significance
                                                     if (chartData.GetControlLimitValue(clr.spcControlLimitIndex) > chartData.GetControlLimitValue(chartData.primaryControlLimitAlarms[j])
                                                         || chartData.primaryControlLimitAlarms[j] == 0)
                                                         chartData.primaryControlLimitAlarms[j] = clr.spcControlLimitIndex;
-                                                    int forcevalue = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(SPCChartForceAlarm.PRIMARY_ALARM_SELECTION);
+                                                    int forcevalue = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(SPCChartObjects.PRIMARY_CHART);
                                                     if (forcevalue == SPCChartForceAlarm.FORCE_ALARM)
                                                         chartData.primaryControlLimitAlarms[j] = clr.spcControlLimitIndex;
                                                 }
@@ -1693,7 +1693,7 @@ namespace com.ixnerel.spcchartnet
                                           && clr.ControlLimitType <= SPCControlLimitRecord.UCL3_LIMIT)
                                                 {
                                                     chartData.primaryControlLimitAlarms[j] = clr.spcControlLimitIndex;
-                                                    int forcevalue = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(SPCChartForceAlarm.PRIMARY_ALARM_SELECTION);
+                                                    int forcevalue = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(SPCChartObjects.PRIMARY_CHART);
                                                     if (forcevalue == SPCChartForceAlarm.FORCE_ALARM)
                                                         chartData.primaryControlLimitAlarms[j] = clr.spcControlLimitIndex;
                                                 }
@@ -1751,35 +1751,35 @@ namespace com.ixnerel.spcchartnet
                             AssignLimitValue(pobjdata, target, lclvalues, uclvalues);
                             SPCControlLimitRecord clr = pobjdata.ControlLimitRecord;
                             clr.AddControlLimitHistoryValue(clr.ControlLimitValue);
-                            if (clr.controlLimitType > SPCControlLimitRecord.NO_ALARM)
+                            if (clr.controlLimitType > SPCControlLimitRecord.SPC_NOTA_LIMIT)
                             {
                                 if (j <  chartData.CurrentNumberRecords)
                                 {
                                     double val = chartData.GetCalculatedValue(secondaryChart.chartValueIndex, j);
                                     bool alarmselected = clr.CheckAlarm(val);
-                                    bool alarmforce = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).CheckAlarmForcing(SPCChartForceAlarm.SECONDARY_ALARM_SELECTION, clr.ControlLimitType);
+                                    bool alarmforce = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).CheckAlarmForcing(SPCChartObjects.SECONDARY_CHART, clr.ControlLimitType);
                                     alarmselected = alarmselected | alarmforce;
                                     if (alarmselected)
                                     {
-                                        int forcevalue = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(SPCChartForceAlarm.SECONDARY_ALARM_SELECTION);
+                                        int forcevalue = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(SPCChartObjects.SECONDARY_CHART);
                                         if (forcevalue == SPCChartForceAlarm.FORCE_ALARM)
-                                            chartData.secondaryControlLimitAlarms[j] = SPCControlLimitRecord.NO_LIMIT_SELECTED;
-                                        if (clr.ControlLimitType == SPCControlLimitRecord.LCL1_LIMIT)
+                                            chartData.secondaryControlLimitAlarms[j] = SPCControlLimitRecord.SPC_NOTA_LIMIT;
+                                        if (clr.ControlLimitType == SPCControlLimitRecord.SPC_LOWERTHAN_LIMIT)
                                         {
                                             if (chartData.GetControlLimitValue(clr.spcControlLimitIndex) < chartData.GetControlLimitValue(chartData.secondaryControlLimitAlarms[j]) ||
                                                 chartData.secondaryControlLimitAlarms[j] == 0)
                                                 chartData.secondaryControlLimitAlarms[j] = clr.spcControlLimitIndex;
-                                            forcevalue = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(SPCChartForceAlarm.SECONDARY_ALARM_SELECTION);
+                                            forcevalue = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(SPCChartObjects.SECONDARY_CHART);
                                             if (forcevalue == SPCChartForceAlarm.FORCE_ALARM)
                                                 chartData.secondaryControlLimitAlarms[j] = clr.spcControlLimitIndex;
                                         }
                                         else
-                                            if (clr.ControlLimitType == SPCControlLimitRecord.UCL1_LIMIT)
+                                            if (clr.ControlLimitType == SPCControlLimitRecord.SPC_GREATERTHAN_LIMIT)
                                         {
                                             if (chartData.GetControlLimitValue(clr.spcControlLimitIndex) > chartData.GetControlLimitValue(chartData.secondaryControlLimitAlarms[j]) ||
                                                 chartData.secondaryControlLimitAlarms[j] == 0)
                                                 chartData.secondaryControlLimitAlarms[j] = clr.spcControlLimitIndex;
-                                            forcevalue = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(SPCChartForceAlarm.SECONDARY_ALARM_SELECTION);
+                                            forcevalue = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(SPCChartObjects.SECONDARY_CHART);
                                             if (forcevalue == SPCChartForceAlarm.FORCE_ALARM)
                                                 chartData.secondaryControlLimitAlarms[j] = clr.spcControlLimitIndex;
                                         }
@@ -1788,7 +1788,7 @@ namespace com.ixnerel.spcchartnet
                                       && clr.ControlLimitType <= SPCControlLimitRecord.UCL3_LIMIT)
                                         {
                                             chartData.primaryControlLimitAlarms[j] = clr.spcControlLimitIndex;
-                                            forcevalue = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(SPCChartForceAlarm.SECONDARY_ALARM_SELECTION);
+                                            forcevalue = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(SPCChartObjects.SECONDARY_CHART);
                                             if (forcevalue == SPCChartForceAlarm.FORCE_ALARM)
                                                 chartData.primaryControlLimitAlarms[j] = clr.spcControlLimitIndex;
                                         }
@@ -1801,7 +1801,7 @@ namespace com.ixnerel.spcchartnet
                             }
                         }
                     }
-                    else if (pobjdata.limitMode == SPCControlPlotObjectData.CALCULATE_LIMIT || pobjdata.limitMode == SPCControlPlotObjectData.FILE_LIMIT)
+                    else if (pobjdata.limitMode == SPCChartObjects.CONTROL_LINE_FIXED || pobjdata.limitMode == SPCChartObjects.CONTROL_LINE_VARIABLE)
                     {
                         SPCControlLimitRecord clr = pobjdata.ControlLimitRecord;
                         if (i == 0)
@@ -1809,10 +1809,10 @@ namespace com.ixnerel.spcchartnet
                         for (int j = 0; j < clr.ControlLimitValues.Length; j++)
                         {
                             if (clr.spcPlotObjectData.spcControlLimitType != SPCChartBase.SECONDARY_CHART_OPTION &&
-                                clr.spcPlotObjectData.spcControlLimitType != SPCControlPlotObjectData.CENTERLINE_CL)
+                                clr.spcPlotObjectData.spcControlLimitType != SPCChartObjects.SPC_CONTROL_TARGET)
                                 clr.SetControlLimitHistoryValue(j, clr.ControlLimitValue);
                             // mark valid limit types for alarm detection
-                            if (clr.controlLimitType > SPCControlLimitRecord.NO_ALARM)
+                            if (clr.controlLimitType > SPCControlLimitRecord.SPC_NOTA_LIMIT)
                             {
                                 // Individuals chart skips the first record
                                 if (spcChartType != 5 || (spcChartType == 5 && j > 0))
@@ -1827,22 +1827,22 @@ namespace com.ixnerel.spcchartnet
                                             val = chartData.GetCalculatedValue(primaryChart.chartValueIndex, j);
 
                                         bool alarmselected = clr.CheckAlarm(val,j);
-                                        bool alarmforce = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).CheckAlarmForcing(SPCChartForceAlarm.SECONDARY_ALARM_SELECTION, clr.ControlLimitType);
+                                        bool alarmforce = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).CheckAlarmForcing(SPCChartObjects.SECONDARY_CHART, clr.ControlLimitType);
                                         alarmselected = alarmselected | alarmforce;
                                         if (alarmselected)
                                         {
                                             chartData.secondaryControlLimitAlarms[j] = clr.spcControlLimitIndex;
-                                            int forcevalue = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(SPCChartForceAlarm.SECONDARY_ALARM_SELECTION);
+                                            int forcevalue = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(SPCChartObjects.SECONDARY_CHART);
                                             if (forcevalue == SPCChartForceAlarm.FORCE_ALARM)
-                                                chartData.secondaryControlLimitAlarms[j] = SPCControlLimitRecord.NO_LIMIT_SELECTED;
-                                            if (clr.ControlLimitType == SPCControlLimitRecord.UCL1_LIMIT)
+                                                chartData.secondaryControlLimitAlarms[j] = SPCControlLimitRecord.SPC_NOTA_LIMIT;
+                                            if (clr.ControlLimitType == SPCControlLimitRecord.SPC_GREATERTHAN_LIMIT)
                                             {
                                                 if (chartData.GetControlLimitValue(clr.spcControlLimitIndex) > chartData.GetControlLimitValue(chartData.secondaryControlLimitAlarms[j]) ||
                                                     chartData.secondaryControlLimitAlarms[j] == 0)
                                                     chartData.secondaryControlLimitAlarms[j] = clr.spcControlLimitIndex;
-                                                forcevalue = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(SPCChartForceAlarm.SECONDARY_ALARM_SELECTION);
+                                                forcevalue = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(SPCChartObjects.SECONDARY_CHART);
                                                 if (forcevalue == SPCChartForceAlarm.FORCE_ALARM)
-                                                    chartData.secondaryControlLimitAlarms[j] = SPCControlLimitRecord.NO_LIMIT_SELECTED;
+                                                    chartData.secondaryControlLimitAlarms[j] = SPCControlLimitRecord.SPC_NOTA_LIMIT;
                                             }
                                             if (chartData.autoLogAlarmsAsNotes)
                                             {
@@ -1879,7 +1879,7 @@ namespace com.ixnerel.spcchartnet
                     limitsigma1 = uclvalues[0] - uclvalues[1];
                     pobjdata.ControlLimitRecord.limitSigma2 = limitsigma1;
                     pobjdata.ControlLimitRecord.centerlineValue = target;
-                    if (pobjdata.limitMode == SPCControlPlotObjectData.CALCULATE_LIMIT || pobjdata.limitMode == SPCControlPlotObjectData.FILE_LIMIT)
+                    if (pobjdata.limitMode == SPCChartObjects.CONTROL_LINE_FIXED || pobjdata.limitMode == SPCChartObjects.CONTROL_LINE_VARIABLE)
                     {
                         SPCControlLimitRecord clr = pobjdata.ControlLimitRecord;
                         if (i == 0)
@@ -1887,10 +1887,10 @@ namespace com.ixnerel.spcchartnet
                         for (int j = 0; j < clr.ControlLimitValues.Length; j++)
                         {
                             if (clr.spcPlotObjectData.spcControlLimitType != SPCChartBase.SECONDARY_CHART_OPTION &&
-                                clr.spcPlotObjectData.spcControlLimitType != SPCControlPlotObjectData.CENTERLINE_CL)
+                                clr.spcPlotObjectData.spcControlLimitType != SPCChartObjects.SPC_CONTROL_TARGET)
                                 clr.SetControlLimitHistoryValue(j, clr.ControlLimitValue);
                             // mark valid limit types for alarm detection
-                            if (clr.controlLimitType > SPCControlLimitRecord.NO_ALARM)
+                            if (clr.controlLimitType > SPCControlLimitRecord.SPC_NOTA_LIMIT)
                             {
                                 // Skip zero index;
                                 if (j > 0)
@@ -1908,7 +1908,7 @@ namespace com.ixnerel.spcchartnet
                                         if (alarmselected)
                                         {
                                             chartData.thirdControlLimitAlarms[j] = clr.spcControlLimitIndex;
-                                            if (clr.ControlLimitType == SPCControlLimitRecord.UCL1_LIMIT)
+                                            if (clr.ControlLimitType == SPCControlLimitRecord.SPC_GREATERTHAN_LIMIT)
                                             {
                                                 if (chartData.GetControlLimitValue(clr.spcControlLimitIndex) > chartData.GetControlLimitValue(chartData.thirdControlLimitAlarms[j]) ||
                                                     chartData.thirdControlLimitAlarms[j] == 0)
@@ -1941,9 +1941,9 @@ namespace com.ixnerel.spcchartnet
                 autoscale.AutoScale(chartobjects.processVariableData.plotEventSimpleDataset, 0, 2);
                 double[] xdata = { autoscale.ScaleStartX, autoscale.ScaleStopX };
                 SPCControlPlotObjectData alarmplotObj1;
-                alarmplotObj1 = chartobjects.GetControlLimitData(SPCControlPlotObjectData.LOW_CL);
+                alarmplotObj1 = chartobjects.GetControlLimitData(SPCChartObjects.SPC_LOWER_CONTROL_LIMIT);
                 SPCControlPlotObjectData alarmplotObj2;
-                alarmplotObj2 = chartobjects.GetControlLimitData(SPCControlPlotObjectData.HIGHCONTROL_CL);
+                alarmplotObj2 = chartobjects.GetControlLimitData(SPCChartObjects.SPC_UPPER_CONTROL_LIMIT);
                 if (alarmplotObj1 != null)
                 {
                     if (alarmplotObj1.Enable)
@@ -2009,7 +2009,7 @@ namespace com.ixnerel.spcchartnet
                 {
                     xpoints[i] = (double)i;
                     timevalues[i] = chartData.GetTimeValue(i);
-                    if (chartobjects.chartValueSource == SPCChartObjects.CALCULATED_VALUE_ARRAYS)
+                    if (chartobjects.chartValueSource == SPCChartObjects.CALCULATED_VALUE_SOURCE)
                         ypoints[i] = chartData.GetCalculatedValue(chartobjects.chartValueIndex, i);
                     else
                         ypoints[i] = chartData.GetSampledValue(chartobjects.chartValueIndex, i);
@@ -2027,7 +2027,7 @@ namespace com.ixnerel.spcchartnet
                     for (int i = 0; i < last; i++)
                     {
                         xpoints[i] = (double)i;
-                        if (chartobjects.chartValueSource == SPCChartObjects.CALCULATED_VALUE_ARRAYS)
+                        if (chartobjects.chartValueSource == SPCChartObjects.CALCULATED_VALUE_SOURCE)
                             ypoints[i] = chartData.GetCalculatedValue(chartobjects.chartValueIndex + 1, i);
                         else
                             ypoints[i] = chartData.GetSampledValue(chartobjects.chartValueIndex + 1, i);
@@ -2097,7 +2097,7 @@ namespace com.ixnerel.spcchartnet
                 for (int i = 0; i < chartobjects.ControlLimitData.Count; i++)
                 {
                     SPCControlPlotObjectData pobjdata = chartobjects.GetControlLimitData(i);
-                    if (pobjdata.limitMode != SPCControlPlotObjectData.FILE_LIMIT && pobjdata.limitMode != SPCControlPlotObjectData.NO_LIMIT)
+                    if (pobjdata.limitMode != SPCChartObjects.CONTROL_LINE_VARIABLE && pobjdata.limitMode != SPCChartObjects.CONTROL_LINE_DISABLE)
                     {
                         double[] tempvalue = new double[last];
                         for (int j = 0; j < last; j++)
@@ -2216,7 +2216,7 @@ namespace com.ixnerel.spcchartnet
                     {
                         SPCControlLimitRecord sclrec = (SPCControlLimitRecord)chartData.controlLimitValues[chartData.primaryControlLimitAlarms[i]];
                         SPCControlPlotObjectData coi = sclrec.spcPlotObjectData;
-                        if (sclrec.controlLimitType != SPCControlLimitRecord.NO_ALARM)
+                        if (sclrec.controlLimitType != SPCControlLimitRecord.SPC_NOTA_LIMIT)
                         {
                             if (coi != null)
                             {
@@ -2234,7 +2234,7 @@ namespace com.ixnerel.spcchartnet
                     {
                         SPCControlLimitRecord sclrec = (SPCControlLimitRecord)chartData.controlLimitValues[chartData.secondaryControlLimitAlarms[i]];
                         SPCControlPlotObjectData coi = sclrec.spcPlotObjectData;
-                        if (sclrec.controlLimitType != SPCControlLimitRecord.NO_ALARM)
+                        if (sclrec.controlLimitType != SPCControlLimitRecord.SPC_NOTA_LIMIT)
                         {
                             if (coi != null)
                             {
@@ -2252,7 +2252,7 @@ namespace com.ixnerel.spcchartnet
                     {
                         SPCControlLimitRecord sclrec = (SPCControlLimitRecord)chartData.controlLimitValues[chartData.thirdControlLimitAlarms[i]];
                         SPCControlPlotObjectData coi = sclrec.spcPlotObjectData;
-                        if (sclrec.controlLimitType != SPCControlLimitRecord.NO_ALARM)
+                        if (sclrec.controlLimitType != SPCControlLimitRecord.SPC_NOTA_LIMIT)
                         {
                             if (coi != null)
                             {
@@ -2520,7 +2520,7 @@ namespace com.ixnerel.spcchartnet
             {
                 vxvalue = chartData.GetBatchNumberValue(datapointindex);
                 double vyvalue = 0.0;
-                if (chartobjects.chartValueSource == SPCChartObjects.CALCULATED_VALUE_ARRAYS)
+                if (chartobjects.chartValueSource == SPCChartObjects.CALCULATED_VALUE_SOURCE)
                     vyvalue = chartData.GetCalculatedValue(chartobjects.chartValueIndex, datapointindex);
                 else
                     vyvalue = chartData.GetSampledValue(chartobjects.chartValueIndex, datapointindex);
@@ -2565,7 +2565,7 @@ namespace com.ixnerel.spcchartnet
             {
                 vxvalue = chartData.GetBatchNumberValue(datapointindex);
                 double vyvalue = 0.0;
-                if (chartobjects.chartValueSource == SPCChartObjects.CALCULATED_VALUE_ARRAYS)
+                if (chartobjects.chartValueSource == SPCChartObjects.CALCULATED_VALUE_SOURCE)
                     vyvalue = chartData.GetCalculatedValue(chartobjects.chartValueIndex, datapointindex);
                 else
                     vyvalue = chartData.GetSampledValue(chartobjects.chartValueIndex, datapointindex);
@@ -2589,7 +2589,7 @@ namespace com.ixnerel.spcchartnet
                 double vxvalue = 0;
                 vxvalue = chartData.GetBatchNumberValue(datapointindex);
                 double vyvalue = 0.0;
-                if (chartobjects.chartValueSource == SPCChartObjects.CALCULATED_VALUE_ARRAYS)
+                if (chartobjects.chartValueSource == SPCChartObjects.CALCULATED_VALUE_SOURCE)
                     vyvalue = chartData.GetCalculatedValue(chartobjects.chartValueIndex, datapointindex);
                 else
                     vyvalue = chartData.GetSampledValue(chartobjects.chartValueIndex, datapointindex);
@@ -4159,7 +4159,7 @@ namespace com.ixnerel.spcchartnet
         public bool IsSampleIntervalBad(int item)
         {
             bool retVal = false;
-            if (this.PrimaryChart.chartValueSource == SPCChartObjects.CALCULATED_VALUE_ARRAYS)
+            if (this.PrimaryChart.chartValueSource == SPCChartObjects.CALCULATED_VALUE_SOURCE)
                 retVal = !chartData.GetCalculatedValueRecord(this.PrimaryChart.chartValueIndex).ValidValueFlags[item];
             return retVal;
         }
