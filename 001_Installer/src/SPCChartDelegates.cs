@@ -78,5 +78,14 @@ namespace com.ixnerel.spcchartnet
 		/// SPC chart type: Number of defects per million chart.
 		/// </summary>
 		public const int NUMBER_DEFECTS_PER_MILLION_CHART = 30;
+
+		/// <summary>
+		/// Adds a string to the user defined x-axis labels, one for each sample, in order.
+		/// </summary>
+		/// <param name="s">The label of the next sample.</param>
+		public void AddAxisUserDefinedString(string s)
+		{
+			axisUserDefinedStrings.Add(s);
+		}
 	}
 }

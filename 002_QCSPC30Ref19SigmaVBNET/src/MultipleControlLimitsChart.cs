@@ -78,7 +78,7 @@ namespace SellaNo
 			double ocl2offset = 2;
 			double ocl1offset = 1;
 			// Widen the lines of the default control limits.
-			ControlLimitData lc;
+			SPCControlPlotObjectData lc;
 			lc = PrimaryChart.GetControlLimitData(1);
 			lc.LinePlot.LineWidth = 6;
 			lc = PrimaryChart.GetControlLimitData(2);

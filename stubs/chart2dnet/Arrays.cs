@@ -22,10 +22,15 @@ namespace com.ixnerel.chart2dnet
 			items.AddRange(values);
 		}
 
+		/// <summary>Element i; reading past the end gives the default value, writing past it grows the array.</summary>
 		public T this[int i]
 		{
-			get { return items[i]; }
-			set { items[i] = value; }
+			get { return i >= 0 && i < items.Count ? items[i] : default(T); }
+			set
+			{
+				if (i >= items.Count) Resize(i + 1);
+				items[i] = value;
+			}
 		}
 
 		public int Length { get { return items.Count; } }

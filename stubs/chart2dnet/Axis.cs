@@ -181,13 +181,15 @@ namespace com.ixnerel.chart2dnet
 
 		internal override void DefineAxisTicks()
 		{
-			if (eventDataset == null) { base.DefineAxisTicks(); return; }
+			EventCoordinates ec = chartObjScale as EventCoordinates;
+			EventSimpleDataset ds = eventDataset ?? (ec == null ? null : ec.EventDataset);
+			if (ds == null) { base.DefineAxisTicks(); return; }
 			ResetAxisTicks();
-			int n = eventDataset.NumberDatapoints;
+			int n = ds.NumberDatapoints;
 			int step = Math.Max(1, (int)Math.Ceiling(n / 20.0));
 			for (int i = 0; i < n; i += step)
 			{
-				ChartEvent ev = eventDataset.GetChartEvent(i);
+				ChartEvent ev = ds.GetChartEvent(i);
 				if (ev.Position < axisMin || ev.Position > axisMax) continue;
 				Point2D p1 = new Point2D(), p2 = new Point2D();
 				CalcCartesianTickPoint(ev.Position, MAJORTICK, p1, p2, axisTickDir);

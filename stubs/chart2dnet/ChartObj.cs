@@ -43,7 +43,7 @@ namespace com.ixnerel.chart2dnet
 		/// <summary>Object type codes.</summary>
 		public const int SIMPLE_PLOT = 300, PROBABILITY_SCALE = 203, PROBABILITY_COORDS = 205, PROBABILITYSIGMA_AXIS = 128;
 		/// <summary>How ticks are spaced on an event axis.</summary>
-		public enum TICK_RULE { HALFSPACE, USER_POINTS_PER_TICK }
+		public enum TICK_RULE { HALFSPACE, AUTOMATIC_TICK, USER_POINTS_PER_TICK }
 		/// <summary>How event data map onto the x-axis.</summary>
 		public enum MAP_MODE { SCALE_DATA_INDEX, SCALE_DATA_VALUE }
 	}
@@ -117,6 +117,12 @@ namespace com.ixnerel.chart2dnet
 			for (int i = 0; i < a.Length; i++) r = Math.Max(r, a[i]);
 			return r;
 		}
+
+		/// <summary>Largest value of the array.</summary>
+		public static double GetMaximum(double[] a) { return GetMaximum(new DoubleArray(a)); }
+
+		/// <summary>Smallest value of the array.</summary>
+		public static double GetMinimum(double[] a) { return GetMinimum(new DoubleArray(a)); }
 
 		/// <summary>Smallest value of the array.</summary>
 		public static double GetMinimum(DoubleArray a)

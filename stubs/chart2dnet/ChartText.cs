@@ -54,6 +54,11 @@ namespace com.ixnerel.chart2dnet
 			InitChartText(transform, tfont, tstring, x, y, postype, LEFT, BOTTOM, 0.0);
 		}
 
+		public ChartText(PhysicalCoordinates transform, Font tfont, string tstring, double x, double y, int postype, int xjust, int yjust, double rotation)
+		{
+			InitChartText(transform, tfont, tstring, x, y, postype, xjust, yjust, rotation);
+		}
+
 		public void InitChartText(PhysicalCoordinates transform, Font tfont, string tstring, double x, double y, int postype, int xjust, int yjust, double rotation)
 		{
 			chartObjScale = transform;

@@ -314,6 +314,11 @@ namespace com.ixnerel.chart2dnet
 
 		public bool IsDesignMode { get { return DesignMode; } }
 
+		internal Size preferredSize = Size.Empty;
+
+		/// <summary>Size the view asks of its parent's layout; settable, unlike Control's.</summary>
+		public new Size PreferredSize { get { return preferredSize.IsEmpty ? base.PreferredSize : preferredSize; } set { preferredSize = value; } }
+
 		public ArrayList GetChartObjectsArrayList() { return chartObjectsArrayList; }
 
 		/// <summary>Adds a chart object, drawn after those already added; it draws into this view.</summary>

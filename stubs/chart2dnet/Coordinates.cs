@@ -440,6 +440,7 @@ namespace com.ixnerel.chart2dnet
 
 		public EventCoordinates(EventSimpleDataset dataset)
 		{
+			eventDataset = dataset;
 			if (dataset != null && dataset.NumberDatapoints > 0) AutoScale(dataset, EXACT_SCALE, ROUNDED);
 		}
 
@@ -447,13 +448,22 @@ namespace com.ixnerel.chart2dnet
 
 		public double AutoScaleStartingValue { get { return autoScaleStartingValue; } set { autoScaleStartingValue = value; } }
 
+		/// <summary>The event dataset the system was last scaled to; its events place the ticks of an event axis.</summary>
+		public EventSimpleDataset EventDataset { get { return eventDataset; } set { eventDataset = value; } }
+		internal EventSimpleDataset eventDataset;
+
 		/// <summary>Scales x from the starting value to the last event position, y rounded.</summary>
 		public override void AutoScale(ChartDataset[] datasets, int nroundmodex, int nroundmodey)
 		{
 			base.AutoScale(datasets, nroundmodex, nroundmodey);
 			double stop = ScaleStopX;
+			EventSimpleDataset first = null;
 			foreach (ChartDataset d in datasets)
+			{
 				if (d != null && d.NumberDatapoints > 0) stop = Math.Max(stop, d.GetDatasetMax(X_AXIS));
+				if (first == null && d is EventSimpleDataset) first = (EventSimpleDataset)d;
+			}
+			if (first != null) eventDataset = first;
 			ScaleStartX = Math.Min(autoScaleStartingValue, ScaleStartX);
 			ScaleStopX = stop;
 		}

@@ -31,6 +31,8 @@ namespace com.ixnerel.chart2dnet
 		public int MoveableType { get { return moveableType; } set { moveableType = value; } }
 		public GraphicsPath ThePath { get { return thePath; } set { thePath = value; } }
 		public Color LineColor { get { return chartObjAttributes.PrimaryColor; } set { chartObjAttributes.PrimaryColor = value; } }
+		public double LineWidth { get { return chartObjAttributes.LineWidth; } set { chartObjAttributes.LineWidth = value; } }
+		public Color FillColor { get { return chartObjAttributes.FillColor; } set { chartObjAttributes.FillColor = value; } }
 
 		public virtual void SetChartObjScale(PhysicalCoordinates transform) { chartObjScale = transform; }
 		public PhysicalCoordinates GetChartObjScale() { return chartObjScale; }
@@ -159,6 +161,12 @@ namespace com.ixnerel.chart2dnet
 		}
 
 		public override void Draw(Graphics g2) { }
+	}
+
+	/// <summary>Symbols that mark data points in alarm.</summary>
+	public class ChartDataMarker : GraphObj
+	{
+		public const int ALARM_TICK = ChartSymbol.PLUS, ALARM_DIAMOND = ChartSymbol.DIAMOND;
 	}
 
 	/// <summary>Marker at a point: a vertical line across the graph (X), a horizontal one (Y) or a cross.</summary>

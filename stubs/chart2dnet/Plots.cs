@@ -44,6 +44,17 @@ namespace com.ixnerel.chart2dnet
 			segmentAttributes[i] = attrib;
 		}
 
+		/// <summary>Fills segment i with the color.</summary>
+		public void SetSegmentFillColor(int i, Color c)
+		{
+			ChartAttribute a = new ChartAttribute();
+			a.Copy(GetSegmentAttributes(i));
+			a.FillColor = c;
+			a.FillFlag = true;
+			segmentAttributesMode = true;
+			SetSegmentAttributes(i, a);
+		}
+
 		public ChartAttribute GetSegmentAttributes(int i)
 		{
 			return segmentAttributesMode && i < segmentAttributes.Count ? segmentAttributes[i] : chartObjAttributes;

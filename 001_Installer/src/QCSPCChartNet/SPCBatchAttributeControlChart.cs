@@ -32,8 +32,8 @@ namespace com.ixnerel.spcchartnet
         {
             InitializeComponent();
 
-            xAxisTickMode = TICK_RULE.AUTOMATIC_TICK;
-            xAxisStringLabelMode = TICKSTRINGLABEL_DISPLAY_MODE.SERIES_1ST_POINT;
+            xAxisTickMode = ChartObj.TICK_RULE.AUTOMATIC_TICK;
+            xAxisStringLabelMode = SPCChartObjects.AXIS_LABEL_MODE_NUMERIC;
         }
         /// <summary>
         /// <para>Constructs an chart object of type SPCBatchAttributeControlChart. The default values are:
@@ -49,8 +49,8 @@ namespace com.ixnerel.spcchartnet
         {
             InitializeComponent();
 
-            xAxisTickMode = TICK_RULE.AUTOMATIC_TICK;
-            xAxisStringLabelMode = TICKSTRINGLABEL_DISPLAY_MODE.SERIES_1ST_POINT;
+            xAxisTickMode = ChartObj.TICK_RULE.AUTOMATIC_TICK;
+            xAxisStringLabelMode = SPCChartObjects.AXIS_LABEL_MODE_NUMERIC;
         }
 
         /// <summary>
@@ -66,8 +66,8 @@ namespace com.ixnerel.spcchartnet
         {
             InitializeComponent();
 
-            xAxisTickMode = TICK_RULE.AUTOMATIC_TICK;
-            xAxisStringLabelMode = TICKSTRINGLABEL_DISPLAY_MODE.SERIES_1ST_POINT;
+            xAxisTickMode = ChartObj.TICK_RULE.AUTOMATIC_TICK;
+            xAxisStringLabelMode = SPCChartObjects.AXIS_LABEL_MODE_NUMERIC;
         }
         /// <summary>
         /// <para>Constructs an chart object of type SPCBatchAttributeControlChart.</para>
@@ -84,8 +84,8 @@ namespace com.ixnerel.spcchartnet
         {
             InitializeComponent();
 
-            xAxisTickMode = TICK_RULE.AUTOMATIC_TICK;
-            xAxisStringLabelMode = TICKSTRINGLABEL_DISPLAY_MODE.SERIES_1ST_POINT;
+            xAxisTickMode = ChartObj.TICK_RULE.AUTOMATIC_TICK;
+            xAxisStringLabelMode = SPCChartObjects.AXIS_LABEL_MODE_NUMERIC;
         }
         /// <summary>
         /// <para>Constructs an chart object of type SPCBatchAttributeControlChart.</para>
@@ -102,8 +102,8 @@ namespace com.ixnerel.spcchartnet
         {
             InitializeComponent();
 
-            xAxisTickMode = TICK_RULE.AUTOMATIC_TICK;
-            xAxisStringLabelMode = TICKSTRINGLABEL_DISPLAY_MODE.SERIES_1ST_POINT;
+            xAxisTickMode = ChartObj.TICK_RULE.AUTOMATIC_TICK;
+            xAxisStringLabelMode = SPCChartObjects.AXIS_LABEL_MODE_NUMERIC;
         }
         /// <summary>
         /// <para>Constructs an chart object of type SPCBatchAttributeControlChart.</para>
@@ -120,8 +120,8 @@ namespace com.ixnerel.spcchartnet
         {
             InitializeComponent();
 
-            xAxisTickMode = TICK_RULE.AUTOMATIC_TICK;
-            xAxisStringLabelMode = TICKSTRINGLABEL_DISPLAY_MODE.SERIES_1ST_POINT;
+            xAxisTickMode = ChartObj.TICK_RULE.AUTOMATIC_TICK;
+            xAxisStringLabelMode = SPCChartObjects.AXIS_LABEL_MODE_NUMERIC;
         }
         /// <summary>
         /// <para>Constructs an chart object of type SPCBatchAttributeControlChart.</para>
@@ -138,8 +138,8 @@ namespace com.ixnerel.spcchartnet
         {
             InitializeComponent();
 
-            xAxisTickMode = TICK_RULE.AUTOMATIC_TICK;
-            xAxisStringLabelMode = TICKSTRINGLABEL_DISPLAY_MODE.SERIES_1ST_POINT;
+            xAxisTickMode = ChartObj.TICK_RULE.AUTOMATIC_TICK;
+            xAxisStringLabelMode = SPCChartObjects.AXIS_LABEL_MODE_NUMERIC;
         }
         protected override void Dispose(bool disposing)
         {

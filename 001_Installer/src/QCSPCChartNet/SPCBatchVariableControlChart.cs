@@ -32,8 +32,8 @@ namespace com.ixnerel.spcchartnet
             if (IsDesignMode) return;
             InitializeComponent();
 
-            xAxisTickMode = TICK_RULE.AUTOMATIC_TICK;
-            xAxisStringLabelMode = TICKSTRINGLABEL_DISPLAY_MODE.SERIES_1ST_POINT;
+            xAxisTickMode = ChartObj.TICK_RULE.AUTOMATIC_TICK;
+            xAxisStringLabelMode = SPCChartObjects.AXIS_LABEL_MODE_NUMERIC;
         }
 
         /// <summary>
@@ -45,8 +45,8 @@ namespace com.ixnerel.spcchartnet
             : base(charttype)
         {
             InitializeComponent();
-            xAxisTickMode = TICK_RULE.AUTOMATIC_TICK;
-            xAxisStringLabelMode = TICKSTRINGLABEL_DISPLAY_MODE.SERIES_1ST_POINT;
+            xAxisTickMode = ChartObj.TICK_RULE.AUTOMATIC_TICK;
+            xAxisStringLabelMode = SPCChartObjects.AXIS_LABEL_MODE_NUMERIC;
         }
         /// <summary>
         /// <para>Constructs an chart object of type SPCBatchVariableControlChart.</para>
@@ -61,8 +61,8 @@ namespace com.ixnerel.spcchartnet
         {
             InitializeComponent();
 
-            xAxisTickMode = TICK_RULE.AUTOMATIC_TICK;
-            xAxisStringLabelMode = TICKSTRINGLABEL_DISPLAY_MODE.SERIES_1ST_POINT;
+            xAxisTickMode = ChartObj.TICK_RULE.AUTOMATIC_TICK;
+            xAxisStringLabelMode = SPCChartObjects.AXIS_LABEL_MODE_NUMERIC;
         }
         /// <summary>
         /// <para>Constructs an chart object of type SPCBatchVariablesControlChart.</para>
@@ -80,8 +80,8 @@ namespace com.ixnerel.spcchartnet
         {
             InitializeComponent();
 
-            xAxisTickMode = TICK_RULE.AUTOMATIC_TICK;
-            xAxisStringLabelMode = TICKSTRINGLABEL_DISPLAY_MODE.SERIES_1ST_POINT;
+            xAxisTickMode = ChartObj.TICK_RULE.AUTOMATIC_TICK;
+            xAxisStringLabelMode = SPCChartObjects.AXIS_LABEL_MODE_NUMERIC;
         }
         /// <summary>
         /// <para>Constructs an chart object of type SPCBatchVariablesControlChart.</para>
@@ -99,8 +99,8 @@ namespace com.ixnerel.spcchartnet
         {
             InitializeComponent();
 
-            xAxisTickMode = TICK_RULE.AUTOMATIC_TICK;
-            xAxisStringLabelMode = TICKSTRINGLABEL_DISPLAY_MODE.SERIES_1ST_POINT;
+            xAxisTickMode = ChartObj.TICK_RULE.AUTOMATIC_TICK;
+            xAxisStringLabelMode = SPCChartObjects.AXIS_LABEL_MODE_NUMERIC;
         }
 
         /// <summary>
@@ -119,8 +119,8 @@ namespace com.ixnerel.spcchartnet
         {
             InitializeComponent();
 
-            xAxisTickMode = TICK_RULE.AUTOMATIC_TICK;
-            xAxisStringLabelMode = TICKSTRINGLABEL_DISPLAY_MODE.SERIES_1ST_POINT;
+            xAxisTickMode = ChartObj.TICK_RULE.AUTOMATIC_TICK;
+            xAxisStringLabelMode = SPCChartObjects.AXIS_LABEL_MODE_NUMERIC;
         }
         /// <summary>
         /// <para>Constructs an chart object of type SPCBatchVariablesControlChart.</para>
@@ -138,8 +138,8 @@ namespace com.ixnerel.spcchartnet
         {
             InitializeComponent();
 
-            xAxisTickMode = TICK_RULE.AUTOMATIC_TICK;
-            xAxisStringLabelMode = TICKSTRINGLABEL_DISPLAY_MODE.SERIES_1ST_POINT;
+            xAxisTickMode = ChartObj.TICK_RULE.AUTOMATIC_TICK;
+            xAxisStringLabelMode = SPCChartObjects.AXIS_LABEL_MODE_NUMERIC;
         }
 
         /// <summary>
@@ -159,8 +159,8 @@ namespace com.ixnerel.spcchartnet
             InitSPCEventCusumControlChart(charttype, numsamplespersubgroup,
                 numdatapointsinview, mean, kvalue, hvalue);
 
-            xAxisTickMode = TICK_RULE.AUTOMATIC_TICK;
-            xAxisStringLabelMode = TICKSTRINGLABEL_DISPLAY_MODE.SERIES_1ST_POINT;
+            xAxisTickMode = ChartObj.TICK_RULE.AUTOMATIC_TICK;
+            xAxisStringLabelMode = SPCChartObjects.AXIS_LABEL_MODE_NUMERIC;
         }
 
         private void InitializeComponent()

@@ -20,7 +20,7 @@ namespace SellaNo
 
 		ChartCalendar startTime = new ChartCalendar();
 
-		int charttype = SPCTimeAttributeControlChart.P_CHART;
+		int charttype = SPCControlChartData.FRACTION_DEFECTIVE_PARTS_CHART;
         int numsamplespersubgroup = 50;
         int numcategories = 5;
 		int numdatapointsinview = 17;
@@ -49,7 +49,7 @@ namespace SellaNo
             ChartData.PartName = "Pre-paint touchup";
             ChartData.TheOperator = "K. Tester";
 
-            HeaderStringsLevel = STATION_LEVEL;
+            HeaderStringsLevel = 2;
             EnableInputStringsDisplay = true;
 
             EnableCategoryValues = true;

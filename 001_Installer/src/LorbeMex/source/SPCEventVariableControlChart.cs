@@ -205,8 +205,8 @@ namespace com.ixnerel.spcchartnet
 			ChartData.SetControlLimitValue((int) SPCChartObjects.SPC_LOWER_CONTROL_LIMIT, -hvalue); 
 			ChartData.SetControlLimitValue((int) SPCChartObjects.SPC_CONTROL_TARGET,mean);
 
-			PrimaryChart.processVariableData.SPCPlotObj.plotType = SPCPlotObj.PLOT_CUSUM;
-			PrimaryChart.processVariableData2.SPCPlotObj.plotType = SPCPlotObj.PLOT_CUSUM;
+			PrimaryChart.processVariableData.SPCPlotObj.plotType = ChartConstants.PLOT_TYPE_BAR;
+			PrimaryChart.processVariableData2.SPCPlotObj.plotType = ChartConstants.PLOT_TYPE_BAR;
 
 
 			InitChart();

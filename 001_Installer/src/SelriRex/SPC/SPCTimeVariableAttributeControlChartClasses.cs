@@ -18,14 +18,14 @@ namespace com.ixnerel.spcchartnet
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
-			xAxisStringLabelMode=STRING_LABELS_X;
+			xAxisStringLabelMode=SPCChartObjects.AXIS_LABEL_MODE_TIME;
 			this.XAxisTickMode=ChartObj.LINEAR_TICKS;
 		}
 
 		public SPCTimeAttributeControlChart(int charttype) : base(charttype)
 		{
 			InitializeComponent();
-			xAxisStringLabelMode=STRING_LABELS_X;
+			xAxisStringLabelMode=SPCChartObjects.AXIS_LABEL_MODE_TIME;
 			this.XAxisTickMode=ChartObj.LINEAR_TICKS;
 		}
 		public SPCTimeAttributeControlChart(int charttype, int numcategories, int numsamplespersubgroup, int numdatapointsinview,
@@ -34,7 +34,7 @@ namespace com.ixnerel.spcchartnet
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
-			xAxisStringLabelMode=STRING_LABELS_X;
+			xAxisStringLabelMode=SPCChartObjects.AXIS_LABEL_MODE_TIME;
 			this.XAxisTickMode=ChartObj.LINEAR_TICKS;
 		}
 
@@ -44,7 +44,7 @@ namespace com.ixnerel.spcchartnet
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
-			xAxisStringLabelMode=STRING_LABELS_X;
+			xAxisStringLabelMode=SPCChartObjects.AXIS_LABEL_MODE_TIME;
 			this.XAxisTickMode=ChartObj.LINEAR_TICKS;
 		}
 
@@ -54,7 +54,7 @@ namespace com.ixnerel.spcchartnet
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
-			xAxisStringLabelMode=STRING_LABELS_X;
+			xAxisStringLabelMode=SPCChartObjects.AXIS_LABEL_MODE_TIME;
 			this.XAxisTickMode=ChartObj.LINEAR_TICKS;
 		}
 
@@ -64,7 +64,7 @@ namespace com.ixnerel.spcchartnet
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
-			xAxisStringLabelMode=STRING_LABELS_X;
+			xAxisStringLabelMode=SPCChartObjects.AXIS_LABEL_MODE_TIME;
 			this.XAxisTickMode=ChartObj.LINEAR_TICKS;
 		}
 
@@ -74,7 +74,7 @@ namespace com.ixnerel.spcchartnet
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
-			xAxisStringLabelMode=STRING_LABELS_X;
+			xAxisStringLabelMode=SPCChartObjects.AXIS_LABEL_MODE_TIME;
 			this.XAxisTickMode=ChartObj.LINEAR_TICKS;
 		}
 
@@ -125,14 +125,14 @@ namespace com.ixnerel.spcchartnet
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
-			xAxisStringLabelMode=STRING_LABELS_X;
+			xAxisStringLabelMode=SPCChartObjects.AXIS_LABEL_MODE_TIME;
 			this.XAxisTickMode=ChartObj.LINEAR_TICKS;
 		}
 
 		public SPCTimeVariableControlChart(int charttype) : base(charttype)
 		{
 			InitializeComponent();
-			xAxisStringLabelMode=STRING_LABELS_X;
+			xAxisStringLabelMode=SPCChartObjects.AXIS_LABEL_MODE_TIME;
 			this.XAxisTickMode=ChartObj.LINEAR_TICKS;
 		}
 
@@ -142,7 +142,7 @@ namespace com.ixnerel.spcchartnet
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
-			xAxisStringLabelMode=STRING_LABELS_X;
+			xAxisStringLabelMode=SPCChartObjects.AXIS_LABEL_MODE_TIME;
 			this.XAxisTickMode=ChartObj.LINEAR_TICKS;
 		}
 
@@ -152,7 +152,7 @@ namespace com.ixnerel.spcchartnet
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
-			xAxisStringLabelMode=STRING_LABELS_X;
+			xAxisStringLabelMode=SPCChartObjects.AXIS_LABEL_MODE_TIME;
 			this.XAxisTickMode=ChartObj.LINEAR_TICKS;
 		}
 
@@ -162,7 +162,7 @@ namespace com.ixnerel.spcchartnet
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
-			xAxisStringLabelMode=STRING_LABELS_X;
+			xAxisStringLabelMode=SPCChartObjects.AXIS_LABEL_MODE_TIME;
 			this.XAxisTickMode=ChartObj.LINEAR_TICKS;
 		}
 
@@ -172,7 +172,7 @@ namespace com.ixnerel.spcchartnet
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
-			xAxisStringLabelMode=STRING_LABELS_X;
+			xAxisStringLabelMode=SPCChartObjects.AXIS_LABEL_MODE_TIME;
 			this.XAxisTickMode=ChartObj.LINEAR_TICKS;
 		}
 
@@ -182,7 +182,7 @@ namespace com.ixnerel.spcchartnet
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
-			xAxisStringLabelMode=STRING_LABELS_X;
+			xAxisStringLabelMode=SPCChartObjects.AXIS_LABEL_MODE_TIME;
 			this.XAxisTickMode=ChartObj.LINEAR_TICKS;
 		}
 
@@ -192,7 +192,7 @@ namespace com.ixnerel.spcchartnet
 		{
 			InitSPCEventCusumControlChart(charttype,numsamplespersubgroup,numdatapointsinview,
 				 mean,kvalue,hvalue);
-			xAxisStringLabelMode=STRING_LABELS_X;
+			xAxisStringLabelMode=SPCChartObjects.AXIS_LABEL_MODE_TIME;
 			this.XAxisTickMode=ChartObj.LINEAR_TICKS;
 		}
 

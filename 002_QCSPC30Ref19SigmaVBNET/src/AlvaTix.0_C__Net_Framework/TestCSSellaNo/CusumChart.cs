@@ -18,7 +18,7 @@ namespace SellaNo
 		// The sample start time.
 
 		ChartCalendar startTime = new ChartCalendar();
-        int charttype = SPCTimeVariableControlChart.CUSUM_CHART;
+        int charttype = SPCControlChartData.TABCUSUM_CHART;
         int numsamplespersubgroup = 1;
         int numdatapointsinview = 17;
         int sampleincrement = 30;
@@ -61,7 +61,7 @@ namespace SellaNo
             ChartData.DateString = DateTime.Now.ToString();
             ChartData.NotesMessage = "Control limits prepared May 10";
             ChartData.NotesHeader = "NOTES";
-            HeaderStringsLevel = TIME_LEVEL;
+            HeaderStringsLevel = 1;
             ChartTable.TableBackgroundMode = 2;
             ChartTable.BackgroundColor1 = Color.Bisque;
             ChartTable.BackgroundColor2 = Color.LightGoldenrodYellow;
@@ -69,8 +69,8 @@ namespace SellaNo
             ChartTable.CalculatedItemTemplate.DecimalPos = 2;
 
             PrimaryChart.PlotMeasurementValues = false;
-			((LineMarkerPlot)PrimaryChart.ProcessVariableData.BarPlot).ChartObjAttributes = new ChartAttribute(Color.Blue,1.0,DashStyle.Solid, Color.Blue);
-			((LineMarkerPlot)PrimaryChart.ProcessVariableData2.BarPlot).ChartObjAttributes = new ChartAttribute(Color.Red,1.0,DashStyle.Solid, Color.Red);
+			((SimpleLineMarkerPlot)PrimaryChart.ProcessVariableData.BarPlot).ChartObjAttributes = new ChartAttribute(Color.Blue,1.0,DashStyle.Solid, Color.Blue);
+			((SimpleLineMarkerPlot)PrimaryChart.ProcessVariableData2.BarPlot).ChartObjAttributes = new ChartAttribute(Color.Red,1.0,DashStyle.Solid, Color.Red);
 
             EnableScrollBar = true;
 			SimulateData(0,30);

@@ -17,7 +17,7 @@ namespace SellaNo
 
         ChartCalendar startTime = new ChartCalendar();
 
-		int charttype = (int) SPCEventVariableControlChart.X_BAR_SIGMA_CHART;
+		int charttype = 3;
 		int numsamplespersubgroup = 6;
 		int numdatapointsinview = 17;
 		int timeincrementminutes = 15;
@@ -53,7 +53,7 @@ namespace SellaNo
             ChartData.DateString = DateTime.Now.ToString();
             ChartData.NotesMessage = "Control limits prepared May 10";
             ChartData.NotesHeader = "NOTES";
-            ChartTable.TableBackgroundMode = SPCChartTable.BACKGROUND_SOLID;
+            ChartTable.TableBackgroundMode = SPCGeneralizedTableDisplay.TABLE_SINGLE_COLOR_BACKGROUND;
             EnableScrollBar = true;
             EnableDisplayOptionToggles = true;
 
@@ -62,7 +62,7 @@ namespace SellaNo
             EnableChartToggles = false;
             EnableZoomToggles = true;
 
-            XAxisStringLabelMode = SPCEventVariableControlChart.TIME_LABEL_MODE;
+            XAxisStringLabelMode = SPCChartObjects.AXIS_LABEL_MODE_TIME;
 
             EnableCategoryValues = false;
             EnableCalculatedValues = true;
@@ -83,7 +83,7 @@ namespace SellaNo
             AutoScalePrimaryChartYRange();
             AutoScaleSecondaryChartYRange();
             RebuildChartUsingCurrentData();
-            ProcessToggleButton(SPCEventVariableControlChart.TIMEVALUES_TOGGLE, true, true);
+            ProcessToggleButton(SPCEventVariableControlChart.TIME_VALUES_OPTION, true, true);
         }
 
 		///<summary>

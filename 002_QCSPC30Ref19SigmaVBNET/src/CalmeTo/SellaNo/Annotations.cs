@@ -18,7 +18,7 @@ namespace SellaNo
 
         ChartCalendar startTime = new ChartCalendar();
 
-		int charttype = (int) SPCEventVariableControlChart.X_BAR_RANGE_CHART;
+		int charttype = (int) SPCControlChartData.MEAN_RANGE_CHART;
 		int numsamplespersubgroup = 5;
 		int numdatapointsinview = 17;
 		int timeincrementminutes = 15;
@@ -57,7 +57,7 @@ namespace SellaNo
             ChartData.DateString = DateTime.Now.ToString();
             ChartData.NotesMessage = "Control limits prepared May 10";
             ChartData.NotesHeader = "NOTES";
-            HeaderStringsLevel = SPCEventVariableControlChart.TIME_LEVEL;
+            HeaderStringsLevel = 1;
 
             PrimaryChart.MinY = 0;
             PrimaryChart.MaxY = 40;
@@ -81,25 +81,25 @@ namespace SellaNo
             PrimaryChart.Datatooltip.EnableNotesString = true;
 
             EnableScrollBar = true;
-            ChartTable.TableBackgroundMode = SPCChartTable.BACKGROUND_GRADIENT;
+            ChartTable.TableBackgroundMode = SPCGeneralizedTableDisplay.TABLE_STRIPED_COLOR_BACKGROUND;
             ChartTable.BackgroundColor1 = Color.White;
             ChartTable.BackgroundColor2 = Color.Gray;
 
-            XAxisStringLabelMode = SPCEventVariableControlChart.GROUP_LABEL_MODE;
+            XAxisStringLabelMode = SPCChartObjects.AXIS_LABEL_MODE_NUMERIC;
             EnableAlarmStatusValues = true;
-            TableAlarmEmphasisMode = SPCEventVariableControlChart.ALARM_EMPHASIS_BOX;
-            ChartAlarmEmphasisMode = SPCEventVariableControlChart.ALARM_EMPHASIS_REVERSECOLOR;
-            RescaleOnUpdatePosition = UPDATE_FORWARD;
+            TableAlarmEmphasisMode = SPCEventVariableControlChart.ALARM_HIGHLIGHT_OUTLINE;
+            ChartAlarmEmphasisMode = SPCEventVariableControlChart.ALARM_HIGHLIGHT_SYMBOL;
+            RescaleOnUpdatePosition = 2;
             GraphBottomPos = .89;
 
             SimulateData(50,30.0,10.0);
             AutoCalculateControlLimits();
-            ChartData.AutoDeleteControlLimitsZero = SPCControlChartData.AUTODELETE_UPDATELIMIT;
+            ChartData.AutoDeleteControlLimitsZero = 1;
             SimulateData(100,30.0,15.0);
             AutoScalePrimaryChartYRange();
             AutoScaleSecondaryChartYRange();
             RebuildChartUsingCurrentData();
-            RestoreSPCChartDisplayOptionState(TIMEVALUES_TOGGLE, 1);
+            RestoreSPCChartDisplayOptionState(TIME_VALUES_OPTION, 1);
             RebuildChartUsingCurrentData(); // Have to rebuild here after restoring ChartDisplayState.
             HScrollBar1.Value = 50;
         }
@@ -126,25 +126,25 @@ namespace SellaNo
                 	int subgrp = ChartData.CurrentNumberRecords-1;
                     string name = "Annotation #" + subgrp.ToString();
                     ChartAttribute cAtrb = new ChartAttribute(Color.Purple,2.0,DashStyle.Solid);
-                    int anntype=SPCAnnotation.POINT_ANNOTATION;
+                    int anntype=SPCAnnotation.ANNOTATION_DATAPOINT_RIGHT;
                     if ((subgrp - lastannotation) < 3)
                         numannotationsinrun++;
                     else
                         numannotationsinrun = 0;
                     switch (numannotationsinrun)
                     {
-                        case 1: anntype = SPCAnnotation.GROUP_BOUNDS_ANNOTATION;
+                        case 1: anntype = SPCAnnotation.ANNOTATION_UPPER_RIGHT;
                             cAtrb = new ChartAttribute(Color.Yellow, 3.0, DashStyle.Solid);
                             break;
                         case 2:
-                            anntype = SPCAnnotation.REGION_ANNOTATION;
+                            anntype = SPCAnnotation.ANNOTATION_LOWER_RIGHT;
                             cAtrb = new ChartAttribute(Color.DarkOrange, 3.0, DashStyle.Solid);
                             break;
                         default:
-                            anntype = SPCAnnotation.POINT_ANNOTATION;
+                            anntype = SPCAnnotation.ANNOTATION_DATAPOINT_RIGHT;
                             break;
                     }
-                    AddAnnotation(SPCAnnotation.PRIMARY_CHART,subgrp,name,
+                    AddAnnotation(SPCChartObjects.PRIMARY_CHART,subgrp,name,
                                   anntype,cAtrb);
                     lastannotation = subgrp;
                 }

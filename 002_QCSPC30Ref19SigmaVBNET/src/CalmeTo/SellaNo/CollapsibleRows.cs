@@ -17,7 +17,7 @@ namespace SellaNo
 
         ChartCalendar startTime = new ChartCalendar();
 
-		int charttype = (int) SPCEventVariableControlChart.X_BAR_SIGMA_CHART;
+		int charttype = 3;
 		int numsamplespersubgroup = 6;
 		int numdatapointsinview = 17;
 		int timeincrementminutes = 15;
@@ -55,7 +55,7 @@ namespace SellaNo
             ChartData.NotesMessage = "Control limits prepared May 10";
             ChartData.NotesHeader = "NOTES";
 
-            ChartTable.TableBackgroundMode = SPCChartTable.BACKGROUND_SOLID;
+            ChartTable.TableBackgroundMode = SPCGeneralizedTableDisplay.TABLE_SINGLE_COLOR_BACKGROUND;
             EnableScrollBar = true;
             EnableDisplayOptionToggles = true;
 
@@ -67,9 +67,9 @@ namespace SellaNo
             // Note: The associated data for Cpk and Cpl
             // must be in the process capability data
             // signaled below by the use of ProcessCapabilityValues.
-            ChartData.AddProcessCapabilityValue(SPCControlChartData.INDEX_CPK); // Add Cpk to process capability value list.
-            ChartData.AddProcessCapabilityValue(SPCControlChartData.INDEX_CPL); // Add Cpl to process capability value list.
-            ChartData.AddProcessCapabilityValue(SPCControlChartData.INDEX_MEAN); // Add Mean to process capability value list.
+            ChartData.AddProcessCapabilityValue(SPCProcessCapabilityRecord.SPC_CPK_CALC); // Add Cpk to process capability value list.
+            ChartData.AddProcessCapabilityValue(SPCProcessCapabilityRecord.SPC_CPL_CALC); // Add Cpl to process capability value list.
+            ChartData.AddProcessCapabilityValue(SPCProcessCapabilityRecord.SPC_CPM_CALC); // Add Mean to process capability value list.
 
             EnableDisplayOptionToggles = true;
             EnableTableRowToggles = true;
@@ -94,7 +94,7 @@ namespace SellaNo
             AutoScalePrimaryChartYRange();
             AutoScaleSecondaryChartYRange();
             RebuildChartUsingCurrentData();
-            ProcessToggleButton(SPCEventVariableControlChart.TABLE_TOGGLE, false, false);
+            ProcessToggleButton(SPCEventVariableControlChart.ENTIRE_TABLE_OPTION, false, false);
         }
 
 		///<summary>

@@ -137,7 +137,7 @@ public void InitializeChart()
 	string tempstr4=alarm.AlarmMessage;
 	string tempstr3=pv.TimeStamp.ToString();	// when this alarm was detected
     string alarmmessage="\n"+ tempstr3+" "  +  tempstr4 + "=\n"  +  tempstr1   +    " Current Value=" +   tempstr2;
-	if( alarm.AlarmState) ChartData.AppendNotesString(alarmmessage, true);
+	if( alarm.AlarmState) ChartData.AppendNotesString(ChartData.CurrentNumberRecords-1, alarmmessage, true);
 	}
 
 	/// <summary>

@@ -14,7 +14,7 @@ namespace SellaNo
 
         ChartCalendar startTime = new ChartCalendar();
 
-        int charttype = SPCTimeVariableControlChart.TIME_EWMA_CHART;
+        int charttype = SPCControlChartData.EWMA_CHART;
         int numsamplespersubgroup = 1;
 
         int numdatapointsinview = 17;
@@ -59,7 +59,7 @@ namespace SellaNo
             ChartData.NotesHeader = "NOTES";
             HeaderStringsLevel = 3;
 
-            ChartTable.TableBackgroundMode = SPCChartTable.GRAPHIC_DUAL_COLOR_GRADIENT_TABLE_BKG;
+            ChartTable.TableBackgroundMode = SPCGeneralizedTableDisplay.TABLE_STRIPED_COLOR_BACKGROUND;
             ChartTable.BackgroundColor1 = System.Drawing.Color.Bisque;
             ChartTable.BackgroundColor2 = System.Drawing.Color.LightGoldenrodYellow;
 
@@ -142,7 +142,7 @@ namespace SellaNo
 
                 ChartData.AddNewSampleRecord(clock, xdata);
 
-                startTime.Add(Calendar.MINUTE, sampleincrement);
+                startTime.Add(ChartCalendar.MINUTE, sampleincrement);
             }
         }
 

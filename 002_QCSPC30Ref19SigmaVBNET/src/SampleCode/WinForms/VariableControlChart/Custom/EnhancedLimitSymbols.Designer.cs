@@ -40,8 +40,8 @@ namespace SellaNo
             GraphStartPosX = 0.2;
             GraphStopPosX = 0.875;
 
-            startTime.Set(Calendar.MINUTE, 0);
-            startTime.Set(Calendar.SECOND, 0);
+            startTime.Set(ChartCalendar.MINUTE, 0);
+            startTime.Set(ChartCalendar.SECOND, 0);
 
             ChartData.Title = "Variable Control Chart (X-Bar & R)";
             ChartData.PartNumber = "283501";
@@ -69,15 +69,15 @@ namespace SellaNo
             EnableDataToolTip = true;
             EnableNotesToolTip = true;
             ChartData.NotesToolTips.ButtonMask = System.Windows.Forms.MouseButtons.Right;
-            ChartTable.TableBackgroundMode = SPCChartTable.GRAPHIC_USER_COLOR_GRADIENT_TABLE_BKG;
+            ChartTable.TableBackgroundMode = SPCGeneralizedTableDisplay.TABLE_STRIPED_COLOR_BACKGROUND;
             ChartTable.BackgroundColor1 = System.Drawing.Color.White;
             ChartTable.BackgroundColor2 = System.Drawing.Color.Gray;
 
 
 
             EnableAlarmStatusValues = true;   // show the alarm status lookup table
-            TableAlarmEmphasisMode = SPCChart.EMPHASIZE_ALARM_INFO_BACKGROUND_COLOR_BLINKING;
-            ChartAlarmEmphasisMode = SPCChart.EMPHASIZE_LIMIT_ALARM_INFO_OUT_OF_LIMIT_SYMBOL_BACKGROUND_COLOR_BLINKING;
+            TableAlarmEmphasisMode = SPCChartBase.ALARM_HIGHLIGHT_BAR;
+            ChartAlarmEmphasisMode = SPCChartBase.ALARM_HIGHLIGHT_SYMBOL;
 
             EnableDisplayOptionToggles = true;
             EnableScrollBar = true;
@@ -89,13 +89,13 @@ namespace SellaNo
 
             SPCControlLimitRecord.DefaultAltNofMRule = true;
 
-            PrimaryChart.AddSpecLimit(SPCChart.SPEC_LIMIT_ALARM_DIRECTION_LOWER_ONLY, 18.3, "L SPEC", new ChartAttribute(System.Drawing.Color.Green, 3.0));
-            PrimaryChart.AddSpecLimit(SPCChart.SPEC_LIMIT_ALARM_DIRECTION_UPPER_ONLY, 39.1, "H SPEC", new ChartAttribute(System.Drawing.Color.Yellow, 3.0));
+            PrimaryChart.AddSpecLimit(SPCChartObjects.SPC_LOWER_SPEC_LIMIT, 18.3, "L SPEC", new ChartAttribute(System.Drawing.Color.Green, 3.0));
+            PrimaryChart.AddSpecLimit(SPCChartObjects.SPC_UPPER_SPEC_LIMIT, 39.1, "H SPEC", new ChartAttribute(System.Drawing.Color.Yellow, 3.0));
 
             GraphBottomPos = 0.89;
 
-            startTime.Set(Calendar.MINUTE, 0);
-            startTime.Set(Calendar.HOUR, 0);
+            startTime.Set(ChartCalendar.MINUTE, 0);
+            startTime.Set(ChartCalendar.HOUR, 0);
 
             // Initial data that is used to compute control limits
 
@@ -106,7 +106,7 @@ namespace SellaNo
             // Add new data. This data is not used to compute control limits, but is charted
             // using the same control limits
 
-            ChartData.SetAutoDeleteControlLimits(SPCChart.AUTOLIMIT_DELETE_FIRST, 0.0);
+            ChartData.SetAutoDeleteControlLimits(1, 0.0);
 
             SimulateData(100, 32.0, 16.0);
 
@@ -146,7 +146,7 @@ namespace SellaNo
 
                 ChartData.AddNewSampleRecord(clock, xdata, theNote);
 
-                startTime.Add(Calendar.MINUTE, timeincrementminutes);
+                startTime.Add(ChartCalendar.MINUTE, timeincrementminutes);
             }
 
         }

@@ -1625,8 +1625,8 @@ namespace com.ixnerel.spcchartnet
                                                 chartData.primaryControlLimitAlarms[j] = clr.spcControlLimitIndex;
                                         }
                                         else
-                                  if (clr.ControlLimitType >= SPCControlLimitRecord.LCL2_LIMIT
-                                      && clr.ControlLimitType <= SPCControlLimitRecord.UCL3_LIMIT)
+                                  if (clr.ControlLimitType >= SPCControlLimitRecord.SPC_SPECIAL_LIMIT
+                                      && clr.ControlLimitType <= SPCControlLimitRecord.SPC_OSCILLATION_LIMIT)
                                             {
                                             chartData.primaryControlLimitAlarms[j] = clr.spcControlLimitIndex;
                                         }
@@ -1674,7 +1674,7 @@ namespace com.ixnerel.spcchartnet
                                                         || chartData.primaryControlLimitAlarms[j] == 0)
                                                         chartData.primaryControlLimitAlarms[j] = clr.spcControlLimitIndex;
                                                     int forcevalue = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(SPCChartObjects.PRIMARY_CHART);
-                                                    if (forcevalue == SPCChartForceAlarm.FORCE_ALARM)
+                                                    if (forcevalue == SPCChartForceAlarm.FORCE_LOW)
                                                         chartData.primaryControlLimitAlarms[j] = clr.spcControlLimitIndex;
                                                 }
                                                 else
@@ -1685,16 +1685,16 @@ namespace com.ixnerel.spcchartnet
                                                         || chartData.primaryControlLimitAlarms[j] == 0)
                                                         chartData.primaryControlLimitAlarms[j] = clr.spcControlLimitIndex;
                                                     int forcevalue = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(SPCChartObjects.PRIMARY_CHART);
-                                                    if (forcevalue == SPCChartForceAlarm.FORCE_ALARM)
+                                                    if (forcevalue == SPCChartForceAlarm.FORCE_HIGH)
                                                         chartData.primaryControlLimitAlarms[j] = clr.spcControlLimitIndex;
                                                 }
                                                 else
-                                      if (clr.ControlLimitType >= SPCControlLimitRecord.LCL2_LIMIT
-                                          && clr.ControlLimitType <= SPCControlLimitRecord.UCL3_LIMIT)
+                                      if (clr.ControlLimitType >= SPCControlLimitRecord.SPC_SPECIAL_LIMIT
+                                          && clr.ControlLimitType <= SPCControlLimitRecord.SPC_OSCILLATION_LIMIT)
                                                 {
                                                     chartData.primaryControlLimitAlarms[j] = clr.spcControlLimitIndex;
                                                     int forcevalue = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(SPCChartObjects.PRIMARY_CHART);
-                                                    if (forcevalue == SPCChartForceAlarm.FORCE_ALARM)
+                                                    if (forcevalue == SPCChartForceAlarm.FORCE_HIGH)
                                                         chartData.primaryControlLimitAlarms[j] = clr.spcControlLimitIndex;
                                                 }
                                                 if (chartData.autoLogAlarmsAsNotes)
@@ -1762,7 +1762,7 @@ namespace com.ixnerel.spcchartnet
                                     if (alarmselected)
                                     {
                                         int forcevalue = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(SPCChartObjects.SECONDARY_CHART);
-                                        if (forcevalue == SPCChartForceAlarm.FORCE_ALARM)
+                                        if (forcevalue == SPCChartForceAlarm.FORCE_NORMAL)
                                             chartData.secondaryControlLimitAlarms[j] = SPCControlLimitRecord.SPC_NOTA_LIMIT;
                                         if (clr.ControlLimitType == SPCControlLimitRecord.SPC_LOWERTHAN_LIMIT)
                                         {
@@ -1770,7 +1770,7 @@ namespace com.ixnerel.spcchartnet
                                                 chartData.secondaryControlLimitAlarms[j] == 0)
                                                 chartData.secondaryControlLimitAlarms[j] = clr.spcControlLimitIndex;
                                             forcevalue = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(SPCChartObjects.SECONDARY_CHART);
-                                            if (forcevalue == SPCChartForceAlarm.FORCE_ALARM)
+                                            if (forcevalue == SPCChartForceAlarm.FORCE_LOW)
                                                 chartData.secondaryControlLimitAlarms[j] = clr.spcControlLimitIndex;
                                         }
                                         else
@@ -1780,16 +1780,16 @@ namespace com.ixnerel.spcchartnet
                                                 chartData.secondaryControlLimitAlarms[j] == 0)
                                                 chartData.secondaryControlLimitAlarms[j] = clr.spcControlLimitIndex;
                                             forcevalue = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(SPCChartObjects.SECONDARY_CHART);
-                                            if (forcevalue == SPCChartForceAlarm.FORCE_ALARM)
+                                            if (forcevalue == SPCChartForceAlarm.FORCE_HIGH)
                                                 chartData.secondaryControlLimitAlarms[j] = clr.spcControlLimitIndex;
                                         }
                                         else
-                                  if (clr.ControlLimitType >= SPCControlLimitRecord.LCL2_LIMIT
-                                      && clr.ControlLimitType <= SPCControlLimitRecord.UCL3_LIMIT)
+                                  if (clr.ControlLimitType >= SPCControlLimitRecord.SPC_SPECIAL_LIMIT
+                                      && clr.ControlLimitType <= SPCControlLimitRecord.SPC_OSCILLATION_LIMIT)
                                         {
                                             chartData.primaryControlLimitAlarms[j] = clr.spcControlLimitIndex;
                                             forcevalue = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(SPCChartObjects.SECONDARY_CHART);
-                                            if (forcevalue == SPCChartForceAlarm.FORCE_ALARM)
+                                            if (forcevalue == SPCChartForceAlarm.FORCE_HIGH)
                                                 chartData.primaryControlLimitAlarms[j] = clr.spcControlLimitIndex;
                                         }
                                         if (chartData.autoLogAlarmsAsNotes)
@@ -1833,7 +1833,7 @@ namespace com.ixnerel.spcchartnet
                                         {
                                             chartData.secondaryControlLimitAlarms[j] = clr.spcControlLimitIndex;
                                             int forcevalue = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(SPCChartObjects.SECONDARY_CHART);
-                                            if (forcevalue == SPCChartForceAlarm.FORCE_ALARM)
+                                            if (forcevalue == SPCChartForceAlarm.FORCE_NORMAL)
                                                 chartData.secondaryControlLimitAlarms[j] = SPCControlLimitRecord.SPC_NOTA_LIMIT;
                                             if (clr.ControlLimitType == SPCControlLimitRecord.SPC_GREATERTHAN_LIMIT)
                                             {
@@ -1841,7 +1841,7 @@ namespace com.ixnerel.spcchartnet
                                                     chartData.secondaryControlLimitAlarms[j] == 0)
                                                     chartData.secondaryControlLimitAlarms[j] = clr.spcControlLimitIndex;
                                                 forcevalue = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(SPCChartObjects.SECONDARY_CHART);
-                                                if (forcevalue == SPCChartForceAlarm.FORCE_ALARM)
+                                                if (forcevalue == SPCChartForceAlarm.FORCE_HIGH)
                                                     chartData.secondaryControlLimitAlarms[j] = SPCControlLimitRecord.SPC_NOTA_LIMIT;
                                             }
                                             if (chartData.autoLogAlarmsAsNotes)
