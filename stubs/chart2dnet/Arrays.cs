@@ -9,6 +9,8 @@ namespace com.ixnerel.chart2dnet
 	public class ChartArray<T> : ChartObj
 	{
 		internal List<T> items = new List<T>();
+		/// <summary>Value of elements that were never set.</summary>
+		internal T defaultValue = default(T);
 
 		public ChartArray() { }
 
@@ -25,7 +27,7 @@ namespace com.ixnerel.chart2dnet
 		/// <summary>Element i; reading past the end gives the default value, writing past it grows the array.</summary>
 		public T this[int i]
 		{
-			get { return i >= 0 && i < items.Count ? items[i] : default(T); }
+			get { return i >= 0 && i < items.Count ? items[i] : defaultValue; }
 			set
 			{
 				if (i >= items.Count) Resize(i + 1);
@@ -54,7 +56,7 @@ namespace com.ixnerel.chart2dnet
 		public void Resize(int n)
 		{
 			if (n < items.Count) items.RemoveRange(n, items.Count - n);
-			while (items.Count < n) items.Add(default(T));
+			while (items.Count < n) items.Add(defaultValue);
 		}
 
 		/// <summary>Sets every element to v.</summary>
@@ -104,8 +106,8 @@ namespace com.ixnerel.chart2dnet
 	/// <summary>Growable array of strings.</summary>
 	public class StringArray : ChartArray<string>
 	{
-		public StringArray() { }
-		public StringArray(int n) : base(n) { }
+		public StringArray() { defaultValue = ""; }
+		public StringArray(int n) { defaultValue = ""; Resize(n); }
 	}
 
 	/// <summary>Growable array of calendar dates.</summary>

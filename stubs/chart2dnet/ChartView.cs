@@ -275,8 +275,11 @@ namespace com.ixnerel.chart2dnet
 	}
 
 	/// <summary>Control that paints the chart objects added to it, in order, and passes its mouse events on.</summary>
-	public class ChartView : UserControl
+	public class ChartView : UserControl, System.ComponentModel.ISupportInitialize
 	{
+		public void BeginInit() { }
+		public void EndInit() { }
+
 		/// <summary>Grid directions and clipping mode.</summary>
 		public const int HORIZONTAL = ChartConstants.HORIZONTAL, VERTICAL = ChartConstants.VERTICAL, CLIP_GRAPH_AREA = ChartConstants.CLIP_GRAPH_AREA;
 

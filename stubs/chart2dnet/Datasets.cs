@@ -18,7 +18,8 @@ namespace com.ixnerel.chart2dnet
 
 		public int GetNumberDatapoints() { return NumberDatapoints; }
 
-		public double GetXDataValue(int i) { return xData[i]; }
+		/// <summary>X value of point i; 0 for an index outside the dataset.</summary>
+		public double GetXDataValue(int i) { return i >= 0 && i < xData.Length ? xData[i] : 0.0; }
 
 		/// <summary>Every value along the axis (X_AXIS or Y_AXIS).</summary>
 		public virtual IEnumerable<double> GetAxisValues(int axis)
@@ -76,7 +77,8 @@ namespace com.ixnerel.chart2dnet
 			Array.Copy(y, yData, n);
 		}
 
-		public double GetYDataValue(int i) { return yData[i]; }
+		/// <summary>Y value of point i; 0 for an index outside the dataset.</summary>
+		public double GetYDataValue(int i) { return i >= 0 && i < yData.Length ? yData[i] : 0.0; }
 
 		/// <summary>Point i of the dataset.</summary>
 		public Point2D this[int i] { get { return new Point2D(xData[i], yData[i]); } }
