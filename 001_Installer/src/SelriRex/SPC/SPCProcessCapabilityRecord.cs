@@ -292,7 +292,7 @@ namespace com.ixnerel.spcchartnet
 			else
 			{
 				calculatedValueMeanSrc=new SPCCalculatedValueRecord(SPCCalculatedValueRecord.SPC_MEAN_CALC,"PC Mean");
-				calculatedValueSigmaSrc=new SPCCalculatedValueRecord(SPCCalculatedValueRecord.SPC_CUSTOM_CALC,"PC_RANGE");
+				calculatedValueSigmaSrc=new SPCCalculatedValueRecord(SPCCalculatedValueRecord.SPC_RANGE_CALC,"PC_RANGE");
 			}
 		}
 
