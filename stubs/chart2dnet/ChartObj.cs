@@ -25,9 +25,9 @@ namespace com.ixnerel.chart2dnet
 		public const int LINEAR = 0, LOG = 1, NORMPROB = 3;
 		/// <summary>Auto-scale modes.</summary>
 		public const int NO_CALC = 0, ROUNDED = 1;
-		/// <summary>Coordinate systems of positions.</summary>
+		/// <summary>Coordinate systems of positions: device pixels, physical values, fractions of the graph area (y up), fractions of the view (y down).</summary>
 		public const int DEV_POS = 0, PHYS_POS = 1, NORM_GRAPH_POS = 2, NORM_PLOT_POS = 3,
-			PHYSICAL_COORDINATES = 1, PIXEL_COORDS = 0, VIEWPORT_FRAME_COORDS = 2, NORMALIZED_PLOT_COORDS = 3;
+			PHYSICAL_COORDINATES = 1, PIXEL_COORDS = 0, NORMALIZED_PLOT_COORDS = 2, VIEWPORT_FRAME_COORDS = 3;
 		/// <summary>Justification.</summary>
 		public const int LEFT = 0, CENTER = 1, RIGHT = 2, BOTTOM = 0, TOP = 2;
 		/// <summary>Orientation.</summary>

@@ -129,7 +129,6 @@ namespace com.ixnerel.chart2dnet
 			p.Y -= (float)textNudge.Y;
 			float left = xJust == CENTER ? p.X - size.Width / 2 : xJust == RIGHT ? p.X - size.Width : p.X;
 			float top = yJust == CENTER ? p.Y - size.Height / 2 : yJust == TOP ? p.Y : p.Y - size.Height;
-			if (this is ChartLabel && positionType == NORM_PLOT_POS && yJust == BOTTOM) top = p.Y;
 			boundingBoxRect = new Rectangle2D(left, top, size.Width, size.Height);
 		}
 

@@ -107,7 +107,13 @@ namespace com.ixnerel.chart2dnet
 			if (chartObjEnable != ENABLED || g2 == null) return;
 			PrePlot(g2);
 			RectangleF r = chartObjComponent != null ? (RectangleF)chartObjComponent.ClientRectangle : g2.VisibleClipBounds;
-			if (backgroundType == 1 && chartObjScale != null) r = chartObjScale.GetPlotRect().GetRectangleF();
+			if (chartObjScale != null && chartObjComponent != null)
+			{
+				// the graph background (0) takes in the axis labels and titles around the plot area (1)
+				RectangleF plot = chartObjScale.GetPlotRect().GetRectangleF();
+				if (backgroundType == 0) plot = RectangleF.Intersect(r, RectangleF.FromLTRB(plot.Left - 75, plot.Top - 12, plot.Right + 75, plot.Bottom + 30));
+				r = plot;
+			}
 			using (Brush b = new SolidBrush(chartObjAttributes.FillColor)) g2.FillRectangle(b, r);
 		}
 	}
