@@ -1650,7 +1650,7 @@ namespace com.ixnerel.spcchartnet
                             for (int j = 0; j < clr.ControlLimitValues.Length; j++)
                             {
                                 if (clr.spcPlotObjectData.spcControlLimitType != SPCChartBase.SECONDARY_CHART_OPTION &&
-                                    clr.spcPlotObjectData.spcControlLimitType != SPCChartObjects.SPC_CONTROL_TARGET)
+                                    clr.spcPlotObjectData.spcControlLimitType != SPCChartObjects.SPC_LOWER_SPEC_LIMIT)
                                     clr.SetControlLimitHistoryValue(j, clr.ControlLimitValue);
                                 if (clr.controlLimitType > SPCControlLimitRecord.SPC_NOTA_LIMIT)
                                 {
@@ -1809,7 +1809,7 @@ namespace com.ixnerel.spcchartnet
                         for (int j = 0; j < clr.ControlLimitValues.Length; j++)
                         {
                             if (clr.spcPlotObjectData.spcControlLimitType != SPCChartBase.SECONDARY_CHART_OPTION &&
-                                clr.spcPlotObjectData.spcControlLimitType != SPCChartObjects.SPC_CONTROL_TARGET)
+                                clr.spcPlotObjectData.spcControlLimitType != SPCChartObjects.SPC_LOWER_SPEC_LIMIT)
                                 clr.SetControlLimitHistoryValue(j, clr.ControlLimitValue);
                             // mark valid limit types for alarm detection
                             if (clr.controlLimitType > SPCControlLimitRecord.SPC_NOTA_LIMIT)
@@ -1887,7 +1887,7 @@ namespace com.ixnerel.spcchartnet
                         for (int j = 0; j < clr.ControlLimitValues.Length; j++)
                         {
                             if (clr.spcPlotObjectData.spcControlLimitType != SPCChartBase.SECONDARY_CHART_OPTION &&
-                                clr.spcPlotObjectData.spcControlLimitType != SPCChartObjects.SPC_CONTROL_TARGET)
+                                clr.spcPlotObjectData.spcControlLimitType != SPCChartObjects.SPC_LOWER_SPEC_LIMIT)
                                 clr.SetControlLimitHistoryValue(j, clr.ControlLimitValue);
                             // mark valid limit types for alarm detection
                             if (clr.controlLimitType > SPCControlLimitRecord.SPC_NOTA_LIMIT)
