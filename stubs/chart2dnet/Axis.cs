@@ -78,7 +78,7 @@ namespace com.ixnerel.chart2dnet
 			InitAxis(chartObjScale, axisType, chartObjScale.GetStart(axisType), chartObjScale.GetStop(axisType));
 			axisIntercept = axisType == X_AXIS ? chartObjScale.ScaleStartY : chartObjScale.ScaleStartX;
 			axisTickSpace = AutoScale.NiceTickSpace(axisMax - axisMin);
-			axisTickOrigin = axisMin;
+			axisTickOrigin = Math.Ceiling(axisMin / axisTickSpace - 1e-9) * axisTickSpace;
 		}
 
 		public virtual int CalcAxisLabelsDecimalPos()
@@ -240,8 +240,9 @@ namespace com.ixnerel.chart2dnet
 		/// <summary>Text of the label at a tick.</summary>
 		internal virtual string LabelString(TickMark t, int index)
 		{
+			// format 10 shows the value as a percentage without the sign
 			NumericLabel n = new NumericLabel(axisLabelsFormat == 5 ? 5 : 1, axisLabelsDecimalPos);
-			n.NumericValue = t.TickValue;
+			n.NumericValue = axisLabelsFormat == 10 ? 100.0 * t.TickValue : t.TickValue;
 			return n.GetTextString();
 		}
 

@@ -246,6 +246,22 @@ namespace com.ixnerel.chart2dnet
 
 		public PhysicalCoordinates() { }
 
+		/// <summary>Copies source, with scales and graph area of its own.</summary>
+		public override void Copy(object source)
+		{
+			base.Copy(source);
+			xScale = (Scale)xScale.Clone();
+			yScale = (Scale)yScale.Clone();
+			graphBorderFrame = new Rectangle2D(graphBorderFrame);
+		}
+
+		public override object Clone()
+		{
+			PhysicalCoordinates r = (PhysicalCoordinates)MemberwiseClone();
+			r.Copy(this);
+			return r;
+		}
+
 		public Scale XScale { get { return xScale; } set { xScale = value; } }
 		public Scale YScale { get { return yScale; } set { yScale = value; } }
 		public void SetXScale(Scale s) { xScale = s; }
