@@ -3319,6 +3319,8 @@ namespace com.ixnerel.spcchartnet
             toggle.SetString(idx);
             toggle.GetButtonStringLabel().InflateTextBoxDev = 1;
             toggle.SetChartObjComponent(this);
+            toggle.Click -= enableOptionToggleButton_Click;
+            toggle.Click += enableOptionToggleButton_Click;
             if (!IsDesignMode)
             {
                 if (!MouseListeners.MouseListeners.Contains(toggle))
