@@ -101,9 +101,10 @@ namespace com.ixnerel.chart2dnet
 		public void SetVisible(bool v) { visible = v; }
 		public bool ButtonState { get { return buttonState; } set { buttonState = value; } }
 
+		/// <summary>Places the button at (x, y), fractions of the view.</summary>
 		public void SetLocation(double x, double y)
 		{
-			buttonStringLabel.SetLocation(x, y, PIXEL_COORDS);
+			buttonStringLabel.SetLocation(x, y, VIEWPORT_FRAME_COORDS);
 		}
 
 		/// <summary>Width of the button in pixels.</summary>
@@ -127,7 +128,6 @@ namespace com.ixnerel.chart2dnet
 			buttonStringLabel.TextFont = toggleFont;
 			buttonStringLabel.TextBgColor = backColor;
 			buttonStringLabel.TextBgMode = true;
-			buttonStringLabel.PositionType = PIXEL_COORDS;
 			buttonStringLabel.Draw(g2);
 		}
 
