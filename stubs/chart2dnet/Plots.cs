@@ -158,14 +158,19 @@ namespace com.ixnerel.chart2dnet
 				double x = d.GetXDataValue(i), y = d.GetYDataValue(i);
 				if (ChartDataset.IsMissing(y)) continue;
 				double x0 = barJust == PLOT_BAR_CENTER ? x - barWidth / 2 : barJust == PLOT_BAR_RIGHT ? x - barWidth : x;
-				Point2D a = chartObjScale.PhysToDevice(x0, fillBaseValue), b = chartObjScale.PhysToDevice(x0 + barWidth, y);
-				RectangleF r = RectangleF.FromLTRB((float)Math.Min(a.X, b.X), (float)Math.Min(a.Y, b.Y), (float)Math.Max(a.X, b.X), (float)Math.Max(a.Y, b.Y));
-				ChartAttribute sa = GetSegmentAttributes(i);
-				using (Brush br = new SolidBrush(sa.FillFlag ? sa.FillColor : sa.PrimaryColor)) g2.FillRectangle(br, r);
-				using (Pen pen = sa.GetCurrentPen()) g2.DrawRectangle(pen, r.X, r.Y, r.Width, r.Height);
-				thePath.AddRectangle(r);
-				DrawDatapointValue(g2, y, new PointF(r.X + r.Width / 2, r.Top));
+				DrawBar(g2, chartObjScale.PhysToDevice(x0, fillBaseValue), chartObjScale.PhysToDevice(x0 + barWidth, y), i, y);
 			}
+		}
+
+		/// <summary>Fills and strokes bar i between two device corners, with the attributes of its segment, and its value.</summary>
+		internal void DrawBar(Graphics g2, Point2D a, Point2D b, int i, double value)
+		{
+			RectangleF r = RectangleF.FromLTRB((float)Math.Min(a.X, b.X), (float)Math.Min(a.Y, b.Y), (float)Math.Max(a.X, b.X), (float)Math.Max(a.Y, b.Y));
+			ChartAttribute sa = GetSegmentAttributes(i);
+			using (Brush br = new SolidBrush(sa.FillFlag ? sa.FillColor : sa.PrimaryColor)) g2.FillRectangle(br, r);
+			using (Pen pen = sa.GetCurrentPen()) g2.DrawRectangle(pen, r.X, r.Y, r.Width, r.Height);
+			thePath.AddRectangle(r);
+			DrawDatapointValue(g2, value, new PointF(r.X + r.Width / 2, r.Top));
 		}
 	}
 
@@ -295,12 +300,7 @@ namespace com.ixnerel.chart2dnet
 					a = chartObjScale.PhysToDevice(x0, fillBaseValue);
 					b = chartObjScale.PhysToDevice(x0 + w, h);
 				}
-				RectangleF r = RectangleF.FromLTRB((float)Math.Min(a.X, b.X), (float)Math.Min(a.Y, b.Y), (float)Math.Max(a.X, b.X), (float)Math.Max(a.Y, b.Y));
-				ChartAttribute sa = GetSegmentAttributes(i);
-				using (Brush br = new SolidBrush(sa.FillFlag ? sa.FillColor : sa.PrimaryColor)) g2.FillRectangle(br, r);
-				using (Pen pen = sa.GetCurrentPen()) g2.DrawRectangle(pen, r.X, r.Y, r.Width, r.Height);
-				thePath.AddRectangle(r);
-				DrawDatapointValue(g2, h, new PointF(r.X + r.Width / 2, r.Top));
+				DrawBar(g2, a, b, i, h);
 			}
 		}
 	}
