@@ -275,13 +275,7 @@ namespace com.ixnerel.spcchartnet
 		/// <returns>True if the index designates a primary chart control limit alarm.</returns>
 		public bool IsPrimaryChartAlarm(int index)
 		{
-			bool result = false;
-			if (index > SPCControlLimitRecord.SPC_NOTA_LIMIT && index < controlLimitValues.Count)
-			{
-				SPCControlLimitRecord clr = (SPCControlLimitRecord)controlLimitValues[index];
-				result = GetControlLimitChartPosition(clr) == SPCChartObjects.PRIMARY_CHART;
-			}
-			return result;
+			return IsChartAlarm(index, SPCChartObjects.PRIMARY_CHART);
 		}
 
 		/// <summary>
@@ -291,11 +285,19 @@ namespace com.ixnerel.spcchartnet
 		/// <returns>True if the index designates a secondary chart control limit alarm.</returns>
 		public bool IsSecondaryChartAlarm(int index)
 		{
+			return IsChartAlarm(index, SPCChartObjects.SECONDARY_CHART);
+		}
+
+		/// <summary>
+		/// Returns true if the control limit index designates an alarm of a control limit of the chart at chartpos.
+		/// </summary>
+		private bool IsChartAlarm(int index, int chartpos)
+		{
 			bool result = false;
 			if (index > SPCControlLimitRecord.SPC_NOTA_LIMIT && index < controlLimitValues.Count)
 			{
 				SPCControlLimitRecord clr = (SPCControlLimitRecord)controlLimitValues[index];
-				result = GetControlLimitChartPosition(clr) == SPCChartObjects.SECONDARY_CHART;
+				result = GetControlLimitChartPosition(clr) == chartpos;
 			}
 			return result;
 		}
