@@ -169,7 +169,7 @@ namespace com.ixnerel.spcchartnet
 			dragging = false;
 			OnMouseMove(mouseevent);
 			UpdateZoomScale();
-			spcChart.Invalidate();
+			spcChart.RebuildChartUsingCurrentData();
 		}
 
 		/// <summary>

@@ -91,6 +91,7 @@ namespace com.ixnerel.chart2dnet
 			buttonStringLabel.Copy(template);
 			buttonStringLabel.thePath = new System.Drawing.Drawing2D.GraphicsPath();
 			buttonStringLabel.chartObjAttributes = (ChartAttribute)template.ChartObjAttributes.Clone();
+			buttonStringLabel.chartObjEnable = ENABLED; // the button shows by its own state, not the template's
 		}
 
 		public void SetString(string s) { buttonStringLabel.TextString = s; }

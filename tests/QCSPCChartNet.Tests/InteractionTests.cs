@@ -3,6 +3,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using com.ixnerel.chart2dnet;
 using com.ixnerel.spcchartnet;
+using SellaNo;
 using Xunit;
 
 namespace QCSPCChartNet.Tests
@@ -31,15 +32,43 @@ namespace QCSPCChartNet.Tests
 			chart.Dock = DockStyle.Fill;
 			form.Controls.Add(chart);
 			form.Show();
-			using (Bitmap b = new Bitmap(chart.Width, chart.Height))
-				chart.DrawToBitmap(b, new Rectangle(0, 0, chart.Width, chart.Height));
+			Paint(chart);
 			return chart;
 		}
 
-		static void MouseDown(Control c, double x, double y)
+		/// <summary>Opens the example in the examples program's main form and paints it once.</summary>
+		static T ShownExample<T>(MainForm form) where T : Control
 		{
-			typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+			T chart = (T)form.ShowExample(typeof(T));
+			form.Show();
+			Paint(chart);
+			return chart;
+		}
+
+		static void Paint(Control c)
+		{
+			using (Bitmap b = new Bitmap(c.Width, c.Height))
+				c.DrawToBitmap(b, new Rectangle(0, 0, c.Width, c.Height));
+		}
+
+		static void Mouse(Control c, string handler, double x, double y)
+		{
+			typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
 				.Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, 1, (int)x, (int)y, 0) });
+		}
+
+		static void MouseDown(Control c, double x, double y) { Mouse(c, "OnMouseDown", x, y); }
+
+		/// <summary>Clicks the toggle button that shows the string, as drawn on the chart's last paint; paints again.</summary>
+		static void Click(SPCChartBase chart, SPCChartStrings.SPCStringEnum toggle)
+		{
+			ToggleTextButton button = null;
+			foreach (object o in chart.GetChartObjectsArrayList())
+				if (o is ToggleTextButton && ((ToggleTextButton)o).Visible && ((ToggleTextButton)o).GetButtonStringLabel().TextString == SPCChartStrings.GetString(toggle))
+					button = (ToggleTextButton)o;
+			Rectangle2D box = button.GetButtonStringLabel().BoundingBoxRect;
+			MouseDown(chart, box.X + box.Width / 2, box.Y + box.Height / 2);
+			Paint(chart);
 		}
 
 		[Fact]
@@ -66,12 +95,7 @@ namespace QCSPCChartNet.Tests
 			{
 				SPCTimeVariableControlChart chart = ShownChart(form, true);
 				Assert.True(chart.EnableNotes);
-				ToggleTextButton notes = null;
-				foreach (object o in chart.GetChartObjectsArrayList())
-					if (o is ToggleTextButton && ((ToggleTextButton)o).GetButtonStringLabel().TextString == SPCChartStrings.GetString(SPCChartStrings.SPCStringEnum.notesToggle))
-						notes = (ToggleTextButton)o;
-				Rectangle2D box = notes.GetButtonStringLabel().BoundingBoxRect;
-				MouseDown(chart, box.X + box.Width / 2, box.Y + box.Height / 2);
+				Click(chart, SPCChartStrings.SPCStringEnum.notesToggle);
 				Assert.False(chart.EnableNotes);
 				Assert.True(chart.EnableCalculatedValues);
 			}
@@ -87,6 +111,55 @@ namespace QCSPCChartNet.Tests
 				Assert.Equal(25, chart.ChartData.datatableStartIndex);
 				Assert.Equal(35, chart.ChartData.datatableStopIndex);
 				Assert.Equal(25.0, chart.PrimaryChart.PEventTransform1.ScaleStartX, 9);
+			}
+		}
+
+		[Fact]
+		public void CollapsibleRowsOpensWithItsTableHiddenAndItsTogglesShowItAgain()
+		{
+			using (MainForm form = new MainForm(null))
+			{
+				// the example's last call turns the entire table off without a rebuild
+				CollapsibleRows chart = ShownExample<CollapsibleRows>(form);
+				Assert.False(chart.EnableCalculatedValues || chart.EnableTimeValues || chart.EnableNotes);
+				Click(chart, SPCChartStrings.SPCStringEnum.calculatedValuesToggle);
+				Assert.True(chart.EnableCalculatedValues);
+				Assert.False(chart.EnableTimeValues);
+				Click(chart, SPCChartStrings.SPCStringEnum.calculatedValuesToggle);
+				Assert.False(chart.EnableCalculatedValues);
+				Click(chart, SPCChartStrings.SPCStringEnum.entireTableToggle);
+				Assert.True(chart.EnableCalculatedValues && chart.EnableTimeValues && chart.EnableNotes);
+				// rows the example left off stay off
+				Assert.False(chart.EnableAlarmStatusValues || chart.EnableCategoryValues);
+				Click(chart, SPCChartStrings.SPCStringEnum.entireTableToggle);
+				Assert.False(chart.EnableCalculatedValues || chart.EnableTimeValues || chart.EnableNotes);
+			}
+		}
+
+		[Fact]
+		public void ZoomToggleShowsTheOverviewWhereADragSetsTheSamplesInView()
+		{
+			using (MainForm form = new MainForm(null))
+			{
+				ZoomFeatureOnly chart = ShownExample<ZoomFeatureOnly>(form);
+				Assert.True(chart.HScrollBar1.Visible);
+				Click(chart, SPCChartStrings.SPCStringEnum.zoomToggle);
+				Assert.False(chart.HScrollBar1.Visible);
+				SPCChartZoom zoom = (SPCChartZoom)chart.GetCurrentMouseListener();
+				Assert.Contains(zoom.zoomPlot, chart.GetChartObjectsArrayList().ToArray());
+				EventCoordinates overview = zoom.zoomTransforms[0];
+				double y = (overview.ScaleMinY + overview.ScaleMaxY) / 2;
+				Point2D from = overview.PhysToDevice(60.5, y), to = overview.PhysToDevice(90.5, y);
+				Mouse(chart, "OnMouseDown", from.X, from.Y);
+				Mouse(chart, "OnMouseMove", to.X, to.Y);
+				Mouse(chart, "OnMouseUp", to.X, to.Y);
+				Assert.Equal(60, chart.ChartData.datatableStartIndex);
+				Assert.InRange(chart.PrimaryChart.PEventTransform1.ScaleStartX, 60, 61);
+				Assert.InRange(chart.SecondaryChart.PEventTransform1.ScaleStopX, 90, 91);
+				Paint(chart);
+				Click(chart, SPCChartStrings.SPCStringEnum.zoomToggle);
+				Assert.True(chart.HScrollBar1.Visible);
+				Assert.DoesNotContain(zoom.zoomPlot, chart.GetChartObjectsArrayList().ToArray());
 			}
 		}
 	}

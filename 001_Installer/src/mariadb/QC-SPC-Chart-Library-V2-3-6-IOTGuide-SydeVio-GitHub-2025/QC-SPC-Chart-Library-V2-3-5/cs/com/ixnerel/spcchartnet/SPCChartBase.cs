@@ -2194,6 +2194,8 @@ namespace com.ixnerel.spcchartnet
                 autoscale.SetScaleStopX(chartobjects.batchStopValue);
                 autoscale.SetScaleStartY(chartobjects.minY);
                 autoscale.SetScaleStopY(chartobjects.maxY);
+                if (enableZoom && zoomController != null)
+                    zoomController.UpdateZoomScale();
 
             }
         }
@@ -2745,6 +2747,8 @@ namespace com.ixnerel.spcchartnet
             // Need dataset to add chart objects
             if (this.chartData != null)
             {
+                if (firstUpdate)
+                    SaveTableStartingRowEnables();
                 PreAddCustomChartObjects();
                 this.MouseListeners.ResetArrayList();
                 if (this.enableZoom)
@@ -4087,8 +4091,9 @@ namespace com.ixnerel.spcchartnet
         {
             if (firstUpdate)
             {
-                SaveTableStartingRowEnables();
                 firstUpdate = false;
+                // shows what was set since the last rebuild, such as a toggle processed without rebuild
+                RebuildChartUsingCurrentData();
                 int pos = hScrollBar1.Value;
                 if (hScrollBar1.Minimum >= 0)
                 {
