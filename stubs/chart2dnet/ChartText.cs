@@ -219,9 +219,11 @@ namespace com.ixnerel.chart2dnet
 		public void SetNumericFormat(int f) { numericFormat = f; }
 		public int DecimalPos { get { return decimalPos; } set { decimalPos = value; } }
 
-		/// <summary>The value as text: format 0 scientific, 5 percent, otherwise fixed point; a negative count of decimals picks a short form.</summary>
+		/// <summary>The value as text: format 0 scientific, 5 percent, otherwise fixed point; a negative count of decimals picks a short form;
+		/// no text for a missing value (double.MaxValue, as the datasets hold it).</summary>
 		public override string GetTextString()
 		{
+			if (Math.Abs(numericValue) == double.MaxValue) return "";
 			if (numericFormat == 0) return numericValue.ToString("E" + Math.Max(0, decimalPos));
 			if (decimalPos < 0) return numericValue.ToString("G6");
 			if (numericFormat == 5) return (numericValue * 100.0).ToString("F" + decimalPos) + "%";

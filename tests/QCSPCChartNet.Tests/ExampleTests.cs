@@ -218,6 +218,16 @@ namespace QCSPCChartNet.Tests
 		}
 
 		[Fact]
+		public void IgnoreSampleIntervalCpkRowHasItsHeadingThreeDecimalsAndNoValueForAnExcludedRecord()
+		{
+			IgnoreSampleInterval c = Show<IgnoreSampleInterval>();
+			ChartText[] texts = c.GetChartObjectsArrayList().OfType<ChartText>().ToArray();
+			int row = Array.FindIndex(texts, t => t.TextString == "Cpk");
+			// record 0 is excluded from the limits; ProcessCapabilityDecimalPrecision -1 shows 3 decimals
+			Assert.Equal(new[] { "", c.ChartData.GetProcessCapabilityValue(0, 1).ToString("F3") }, texts.Skip(row + 1).Take(2).Select(t => t.TextString));
+		}
+
+		[Fact]
 		public void AnnotationsAlarmStateOfLastRecordMatchesLimits()
 		{
 			SPCControlChartData d = Show<Annotations>().ChartData;
