@@ -401,6 +401,12 @@ namespace com.ixnerel.chart2dnet
 			value = d;
 		}
 
+		/// <summary>The date as text, in the current culture's format.</summary>
+		public override string ToString()
+		{
+			return value.ToString();
+		}
+
 		/// <summary>The date as text in the given .NET format; the mode is not used.</summary>
 		public string ToString(string format, int mode)
 		{

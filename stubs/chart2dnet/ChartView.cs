@@ -183,7 +183,8 @@ namespace com.ixnerel.chart2dnet
 		public void SetToolTipSymbol(ChartSymbol s) { toolTipSymbol = s; }
 		public NearestPointData GetNearestPoint() { return nearestPoint; }
 		public Point2D CursorDevLocation { get { return cursorDevLocation; } }
-		public Point2D GetActualCursorPosition() { return cursorDevLocation; }
+		/// <summary>The cursor location in the selected plot's position type.</summary>
+		public Point2D GetActualCursorPosition() { return selectedPlotObj.ChartObjScale.ConvertCoord(selectedPlotObj.GetPositionType(), cursorDevLocation, PIXEL_COORDS); }
 		public bool TooltipActive { get { return tooltipActive; } set { tooltipActive = value; } }
 		public int TooltipMaxWidth { get { return tooltipMaxWidth; } set { tooltipMaxWidth = value; } }
 		public ChartPlot GetSelectedPlotObj() { return selectedPlotObj; }

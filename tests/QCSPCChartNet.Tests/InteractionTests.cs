@@ -17,7 +17,7 @@ namespace QCSPCChartNet.Tests
 			ChartCalendar time = new ChartCalendar();
 			for (int i = 0; i < 40; i++)
 			{
-				chart.ChartData.AddNewSampleRecord(time, new DoubleArray(new double[] { i % 7, i % 5, 3 }));
+				chart.ChartData.AddNewSampleRecord(time, new DoubleArray(new double[] { i % 7, i % 5, 3 }), "note " + i);
 				time.Add(ChartCalendar.MINUTE, 15);
 			}
 			chart.EnableScrollBar = true;
@@ -56,6 +56,40 @@ namespace QCSPCChartNet.Tests
 				Assert.True(tooltip.GetNearestPoint().NearestPointValid);
 				Assert.Equal(4, tooltip.GetNearestPoint().NearestPointIndex);
 				Assert.Equal(mean, tooltip.GetNearestPoint().NearestPoint.Y, 9);
+			}
+		}
+
+		[Fact]
+		public void DataTooltipShowsItsSampleAtTheMouse()
+		{
+			using (Form form = new Form())
+			{
+				SPCTimeVariableControlChart chart = ShownChart(form);
+				SPCDataToolTip tooltip = chart.PrimaryChart.Datatooltip;
+				tooltip.EnableCalculatedValues = true;
+				Point2D p = chart.PrimaryChart.PEventTransform1.PhysToDevice(4, chart.ChartData.GetCalculatedValue(0, 4));
+				MouseDown(chart, p.X, p.Y);
+				// the time stamp and value of the point, then one line per calculated value, just above the mouse
+				string[] lines = tooltip.TextTemplate.GetTextString().Split('\n');
+				Assert.Equal(1 + chart.ChartData.NumCalculatedValues, lines.Length);
+				Assert.StartsWith("MEAN = ", lines[1]);
+				Rectangle2D box = tooltip.TextTemplate.BoundingBoxRect;
+				Assert.Equal((int)p.X, box.X, 0);
+				Assert.Equal((int)p.Y, box.Bottom, 0);
+			}
+		}
+
+		[Fact]
+		public void NotesToolTipShowsTheNotesOfTheClickedCell()
+		{
+			using (Form form = new Form())
+			{
+				SPCTimeVariableControlChart chart = ShownChart(form);
+				NotesToolTip notes = chart.ChartData.NotesToolTips;
+				Rectangle2D box = ((NotesLabel)notes.NotesList[4]).BoundingBoxRect;
+				MouseDown(chart, box.X + box.Width / 2, box.Y + box.Height / 2);
+				Assert.True(notes.NotesRichTextBox.Visible);
+				Assert.Equal("note 4", notes.NotesRichTextBox.Text);
 			}
 		}
 
