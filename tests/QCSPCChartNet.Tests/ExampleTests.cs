@@ -208,6 +208,19 @@ namespace QCSPCChartNet.Tests
 		}
 
 		[Fact]
+		public void DynamicXBarRChartVariableUclLineKeepsTheLimitOfEachTick()
+		{
+			using (DynamicXBarRChart c = Show<DynamicXBarRChart>())
+			{
+				TimerTick(c);
+				double first = c.ChartData.GetControlLimitValue(UCL);
+				TimerTick(c);
+				SimpleDataset line = c.PrimaryChart.GetControlLimitData(UCL).PlotEventSimpleDataset;
+				Assert.Equal(new[] { first, c.ChartData.GetControlLimitValue(UCL) }, new[] { line.GetYDataValue(0), line.GetYDataValue(1) });
+			}
+		}
+
+		[Fact]
 		public void IgnoreSampleIntervalKeepsLimitsOfFirstRunAndExcludesEveryTenthRecord()
 		{
 			IgnoreSampleInterval c = Show<IgnoreSampleInterval>();

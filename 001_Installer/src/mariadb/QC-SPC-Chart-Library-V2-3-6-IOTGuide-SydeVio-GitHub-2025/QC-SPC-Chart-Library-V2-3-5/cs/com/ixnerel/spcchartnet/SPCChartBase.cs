@@ -1650,7 +1650,8 @@ namespace com.ixnerel.spcchartnet
                             for (int j = 0; j < clr.ControlLimitValues.Length; j++)
                             {
                                 if (clr.spcPlotObjectData.spcControlLimitType != SPCChartBase.SECONDARY_CHART_OPTION &&
-                                    clr.spcPlotObjectData.spcControlLimitType != SPCChartObjects.SPC_LOWER_SPEC_LIMIT)
+                                    clr.spcPlotObjectData.spcControlLimitType != SPCChartObjects.SPC_LOWER_SPEC_LIMIT &&
+                                    (pobjdata.limitMode != SPCChartObjects.CONTROL_LINE_VARIABLE || j == clr.ControlLimitValues.Length - 1))
                                     clr.SetControlLimitHistoryValue(j, clr.ControlLimitValue);
                                 if (clr.controlLimitType > SPCControlLimitRecord.SPC_NOTA_LIMIT)
                                 {
@@ -1809,7 +1810,8 @@ namespace com.ixnerel.spcchartnet
                         for (int j = 0; j < clr.ControlLimitValues.Length; j++)
                         {
                             if (clr.spcPlotObjectData.spcControlLimitType != SPCChartBase.SECONDARY_CHART_OPTION &&
-                                clr.spcPlotObjectData.spcControlLimitType != SPCChartObjects.SPC_LOWER_SPEC_LIMIT)
+                                clr.spcPlotObjectData.spcControlLimitType != SPCChartObjects.SPC_LOWER_SPEC_LIMIT &&
+                                (pobjdata.limitMode != SPCChartObjects.CONTROL_LINE_VARIABLE || j == clr.ControlLimitValues.Length - 1))
                                 clr.SetControlLimitHistoryValue(j, clr.ControlLimitValue);
                             // mark valid limit types for alarm detection
                             if (clr.controlLimitType > SPCControlLimitRecord.SPC_NOTA_LIMIT)
@@ -1887,7 +1889,8 @@ namespace com.ixnerel.spcchartnet
                         for (int j = 0; j < clr.ControlLimitValues.Length; j++)
                         {
                             if (clr.spcPlotObjectData.spcControlLimitType != SPCChartBase.SECONDARY_CHART_OPTION &&
-                                clr.spcPlotObjectData.spcControlLimitType != SPCChartObjects.SPC_LOWER_SPEC_LIMIT)
+                                clr.spcPlotObjectData.spcControlLimitType != SPCChartObjects.SPC_LOWER_SPEC_LIMIT &&
+                                (pobjdata.limitMode != SPCChartObjects.CONTROL_LINE_VARIABLE || j == clr.ControlLimitValues.Length - 1))
                                 clr.SetControlLimitHistoryValue(j, clr.ControlLimitValue);
                             // mark valid limit types for alarm detection
                             if (clr.controlLimitType > SPCControlLimitRecord.SPC_NOTA_LIMIT)
@@ -2097,7 +2100,7 @@ namespace com.ixnerel.spcchartnet
                 for (int i = 0; i < chartobjects.ControlLimitData.Count; i++)
                 {
                     SPCControlPlotObjectData pobjdata = chartobjects.GetControlLimitData(i);
-                    if (pobjdata.limitMode != SPCChartObjects.CONTROL_LINE_VARIABLE && pobjdata.limitMode != SPCChartObjects.CONTROL_LINE_DISABLE)
+                    if (pobjdata.limitMode != SPCChartObjects.CONTROL_LINE_DISABLE)
                     {
                         double[] tempvalue = new double[last];
                         for (int j = 0; j < last; j++)
