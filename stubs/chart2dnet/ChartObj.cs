@@ -37,7 +37,7 @@ namespace com.ixnerel.chart2dnet
 		/// <summary>Plot types of a multi plot.</summary>
 		public const int PLOT_TYPE_LINE = 0, PLOT_TYPE_LINE_MARKER = 1, PLOT_TYPE_SCATTER = 2, PLOT_TYPE_BAR = 3;
 		/// <summary>Bar justification.</summary>
-		public const int PLOT_BAR_CENTER = 0, PLOT_BAR_LEFT = 1, PLOT_BAR_RIGHT = 2;
+		public const int PLOT_BAR_LEFT = 0, PLOT_BAR_CENTER = 1, PLOT_BAR_RIGHT = 2;
 		/// <summary>Object moving.</summary>
 		public const int MOVEABLE_NONE = 0, MOVEABLE_RELATIVE = 1;
 		/// <summary>Object type codes.</summary>
@@ -405,6 +405,12 @@ namespace com.ixnerel.chart2dnet
 		public string ToString(string format, int mode)
 		{
 			return value.ToString(format);
+		}
+
+		/// <summary>The date and time as text.</summary>
+		public override string ToString()
+		{
+			return value.ToString();
 		}
 
 		public override object Clone()

@@ -17,7 +17,7 @@ namespace com.ixnerel.chart2dnet
 			switch (format)
 			{
 				case MINUTE_MSEC_FORMAT: return "mm:ss.fff";
-				case DATE_TIME: return "M/d/yy H:mm";
+				case DATE_TIME: return "M/d\nH:mm";
 				case DATE: return "M/d/yyyy";
 				default: return "H:mm:ss";
 			}
@@ -273,6 +273,13 @@ namespace com.ixnerel.chart2dnet
 			if (chartObjEnable != ENABLED || g2 == null || chartObjComponent == null) return;
 			PrePlot(g2);
 			float h = textFont.GetHeight(g2);
+			// a subhead stands under the view's header, whose font may be larger
+			if (titleType == 1)
+				foreach (object o in chartObjComponent.GetChartObjectsArrayList())
+				{
+					ChartTitle t = o as ChartTitle;
+					if (t != null && t.titleType == 0 && t.chartObjEnable == ENABLED && !string.IsNullOrEmpty(t.textString)) h = t.textFont.GetHeight(g2);
+				}
 			y = titleType == 0 ? 0.01 : titleType == 1 ? 0.01 + 1.2 * h / Math.Max(1, chartObjComponent.Height) : 0.99 - h / Math.Max(1, chartObjComponent.Height);
 			x = 0.5;
 			xJust = CENTER;
@@ -319,7 +326,10 @@ namespace com.ixnerel.chart2dnet
 			}
 			else
 			{
-				x = plot.Left - 5 * textFont.GetHeight(g2);
+				// a second y axis, away from the x scale's start, takes its title on its outer side
+				double ax = chartObjScale.PhysToDevice(titleAxis.AxisIntercept, chartObjScale.ScaleStartY).X;
+				double sx = chartObjScale.PhysToDevice(chartObjScale.ScaleStartX, chartObjScale.ScaleStartY).X;
+				x = Math.Abs(ax - sx) > plot.Width / 2 ? ax + 4 * textFont.GetHeight(g2) : plot.Left - 5 * textFont.GetHeight(g2);
 				y = plot.Top + plot.Height / 2 + g2.MeasureString(textString ?? "", textFont).Width / 2;
 				xJust = LEFT;
 				yJust = TOP;

@@ -44,7 +44,8 @@ namespace com.ixnerel.chart2dnet
 		public int GetPositionType() { return positionType; }
 		public void SetColor(Color c) { chartObjAttributes.PrimaryColor = c; }
 
-		/// <summary>Prepares drawing: binds the transform to the component's size and starts a new path.</summary>
+		/// <summary>Prepares drawing: binds the transform to the component's size and starts a new path;
+		/// an object without clipping of its own keeps the clip of the object drawing it.</summary>
 		public void PrePlot(Graphics g2)
 		{
 			if (chartObjScale != null && chartObjComponent != null)
@@ -52,8 +53,6 @@ namespace com.ixnerel.chart2dnet
 			thePath = new GraphicsPath();
 			if (g2 != null && chartObjClipping != NO_CLIPPING && chartObjScale != null)
 				g2.SetClip(chartObjScale.GetClipRect());
-			else if (g2 != null)
-				g2.ResetClip();
 		}
 
 		public virtual void Draw(Graphics g2) { }

@@ -17,6 +17,12 @@ namespace com.ixnerel.chart2dnet
 		internal bool showDatapointValue = false;
 		internal int barDatapointLabelPosition = 0;
 
+		/// <summary>Plots are clipped to their plot area.</summary>
+		public ChartPlot()
+		{
+			chartObjClipping = CLIPPING_COORDINATES;
+		}
+
 		public ChartDataset TheDataset { get { return theDataset; } set { theDataset = value; } }
 		public void SetDataset(ChartDataset dataset) { theDataset = dataset; }
 		public void SetSegmentAttributesMode(bool m) { segmentAttributesMode = m; }

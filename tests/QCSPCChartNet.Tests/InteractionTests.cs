@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using com.ixnerel.chart2dnet;
@@ -87,6 +88,20 @@ namespace QCSPCChartNet.Tests
 				Assert.Equal(25, chart.ChartData.datatableStartIndex);
 				Assert.Equal(35, chart.ChartData.datatableStopIndex);
 				Assert.Equal(25.0, chart.PrimaryChart.PEventTransform1.ScaleStartX, 9);
+			}
+		}
+
+		[Fact]
+		public void TimeStampsOfTheTableFitTheirColumns()
+		{
+			using (Form form = new Form())
+			{
+				SPCTimeVariableControlChart chart = ShownChart(form);
+				double column = chart.ChartTable.TimeColumnSpacing * chart.ClientSize.Width;
+				TimeLabel[] stamps = chart.GetChartObjectsArrayList().OfType<TimeLabel>().ToArray();
+				Assert.Equal(10, stamps.Length);
+				using (Graphics g = chart.CreateGraphics())
+					Assert.All(stamps, t => Assert.InRange(g.MeasureString(t.GetTextString(), t.TextFont).Width, 1, column));
 			}
 		}
 	}
