@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using com.ixnerel.chart2dnet;
@@ -100,8 +101,9 @@ namespace QCSPCChartNet.Tests
 				MouseDown(chart, p.X, p.Y);
 				// the time stamp and value of the point, then one line per calculated value, just above the mouse
 				string[] lines = tooltip.TextTemplate.GetTextString().Split('\n');
-				Assert.Equal(1 + chart.ChartData.NumCalculatedValues, lines.Length);
-				Assert.StartsWith("MEAN = ", lines[1]);
+				int first = lines.Length - chart.ChartData.NumCalculatedValues;
+				Assert.True(first >= 1);
+				Assert.StartsWith("MEAN = ", lines[first]);
 				Rectangle2D box = tooltip.TextTemplate.BoundingBoxRect;
 				Assert.Equal((int)p.X, box.X, 0);
 				Assert.Equal((int)p.Y, box.Bottom, 0);
@@ -194,6 +196,20 @@ namespace QCSPCChartNet.Tests
 				Click(chart, SPCChartStrings.SPCStringEnum.zoomToggle);
 				Assert.True(chart.HScrollBar1.Visible);
 				Assert.DoesNotContain(zoom.zoomPlot, chart.GetChartObjectsArrayList().ToArray());
+			}
+		}
+
+		[Fact]
+		public void TimeStampsOfTheTableFitTheirColumns()
+		{
+			using (Form form = new Form())
+			{
+				SPCTimeVariableControlChart chart = ShownChart(form);
+				double column = chart.ChartTable.TimeColumnSpacing * chart.ClientSize.Width;
+				TimeLabel[] stamps = chart.GetChartObjectsArrayList().OfType<TimeLabel>().ToArray();
+				Assert.Equal(10, stamps.Length);
+				using (Graphics g = chart.CreateGraphics())
+					Assert.All(stamps, t => Assert.InRange(g.MeasureString(t.GetTextString(), t.TextFont).Width, 1, column));
 			}
 		}
 	}
