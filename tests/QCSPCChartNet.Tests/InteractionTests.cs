@@ -7,6 +7,9 @@ using com.ixnerel.spcchartnet;
 using SellaNo;
 using Xunit;
 
+// Windows Forms under Mono is not safe to use from several threads at once: the test classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace QCSPCChartNet.Tests
 {
 	/// <summary>What the mouse and the scrollbar do to a chart shown in a form and painted once.</summary>
