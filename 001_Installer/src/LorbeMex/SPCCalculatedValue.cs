@@ -256,6 +256,10 @@ public class SPCCalculatedValueRecord : ChartObj
 
         validValueFlags.Delete((int) indx);
 
+        if (indx < samplesPerGroup.Length) samplesPerGroup.Delete((int) indx);
+
+        calculatedValue = indx > 0 ? calculatedValues[indx - 1] : 0;
+
         return indx;
     }
 
@@ -622,7 +626,7 @@ public class SPCCalculatedValueRecord : ChartObj
 
                 n1minus1RV = n1RV - v.Length;
 
-                if (n1minus1RV != 0) value = sumrangen1n2 / n1minus1RV;
+                if (n1minus1RV != 0) value = Math.Sqrt(sumrangen1n2 / n1minus1RV);
                 break;
             case SPC_VARIANCE_CALC:
                 value = SPCArrayStatistics.GetVariance(v);
@@ -1035,11 +1039,18 @@ public class SPCCalculatedValueRecord : ChartObj
     {
         double value = 0;
         DoubleArray vtemp = new DoubleArray();
+        IntArray allSamplesPerGroup = samplesPerGroup;
 
+        samplesPerGroup = new IntArray();
         for (int i = 0; i < calculatedValues.Length; i++)
-            if (validValueFlags[i]) vtemp.Add(calculatedValues[i]);
+            if (validValueFlags[i])
+            {
+                vtemp.Add(calculatedValues[i]);
+                if (i < allSamplesPerGroup.Length) samplesPerGroup.Add(allSamplesPerGroup[i]);
+            }
 
         value = CalculateHistoryStatistic(vtemp, stattype);
+        samplesPerGroup = allSamplesPerGroup;
 
         return value;
     }
@@ -1099,6 +1110,7 @@ public class SPCCalculatedValueRecord : ChartObj
         set { 
             calculatedValue = value;
             calculatedValues.Add(calculatedValue);
+            validValueFlags.Add(true);
         }
         get {
             double v = 0;

@@ -48,6 +48,8 @@ namespace com.ixnerel.spcchartnet
             {
                 if (r[0] != double.MaxValue)
                     sum = r[0];
+                else
+                    sum = 0.0;
                 for (int i = 1; i < n; i++)
                     if (r[i] != double.MaxValue)
                         sum += r[i];

@@ -457,7 +457,7 @@ namespace com.ixnerel.spcchartnet
             {
              double ret_val = 0;
 
-             sigma = sigma/Math.Sqrt((double)samplesize*(double)w); // estimated sigma of xbar
+             sigma = sigma/Math.Sqrt((double)samplesize*(double)Math.Min(index + 1, w)); // estimated sigma of xbar
 
              ret_val = u + sigma * clsigma;
 
@@ -468,7 +468,7 @@ namespace com.ixnerel.spcchartnet
             {
              double ret_val = 0;
 
-             sigma = sigma/Math.Sqrt((double)samplesize*(double)w); // estimated sigma of xbar
+             sigma = sigma/Math.Sqrt((double)samplesize*(double)Math.Min(index + 1, w)); // estimated sigma of xbar
 
              ret_val = u - sigma * clsigma;
 
