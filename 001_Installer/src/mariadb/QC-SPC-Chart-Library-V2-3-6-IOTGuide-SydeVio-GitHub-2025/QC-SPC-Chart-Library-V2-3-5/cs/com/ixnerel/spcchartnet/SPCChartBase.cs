@@ -1527,7 +1527,7 @@ namespace com.ixnerel.spcchartnet
 		/// <param name="v">current control limit value</param>
 		public void CheckAttributeLCLValueForZero(SPCControlLimitRecord clr, double v)
 		{
-            if(spcChartType>=20 && spcChartType>=30)
+            if(spcChartType>=20 && spcChartType<=30)
 			{
                 if (v <= 0.0)
                 {
@@ -1606,7 +1606,7 @@ namespace com.ixnerel.spcchartnet
                                 if (j < chartData.CurrentNumberRecords)
                                 {
                                     double val = chartData.GetCalculatedValue(primaryChart.chartValueIndex, j);
-                                    bool alarmselected = clr.CheckAlarm(val);
+                                    bool alarmselected = clr.CheckAlarm(val, j);
                                     bool alarmforce = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).CheckAlarmForcing(0, clr.ControlLimitType);
                                     alarmselected |= alarmforce;
                                     if (alarmselected)
@@ -1757,7 +1757,7 @@ namespace com.ixnerel.spcchartnet
                                 if (j <  chartData.CurrentNumberRecords)
                                 {
                                     double val = chartData.GetCalculatedValue(secondaryChart.chartValueIndex, j);
-                                    bool alarmselected = clr.CheckAlarm(val);
+                                    bool alarmselected = clr.CheckAlarm(val, j);
                                     bool alarmforce = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).CheckAlarmForcing(SPCChartObjects.SECONDARY_CHART, clr.ControlLimitType);
                                     alarmselected = alarmselected | alarmforce;
                                     if (alarmselected)
@@ -1788,10 +1788,10 @@ namespace com.ixnerel.spcchartnet
                                   if (clr.ControlLimitType >= SPCControlLimitRecord.SPC_SPECIAL_LIMIT
                                       && clr.ControlLimitType <= SPCControlLimitRecord.SPC_OSCILLATION_LIMIT)
                                         {
-                                            chartData.primaryControlLimitAlarms[j] = clr.spcControlLimitIndex;
+                                            chartData.secondaryControlLimitAlarms[j] = clr.spcControlLimitIndex;
                                             forcevalue = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(SPCChartObjects.SECONDARY_CHART);
                                             if (forcevalue == SPCChartForceAlarm.FORCE_HIGH)
-                                                chartData.primaryControlLimitAlarms[j] = clr.spcControlLimitIndex;
+                                                chartData.secondaryControlLimitAlarms[j] = clr.spcControlLimitIndex;
                                         }
                                         if (chartData.autoLogAlarmsAsNotes)
                                         {
@@ -1844,7 +1844,7 @@ namespace com.ixnerel.spcchartnet
                                                     chartData.secondaryControlLimitAlarms[j] = clr.spcControlLimitIndex;
                                                 forcevalue = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(SPCChartObjects.SECONDARY_CHART);
                                                 if (forcevalue == SPCChartForceAlarm.FORCE_HIGH)
-                                                    chartData.secondaryControlLimitAlarms[j] = SPCControlLimitRecord.SPC_NOTA_LIMIT;
+                                                    chartData.secondaryControlLimitAlarms[j] = clr.spcControlLimitIndex;
                                             }
                                             if (chartData.autoLogAlarmsAsNotes)
                                             {
@@ -2081,7 +2081,6 @@ namespace com.ixnerel.spcchartnet
                         xarr = new DoubleArray();
                         for (int i = 0; i < last; i++)
                         {
-                            xarr.Add(chartData.GetBatchNumberValue(i));
                             xarr.Add((double)i);
                             yarr.Add(gmvalue);
                         }
