@@ -102,7 +102,7 @@ namespace com.ixnerel.spcchartnet
 		public void InitSPCTimeAttributeControlChart(int charttype, int numcategories, int numsamplespersubgroup, int numdatapointsinview, double timeincrementminutes)
 		{
 			SPCChartType = charttype;
-			InitSPCChartBase(SPCChartType, numcategories, numsamplespersubgroup, numdatapointsinview, 1);
+			InitSPCChartBase(SPCChartType, numcategories, numsamplespersubgroup, numdatapointsinview, timeincrementminutes);
 			SetChartTypeSpecificValues(SPCChartType);
 			InitChart();
 		}

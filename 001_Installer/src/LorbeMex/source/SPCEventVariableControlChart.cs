@@ -120,12 +120,15 @@ namespace com.ixnerel.spcchartnet
 				numsamplespersubgroup = 1;   // no need to ask for this parameter
 
 			if (charttype == SPCControlChartData.TABCUSUM_CHART)
+			{
 				InitSPCEventCusumControlChart(SPCChartType,numsamplespersubgroup,numdatapointsinview,
 					0,0.5,5);
+				chartData.timeIncrementMinutes = timeincrementminutes;
+			}
 			else
 			{
 				InitSPCChartBase(SPCChartType, numsamplespersubgroup, numsamplespersubgroup, 
-					numdatapointsinview, 1);
+					numdatapointsinview, timeincrementminutes);
 				InitChart();
 			}
 		}

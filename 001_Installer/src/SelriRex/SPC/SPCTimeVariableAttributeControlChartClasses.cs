@@ -34,6 +34,7 @@ namespace com.ixnerel.spcchartnet
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
+			chartData.timeIncrementMinutes = timeincrementminutes;
 			xAxisStringLabelMode=SPCChartObjects.AXIS_LABEL_MODE_TIME;
 			this.XAxisTickMode=ChartObj.LINEAR_TICKS;
 		}
@@ -44,6 +45,7 @@ namespace com.ixnerel.spcchartnet
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
+			chartData.timeIncrementMinutes = timeincrementminutes;
 			xAxisStringLabelMode=SPCChartObjects.AXIS_LABEL_MODE_TIME;
 			this.XAxisTickMode=ChartObj.LINEAR_TICKS;
 		}
@@ -54,6 +56,7 @@ namespace com.ixnerel.spcchartnet
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
+			chartData.timeIncrementMinutes = timeincrementminutes;
 			xAxisStringLabelMode=SPCChartObjects.AXIS_LABEL_MODE_TIME;
 			this.XAxisTickMode=ChartObj.LINEAR_TICKS;
 		}
@@ -64,6 +67,7 @@ namespace com.ixnerel.spcchartnet
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
+			chartData.timeIncrementMinutes = timeincrementminutes;
 			xAxisStringLabelMode=SPCChartObjects.AXIS_LABEL_MODE_TIME;
 			this.XAxisTickMode=ChartObj.LINEAR_TICKS;
 		}
@@ -74,6 +78,7 @@ namespace com.ixnerel.spcchartnet
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
+			chartData.timeIncrementMinutes = timeincrementminutes;
 			xAxisStringLabelMode=SPCChartObjects.AXIS_LABEL_MODE_TIME;
 			this.XAxisTickMode=ChartObj.LINEAR_TICKS;
 		}
@@ -142,6 +147,7 @@ namespace com.ixnerel.spcchartnet
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
+			chartData.timeIncrementMinutes = timeincrementminutes;
 			xAxisStringLabelMode=SPCChartObjects.AXIS_LABEL_MODE_TIME;
 			this.XAxisTickMode=ChartObj.LINEAR_TICKS;
 		}
@@ -152,6 +158,7 @@ namespace com.ixnerel.spcchartnet
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
+			chartData.timeIncrementMinutes = timeincrementminutes;
 			xAxisStringLabelMode=SPCChartObjects.AXIS_LABEL_MODE_TIME;
 			this.XAxisTickMode=ChartObj.LINEAR_TICKS;
 		}
@@ -162,6 +169,7 @@ namespace com.ixnerel.spcchartnet
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
+			chartData.timeIncrementMinutes = timeincrementminutes;
 			xAxisStringLabelMode=SPCChartObjects.AXIS_LABEL_MODE_TIME;
 			this.XAxisTickMode=ChartObj.LINEAR_TICKS;
 		}
@@ -172,6 +180,7 @@ namespace com.ixnerel.spcchartnet
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
+			chartData.timeIncrementMinutes = timeincrementminutes;
 			xAxisStringLabelMode=SPCChartObjects.AXIS_LABEL_MODE_TIME;
 			this.XAxisTickMode=ChartObj.LINEAR_TICKS;
 		}
@@ -182,6 +191,7 @@ namespace com.ixnerel.spcchartnet
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
+			chartData.timeIncrementMinutes = timeincrementminutes;
 			xAxisStringLabelMode=SPCChartObjects.AXIS_LABEL_MODE_TIME;
 			this.XAxisTickMode=ChartObj.LINEAR_TICKS;
 		}
@@ -192,6 +202,7 @@ namespace com.ixnerel.spcchartnet
 		{
 			InitSPCEventCusumControlChart(charttype,numsamplespersubgroup,numdatapointsinview,
 				 mean,kvalue,hvalue);
+			chartData.timeIncrementMinutes = timeincrementminutes;
 			xAxisStringLabelMode=SPCChartObjects.AXIS_LABEL_MODE_TIME;
 			this.XAxisTickMode=ChartObj.LINEAR_TICKS;
 		}
