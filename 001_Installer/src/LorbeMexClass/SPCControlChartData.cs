@@ -257,13 +257,16 @@ namespace com.ixnerel.spcchartnet
 		controlLimitValues.Add(cl);
 		cl = new SPCControlLimitRecord(this,calval1,SPCControlLimitRecord.SPC_NOTA_LIMIT,0.0,limitstring,limitstring + " " + defaultTargetString); 
 		cl.AlarmDisplay = false;
-		cl = new SPCControlLimitRecord(this,calval1,SPCControlLimitRecord.SPC_LOWERTHAN_LIMIT,0.0,defaultLowControlLimitString,limitstring + " " + defaultLowAlarmMessageString); 
+		controlLimitValues.Add(cl);
+		cl = new SPCControlLimitRecord(this,calval1,SPCControlLimitRecord.SPC_LOWERTHAN_LIMIT,-cusumHValue,defaultLowControlLimitString,limitstring + " " + defaultLowAlarmMessageString); 
 		cl.SetControlRule(0,1,true,1);  
 		cl.AlarmDisplay = true; // special case for the CUSUM Limits, so the alarm shows in status.
 		cl.ComparisonOperator = false;
-		cl = new SPCControlLimitRecord(this,calval1,SPCControlLimitRecord.SPC_GREATERTHAN_LIMIT,0.0,defaultUpperControlLimitString,limitstring + " " + defaultHighAlarmMessageString); 
+		controlLimitValues.Add(cl);
+		cl = new SPCControlLimitRecord(this,calval1,SPCControlLimitRecord.SPC_GREATERTHAN_LIMIT,cusumHValue,defaultUpperControlLimitString,limitstring + " " + defaultHighAlarmMessageString); 
 		cl.AlarmDisplay = false;
-		numControlLimitValues = 3;
+		controlLimitValues.Add(cl);
+		numControlLimitValues = 6;
 		numControlCharts = 1;
 		cl.SetControlRule(0,2,true,1);
 	}

@@ -342,7 +342,7 @@ namespace com.ixnerel.spcchartnet
                                 this.processMean = mean;
                                 this.processSigma = sigma;
                             }
-                            if (chartpos != 2)
+                            if (chartpos == 1)
                             {
                                 this.processSigma = mean;
                                 this.processSigmaSigma = sigma;
@@ -527,6 +527,8 @@ namespace com.ixnerel.spcchartnet
                 }
                 this.SetControlLimitValue(2, hvalue);
                 this.SetControlLimitValue(1, -hvalue);
+                this.SetControlLimitValue(5, hvalue);
+                this.SetControlLimitValue(4, -hvalue);
                 this.processMean = mean;
                 this.cusumKValue = kvalue;
                 this.cusumHValue = hvalue;

@@ -205,7 +205,7 @@ namespace com.ixnerel.spcchartnet
 			{
 				for(int i=0;i<3;i++)
 				{
-					parentSPCChartBase.ChartData.SetControlLimitValue(3+i, limitvalues[i]);
+					parentSPCChartBase.ChartData.SetControlLimitValue(((chartPosition==THIRD_CHART) ? 6 : 3)+i, limitvalues[i]);
 				}
 			}
 
@@ -403,7 +403,7 @@ namespace com.ixnerel.spcchartnet
 					SPCControlLimitRecord lcl3sigmalimitrecord2=(SPCControlLimitRecord) parentSPCChartBase.ChartData.controlLimitValues[7];
 					SPCControlLimitRecord ucl3sigmalimitrecord2=(SPCControlLimitRecord) parentSPCChartBase.ChartData.controlLimitValues[8];
 				
-					ucl3sigmalimitrecord2.SetControlRule(0, 1,true,chartPosition);
+					ucl3sigmalimitrecord2.SetControlRule(0, 2,true,chartPosition);
 				
 					lcl3sigmalimitrecord2.ControlLimitText="";
 					lcl3sigmalimitrecord2.SetControlRule(0, 0);
@@ -422,7 +422,7 @@ namespace com.ixnerel.spcchartnet
 					SPCControlLimitRecord lcl3sigmalimitrecord3=(SPCControlLimitRecord) parentSPCChartBase.ChartData.controlLimitValues[4];
 					SPCControlLimitRecord ucl3sigmalimitrecord3=(SPCControlLimitRecord) parentSPCChartBase.ChartData.controlLimitValues[5];
 				
-					ucl3sigmalimitrecord3.SetControlRule(0, 1,true,chartPosition);
+					ucl3sigmalimitrecord3.SetControlRule(0, 2,true,chartPosition);
 
 					lcl3sigmalimitrecord3.ControlLimitText="";
 					lcl3sigmalimitrecord3.SetControlRule(0, 0);

@@ -1466,7 +1466,7 @@ namespace com.ixnerel.spcchartnet
 			else
 			{
 				if(useCalculatedValue && calculatedValueSrc != null)
-					newvalue = (calculatedValueSrc.CalculatedValues)[index];
+					newvalue = index < 0 ? calculatedValueSrc.CalculatedValue : (calculatedValueSrc.CalculatedValues)[index];
 				alarmstate = CheckAlarm(newvalue);
 			}
 			prevAlarmState = alarmState ;
@@ -1979,7 +1979,7 @@ namespace com.ixnerel.spcchartnet
 			ruleset = ChartSupport.ClampInt(ruleset , 0 , 9) ;
 			controlRuleSet = ruleset;
 			int[,] controlrulearray = GetControlRuleArray(controlRuleSet);
-			rulenum = ChartSupport.ClampInt(rulenum, 0, controlrulearray.GetLength(0)) ;
+			rulenum = ChartSupport.ClampInt(rulenum, 0, controlrulearray.GetLength(0) - 1) ;
 			controlRuleNum = rulenum;
 			alarmRule = controlRuleNum; // use defined constants
 			
@@ -2607,6 +2607,10 @@ namespace com.ixnerel.spcchartnet
 				controlLimitText = source.controlLimitText ;
 				alarmMessage = source.alarmMessage ;
 				comparisonOperator = source.comparisonOperator;
+				numberValuesInCalculation = source.numberValuesInCalculation;
+				numberValuesForRuleViolation = source.numberValuesForRuleViolation;
+				alarmRule = source.alarmRule;
+				controlLimitValues = (DoubleArray)source.controlLimitValues.Clone() ;
 				spcControlLimitIndex = source.spcControlLimitIndex ;
 				if(source.spcDataVar != null)
 					spcDataVar = source.spcDataVar ;
