@@ -102,6 +102,9 @@ namespace QCSPCChartNet.Tests
 			// with a decision interval of 6.5, a C- of -6 is inside it
 			chart.ChartData.CusumHValue = 6.5;
 			Assert.False(clr.CheckAlarm(-6.0));
+			// a chart started with that decision interval has the same C- limit
+			chart.InitSPCTimeCusumControlChart(SPCControlChartData.TABCUSUM_CHART, 1, 17, 30, 10.0, 0.5, 6.5);
+			Assert.False(chart.ChartData.GetControlLimitRecord(4).CheckAlarm(-6.0));
 		}
 
 		[Fact]

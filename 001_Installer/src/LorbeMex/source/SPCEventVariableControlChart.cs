@@ -207,6 +207,8 @@ namespace com.ixnerel.spcchartnet
 			ChartData.SetControlLimitValue((int)SPCChartObjects.SPC_UPPER_CONTROL_LIMIT, hvalue);
 			ChartData.SetControlLimitValue((int) SPCChartObjects.SPC_LOWER_CONTROL_LIMIT, -hvalue); 
 			ChartData.SetControlLimitValue((int) SPCChartObjects.SPC_CONTROL_TARGET,mean);
+			ChartData.SetControlLimitValue(5, hvalue);
+			ChartData.SetControlLimitValue(4, -hvalue);
 
 			PrimaryChart.processVariableData.SPCPlotObj.plotType = ChartConstants.PLOT_TYPE_BAR;
 			PrimaryChart.processVariableData2.SPCPlotObj.plotType = ChartConstants.PLOT_TYPE_BAR;
