@@ -67,6 +67,10 @@ namespace com.ixnerel.spcchartnet
             if (source != null)
             {
                 base.Copy(source);
+                shortString = source.shortString;
+                longString = source.longString;
+                longStringEnable = source.longStringEnable;
+                stringIndex = source.stringIndex;
             }
         }
 

@@ -20,7 +20,7 @@ namespace com.ixnerel.spcchartnet
         internal Point2D startMouseLocation = new Point2D(); // object handle will start at this value
         internal Point2D endMouseLocation = new Point2D(); // object handle will stop at this value
         
-        internal NotesLabel selectedObj = new NotesLabel();
+        internal NotesLabel selectedObj = null;
 
         internal ArrayList notesList = new ArrayList();
         internal RichTextBox notesRichTextBox = new RichTextBox();

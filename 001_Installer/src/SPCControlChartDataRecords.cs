@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using com.ixnerel.chart2dnet;
@@ -588,17 +589,17 @@ namespace com.ixnerel.spcchartnet
 			StringBuilder line = new StringBuilder();
 			ChartCalendar time = timeStampValues[index];
 			line.Append(CSVField(time.ToString(dataLogCSV.GetTimeDateFormatString(), dataLogCSV.GetTimeDateFormat())));
-			line.Append("," + groupNumberValues[index].ToString());
+			line.Append("," + groupNumberValues[index].ToString(CultureInfo.InvariantCulture));
 			for (i = 0; i < sampledValues.Count; i++)
 			{
 				line.Append(",");
 				if (IsSampledValueValid(i, index))
-					line.Append(GetSampledValue(i, index).ToString());
+					line.Append(GetSampledValue(i, index).ToString(CultureInfo.InvariantCulture));
 			}
 			for (i = 0; i < calculatedValues.Count; i++)
-				line.Append("," + ((SPCCalculatedValueRecord)calculatedValues[i]).calculatedValues[index].ToString());
+				line.Append("," + ((SPCCalculatedValueRecord)calculatedValues[i]).calculatedValues[index].ToString(CultureInfo.InvariantCulture));
 			for (i = 0; i < processCapabilityValues.Count; i++)
-				line.Append("," + ((SPCProcessCapabilityRecord)processCapabilityValues[i]).currentValues[index].ToString());
+				line.Append("," + ((SPCProcessCapabilityRecord)processCapabilityValues[i]).currentValues[index].ToString(CultureInfo.InvariantCulture));
 			line.Append("," + CSVField(notesString[index]) + Environment.NewLine);
 			try
 			{
@@ -606,11 +607,9 @@ namespace com.ixnerel.spcchartnet
 			}
 			catch (IOException)
 			{
-				dataLogInitialized = false;
 			}
 			catch (UnauthorizedAccessException)
 			{
-				dataLogInitialized = false;
 			}
 		}
 

@@ -78,22 +78,22 @@ namespace com.ixnerel.spcchartnet
             switch (i)
             {
                 case 0:
-                    currentDefaultStrings = usEnglishStrings;
+                    currentDefaultStrings = (string[])usEnglishStrings.Clone();
                     break;
                 case 1:
-                    currentDefaultStrings = usEnglishStrings;
+                    currentDefaultStrings = (string[])usEnglishStrings.Clone();
                     break;
                 case 2:
-                    currentDefaultStrings = usEnglishStrings;
+                    currentDefaultStrings = (string[])usEnglishStrings.Clone();
                     break;
                 case 3:
-                    currentDefaultStrings = usEnglishStrings;
+                    currentDefaultStrings = (string[])usEnglishStrings.Clone();
                     break;
                 case 4:
-                    currentDefaultStrings = usEnglishStrings;
+                    currentDefaultStrings = (string[])usEnglishStrings.Clone();
                     break;
                 case 5:
-                    currentDefaultStrings = usEnglishStrings;
+                    currentDefaultStrings = (string[])usEnglishStrings.Clone();
                     break;
                 default:
                     break;
@@ -632,7 +632,7 @@ namespace com.ixnerel.spcchartnet
             "end"
         };
        
-        private static string[] currentDefaultStrings = usEnglishStrings;
+        private static string[] currentDefaultStrings = (string[])usEnglishStrings.Clone();
 
         /// <summary>
         /// Static dictionary (hash map) of constant data values (the key) and integer indices

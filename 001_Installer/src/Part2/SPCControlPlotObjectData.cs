@@ -39,12 +39,16 @@ namespace com.ixnerel.spcchartnet
       this.limitMode=source.limitMode;
       this.labelLimit=source.labelLimit;
       this.controlLimitLabelNudge=(Point2D) source.controlLimitLabelNudge.Clone();
+      this.controlLimitSigmaLevel=source.controlLimitSigmaLevel;
+      this.parentChartObjects=source.parentChartObjects;
+      this.controlLimitRecord=source.controlLimitRecord;
       }
       }
        public void Reset()
       {
       plotEventSimpleDataset.ResetBuffer();
       plotSimpleDataset.ResetBuffer();
+      if(controlLimitRecord!=null)
       controlLimitRecord.Reset();
       }
        public override Object Clone()

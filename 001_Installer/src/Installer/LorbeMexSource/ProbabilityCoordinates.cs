@@ -155,12 +155,14 @@ public class ProbabilityCoordinates:PhysicalCoordinates
 
   public ProbabilityCoordinates(int xscale, int yscale)
   {
+   InitDefaults();
    SetProbabilityScaleTransforms(xscale,yscale);
   }
 
 
   public ProbabilityCoordinates(double rX1, double rY1, double rX2, double rY2)
   {
+    InitDefaults();
     SetCoordinateBounds(rX1, rY1, rX2, rY2);
   }
 

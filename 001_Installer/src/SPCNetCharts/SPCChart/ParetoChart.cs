@@ -209,6 +209,7 @@ namespace com.ixnerel.spcchartnet
             String s = "";
             categoryValues.Clear();
             categoryStrings.Clear();
+            datasetInitFlag = false;
             for (int i = 0; i < categoryitems.Length; i++)
             {
                 s = "";
@@ -260,6 +261,7 @@ namespace com.ixnerel.spcchartnet
         {
             categoryValues.Add(itemfreq);
             categoryStrings.Add(itemstring);
+            datasetInitFlag = false;
             return categoryValues.Length-1;
         }
         public void BuildChart()

@@ -271,7 +271,7 @@ namespace com.ixnerel.spcchartnet
 
 
 			// PP
-			sigma=calculatedValueSigmaSrc.GetCalculatedValueStatistic(sigma_index)/control_constant;
+			sigma=spcDataVar.GetTotalSampleSigma(calculatedValueSigmaSrc.calculatedValues.Length);
 			if(Math.Abs(sigma)>1.0e-30)
 			{
 				calcValues[SPC_PP_CALC]=(usl-lsl)/(6.0*sigma);
