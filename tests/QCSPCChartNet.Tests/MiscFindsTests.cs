@@ -181,6 +181,19 @@ namespace QCSPCChartNet.Tests
 		}
 
 		[Fact]
+		public void ProbabilityChartRebuildsWithNewData()
+		{
+			using (ProbabilityChart chart = new ProbabilityChart(new double[] { 1, 2 }, new double[] { 30, 70 }))
+			{
+				chart.BuildChart();
+				chart.InitProbabilityChart(new double[] { 1, 2, 3 }, new double[] { 20, 50, 80 });
+				chart.BuildChart();
+				Assert.Equal(3, chart.ProbabilityDataset.NumberDatapoints);
+				Assert.Equal(0.2, chart.ProbabilityDataset.GetYDataValue(0), 9);
+			}
+		}
+
+		[Fact]
 		public void ProbabilityCoordinatesFromBoundsUseTheProbabilityScale()
 		{
 			ProbabilityCoordinates coords = new ProbabilityCoordinates(0, 0.01, 10, 0.99);

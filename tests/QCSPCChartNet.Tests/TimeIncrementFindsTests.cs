@@ -32,6 +32,10 @@ namespace QCSPCChartNet.Tests
 			SPCTimeAttributeControlChart defects = new SPCTimeAttributeControlChart();
 			defects.InitSPCTimeAttributeControlChart(SPCControlChartData.NUMBER_DEFECTS_CHART, 1, 50, 10, 30);
 			AssertSimulatedMinutesApart(30, defects);
+
+			SPCTimeVariableControlChart seconds = new SPCTimeVariableControlChart();
+			seconds.InitSPCTimeVariableControlChart(SPCControlChartData.MEAN_RANGE_CHART, 3, 10, 0.5);
+			AssertSimulatedMinutesApart(0.5, seconds);
 		}
 
 		[Fact]

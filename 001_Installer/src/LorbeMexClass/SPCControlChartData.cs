@@ -742,7 +742,7 @@ namespace com.ixnerel.spcchartnet
 			if(simulationStartTime == null && timeStampValues.Length > 0)
 			{
 				simulationStartTime = (ChartCalendar) ((ChartObj) timeStampValues[timeStampValues.Length - 1]).Clone();
-				simulationStartTime.Add(12, (int) timeIncrementMinutes);
+				simulationStartTime.Add(ChartCalendar.MILLISECOND, (int) (timeIncrementMinutes * 60000));
 			}
 			if(simulationStartTime == null)
 				simulationStartTime = new ChartCalendar();
@@ -765,7 +765,7 @@ namespace com.ixnerel.spcchartnet
 				SampleSubgroupSize_VSS = (int) samplesize;
 			}
 			AddNewSampleRecord((double) simulationStartBatchCount, sampletime, samples, "");
-			simulationStartTime.Add(12, (int) timeIncrementMinutes);
+			simulationStartTime.Add(ChartCalendar.MILLISECOND, (int) (timeIncrementMinutes * 60000));
 			simulationStartBatchCount++;
 		}
 	}

@@ -104,6 +104,7 @@ namespace com.ixnerel.spcchartnet
 
             xValues.SetElements(xvalues);
             yValues.SetElements(yvalues);
+            datasetInitFlag = false;
 			InitDefaults();
 		}
 
