@@ -6,21 +6,6 @@ namespace QCSPCChartNet.Tests
 {
 	public class ChartBaseFindsTests
 	{
-		static readonly double[][] SUBGROUPS = { new double[] { 1, 2, 3 }, new double[] { 2, 3, 4 }, new double[] { 3, 4, 5 }, new double[] { 4, 5, 6 } };
-
-		static SPCTimeVariableControlChart XBarRChart()
-		{
-			SPCTimeVariableControlChart chart = new SPCTimeVariableControlChart();
-			chart.InitSPCTimeVariableControlChart(SPCControlChartData.MEAN_RANGE_CHART, 3, 10, 15);
-			ChartCalendar time = new ChartCalendar();
-			foreach (double[] s in SUBGROUPS)
-			{
-				chart.ChartData.AddNewSampleRecord(time, new DoubleArray(s));
-				time.Add(ChartCalendar.MINUTE, 15);
-			}
-			return chart;
-		}
-
 		// x-bar sigma chart with variable sample size (type 6), an "increasing 3 in a row" rule on the given chart
 		static SPCTimeVariableControlChart VariableSampleSizeChartWithTrendRule(bool secondary, out int rule)
 		{
@@ -59,7 +44,7 @@ namespace QCSPCChartNet.Tests
 		[Fact]
 		public void ForcedHighAlarmOnSecondaryFixedLimitSetsAlarm()
 		{
-			SPCTimeVariableControlChart chart = XBarRChart();
+			SPCTimeVariableControlChart chart = LibraryTests.XBarRChart(LibraryTests.SUBGROUPS);
 			((SPCChartForceAlarm)chart.ChartData.controlLimitForcingValues[1]).SetForceAlarm(SPCChartObjects.SECONDARY_CHART, SPCChartForceAlarm.FORCE_HIGH);
 			chart.AutoCalculateControlLimits();
 			// the range 2 of sample 1 is inside its limits, the forcing alone raises the high alarm
@@ -72,7 +57,7 @@ namespace QCSPCChartNet.Tests
 		[Fact]
 		public void GrandMeanLineHasOnePointPerRecord()
 		{
-			SPCTimeVariableControlChart chart = XBarRChart();
+			SPCTimeVariableControlChart chart = LibraryTests.XBarRChart(LibraryTests.SUBGROUPS);
 			chart.PrimaryChart.EnableGrandMeanPlot("Grand mean", new ChartAttribute(), false);
 			chart.AutoCalculateControlLimits();
 			chart.AutoScalePrimaryChartYRange();

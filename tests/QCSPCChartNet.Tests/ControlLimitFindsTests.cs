@@ -6,14 +6,12 @@ namespace QCSPCChartNet.Tests
 {
 	public class ControlLimitFindsTests
 	{
-		// four subgroups of three: means 2, 3, 4, 5 (grand mean 3.5), ranges all 2; n = 3: A2 = 1.023, D4 = 2.574
-		static readonly double[][] SUBGROUPS = { new double[] { 1, 2, 3 }, new double[] { 2, 3, 4 }, new double[] { 3, 4, 5 }, new double[] { 4, 5, 6 } };
-
+		// the four subgroups of LibraryTests: means 2, 3, 4, 5 (grand mean 3.5), ranges all 2; n = 3: A2 = 1.023, D4 = 2.574
 		static SPCTimeVariableControlChart Chart(int charttype)
 		{
 			SPCTimeVariableControlChart chart = new SPCTimeVariableControlChart();
 			chart.InitSPCTimeVariableControlChart(charttype, 3, 10, 15);
-			foreach (double[] s in SUBGROUPS)
+			foreach (double[] s in LibraryTests.SUBGROUPS)
 				chart.ChartData.AddNewSampleRecord(new ChartCalendar(), new DoubleArray(s));
 			return chart;
 		}

@@ -49,13 +49,13 @@ namespace QCSPCChartNet.Tests
 			return chart;
 		}
 
-		static void Paint(Control c)
+		internal static void Paint(Control c)
 		{
 			using (Bitmap b = new Bitmap(c.Width, c.Height))
 				c.DrawToBitmap(b, new Rectangle(0, 0, c.Width, c.Height));
 		}
 
-		static void Mouse(Control c, string handler, double x, double y)
+		internal static void Mouse(Control c, string handler, double x, double y)
 		{
 			typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
 				.Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, 1, (int)x, (int)y, 0) });

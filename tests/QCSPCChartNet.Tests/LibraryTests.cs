@@ -8,9 +8,9 @@ namespace QCSPCChartNet.Tests
 	public class LibraryTests
 	{
 		// four subgroups of three: means 2, 3, 4, 5 (grand mean 3.5), ranges all 2; n = 3: A2 = 1.023, D4 = 2.574
-		static readonly double[][] SUBGROUPS = { new double[] { 1, 2, 3 }, new double[] { 2, 3, 4 }, new double[] { 3, 4, 5 }, new double[] { 4, 5, 6 } };
+		internal static readonly double[][] SUBGROUPS = { new double[] { 1, 2, 3 }, new double[] { 2, 3, 4 }, new double[] { 3, 4, 5 }, new double[] { 4, 5, 6 } };
 
-		static SPCTimeVariableControlChart XBarRChart(double[][] subgroups)
+		internal static SPCTimeVariableControlChart XBarRChart(double[][] subgroups)
 		{
 			SPCTimeVariableControlChart chart = new SPCTimeVariableControlChart();
 			chart.InitSPCTimeVariableControlChart(SPCControlChartData.MEAN_RANGE_CHART, 3, 10, 15);

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using com.ixnerel.chart2dnet;
@@ -13,9 +12,6 @@ namespace QCSPCChartNet.Tests
 {
 	public class MiscFindsTests
 	{
-		// four subgroups of three: means 2, 3, 4, 5, ranges all 2
-		static readonly double[][] SUBGROUPS = { new double[] { 1, 2, 3 }, new double[] { 2, 3, 4 }, new double[] { 3, 4, 5 }, new double[] { 4, 5, 6 } };
-
 		static SPCTimeVariableControlChart XBarRChart()
 		{
 			SPCTimeVariableControlChart chart = new SPCTimeVariableControlChart();
@@ -75,7 +71,7 @@ namespace QCSPCChartNet.Tests
 			try
 			{
 				SPCTimeVariableControlChart chart = XBarRChart();
-				LoggedRecords(chart, file, SUBGROUPS);
+				LoggedRecords(chart, file, LibraryTests.SUBGROUPS);
 				// the file briefly locked by another writer: this record cannot be appended
 				using (FileStream locked = new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
 					chart.ChartData.AddNewSampleRecord(new ChartCalendar(), new DoubleArray(new double[] { 7, 8, 9 }));
@@ -96,7 +92,7 @@ namespace QCSPCChartNet.Tests
 		{
 			SPCTimeVariableControlChart chart = XBarRChart();
 			chart.ChartData.AddProcessCapabilityValue(SPCProcessCapabilityRecord.SPC_PP_CALC);
-			AddSamples(chart, SUBGROUPS);
+			AddSamples(chart, LibraryTests.SUBGROUPS);
 			SPCProcessCapabilityRecord pc = chart.ChartData.GetProcessCapabilityRecord(0);
 			double[] values = pc.CalculateProcessCapabilityValues(0, 10, 3);
 			double total = chart.ChartData.GetTotalSampleSigma();
@@ -113,7 +109,7 @@ namespace QCSPCChartNet.Tests
 		public void ChartObjectsResetPlotObjectsWithoutALimit()
 		{
 			SPCTimeVariableControlChart chart = XBarRChart();
-			AddSamples(chart, SUBGROUPS);
+			AddSamples(chart, LibraryTests.SUBGROUPS);
 			// the process variable plot objects have no control limit record
 			chart.PrimaryChart.Reset();
 			Assert.Null(chart.PrimaryChart.ProcessVariableData.ControlLimitRecord);
@@ -125,18 +121,16 @@ namespace QCSPCChartNet.Tests
 			using (Form form = new Form())
 			{
 				SPCTimeVariableControlChart chart = XBarRChart();
-				AddSamples(chart, SUBGROUPS);
+				AddSamples(chart, LibraryTests.SUBGROUPS);
 				chart.AutoCalculateControlLimits();
 				chart.RebuildChartUsingCurrentData();
 				form.Size = new Size(1000, 800);
 				chart.Dock = DockStyle.Fill;
 				form.Controls.Add(chart);
 				form.Show();
-				using (Bitmap b = new Bitmap(chart.Width, chart.Height))
-					chart.DrawToBitmap(b, new Rectangle(0, 0, chart.Width, chart.Height));
+				InteractionTests.Paint(chart);
 				chart.ChartData.NotesToolTips.ToolTipMode = NotesToolTip.MOUSEDOWN_TOOLTIP;
-				typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
-					.Invoke(chart, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0) });
+				InteractionTests.Mouse(chart, "OnMouseUp", 2, 2);
 				Assert.Equal("note 0", chart.ChartData.GetNotesString(0));
 			}
 		}
