@@ -4,7 +4,7 @@ using Xunit;
 
 namespace QCSPCChartNet.Tests
 {
-	public class ControlLimitFindsTests
+	public class ControlLimitTests
 	{
 		// the four subgroups of LibraryTests: means 2, 3, 4, 5 (grand mean 3.5), ranges all 2; n = 3: A2 = 1.023, D4 = 2.574
 		static SPCTimeVariableControlChart Chart(int charttype)

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace QCSPCChartNet.Tests
 {
-	public class ChartBaseFindsTests
+	public class ChartBaseTests
 	{
 		// x-bar sigma chart with variable sample size (type 6), an "increasing 3 in a row" rule on the given chart
 		static SPCTimeVariableControlChart VariableSampleSizeChartWithTrendRule(bool secondary, out int rule)

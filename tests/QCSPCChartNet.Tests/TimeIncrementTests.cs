@@ -4,7 +4,7 @@ using Xunit;
 
 namespace QCSPCChartNet.Tests
 {
-	public class TimeIncrementFindsTests
+	public class TimeIncrementTests
 	{
 		// simulated samples are time stamped the chart's time increment apart
 		static void AssertSimulatedMinutesApart(double minutes, SPCChartBase chart)

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace QCSPCChartNet.Tests
 {
-	public class MiscFindsTests
+	public class MiscTests
 	{
 		static SPCTimeVariableControlChart XBarRChart()
 		{

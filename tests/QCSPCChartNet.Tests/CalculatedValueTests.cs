@@ -4,7 +4,7 @@ using Xunit;
 
 namespace QCSPCChartNet.Tests
 {
-	public class CalculatedValueFindsTests
+	public class CalculatedValueTests
 	{
 		static DoubleArray Values(params double[] v) { return new DoubleArray(v); }
 
