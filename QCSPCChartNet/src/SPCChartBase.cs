@@ -779,10 +779,10 @@ namespace com.ixnerel.spcchartnet
             this.DisplayTableData();
             if (!GetChartObjectsArrayList().Contains(tableTemplates[ZOOM_OPTION]))
             {
-                ChartLabel object_dummytemplate = (ChartLabel)chartTable.stringItemTemplate.Clone();
-                tableTemplates[ZOOM_OPTION] = object_dummytemplate;
-                object_dummytemplate.ChartObjEnable = 2;
-                AddChartObject(object_dummytemplate);
+                ChartLabel zoomtemplate = (ChartLabel)chartTable.stringItemTemplate.Clone();
+                tableTemplates[ZOOM_OPTION] = zoomtemplate;
+                zoomtemplate.ChartObjEnable = 2;
+                AddChartObject(zoomtemplate);
             }
         }
         /// <summary>
@@ -817,8 +817,8 @@ namespace com.ixnerel.spcchartnet
             {
                 if (this.ChartData != null)
                 {
-                    SPCControlPlotObjectData spocpod = (SPCControlPlotObjectData)plotobjdata.parentChartObjects.controlLimitData[0];
-                    SPCControlLimitRecord clr = spocpod.controlLimitRecord;
+                    SPCControlPlotObjectData targetlimitdata = (SPCControlPlotObjectData)plotobjdata.parentChartObjects.controlLimitData[0];
+                    SPCControlLimitRecord clr = targetlimitdata.controlLimitRecord;
                     if (clr != null)
                         plotobjdata.spcPlotObj.FillBaseValue = clr.controlLimitValue;
                 }
@@ -839,8 +839,8 @@ namespace com.ixnerel.spcchartnet
                 if (plotobjdata.spcPlotObj.ChartObjAttributes.FillFlag)
                 {
 
-                    SPCControlPlotObjectData spocpod = (SPCControlPlotObjectData)plotobjdata.parentChartObjects.controlLimitData[0];
-                    SPCControlLimitRecord clr = spocpod.controlLimitRecord;
+                    SPCControlPlotObjectData targetlimitdata = (SPCControlPlotObjectData)plotobjdata.parentChartObjects.controlLimitData[0];
+                    SPCControlLimitRecord clr = targetlimitdata.controlLimitRecord;
                     if (clr != null)
                         plotobjdata.spcPlotObj.FillBaseValue = clr.controlLimitValue;
                 }
@@ -917,10 +917,10 @@ namespace com.ixnerel.spcchartnet
                 SPCControlLimitRecord clr = (SPCControlLimitRecord)chartData.controlLimitValues[alarmidx];
                 if (clr.controlLimitType != SPCControlLimitRecord.SPC_NOTA_LIMIT)
                 {
-                    SPCControlPlotObjectData coi = clr.SPCPlotObjectData;
-                    if (coi != null)
+                    SPCControlPlotObjectData limitplotdata = clr.SPCPlotObjectData;
+                    if (limitplotdata != null)
                     {
-                        c = coi.LinePlot.LineColor;
+                        c = limitplotdata.LinePlot.LineColor;
                         c = clr.SymbolColor;
                         oldBGMode = chartTable.tableBackgroundMode;
                         this.oldBgColor1 = chartTable.backgroundColor1;
@@ -1020,12 +1020,12 @@ namespace com.ixnerel.spcchartnet
             if (alarmidx != SPCControlLimitRecord.SPC_NOTA_LIMIT)
             {
                 SPCControlLimitRecord clr = (SPCControlLimitRecord)chartData.controlLimitValues[alarmidx];
-                SPCControlPlotObjectData coi = clr.SPCPlotObjectData;
+                SPCControlPlotObjectData limitplotdata = clr.SPCPlotObjectData;
                 if (clr.controlLimitType != SPCControlLimitRecord.SPC_NOTA_LIMIT)
                 {
-                    if (coi != null)
+                    if (limitplotdata != null)
                     {
-                        c = coi.LinePlot.LineColor;
+                        c = limitplotdata.LinePlot.LineColor;
                         c = clr.SymbolColor;
                         switch (mode)
                         {
@@ -2050,20 +2050,20 @@ namespace com.ixnerel.spcchartnet
                         SPCSampledValueRecord ssr = (SPCSampledValueRecord)chartData.sampledValues[j];
                         int samplesubgroupsize = Math.Min(last, ssr.SampledValues.Length);
                         DoubleArray dataarr = new DoubleArray();
-                        DoubleArray easarr = new DoubleArray();
+                        DoubleArray xarr = new DoubleArray();
 						for (int i = 0; i < last; i++)
                         {
                             if (chartData.GetSampledValue(j, i) != Double.MaxValue)
                             {
                                 if (chartData.IsSampledValueValid(j, i))
                                 {
-									easarr.Add((double)i);
+									xarr.Add((double)i);
                                     dataarr.Add(chartData.GetSampledValue(j, i));
                                 }
                             }
 
                         }
-                        xpoints = easarr.GetElements();
+                        xpoints = xarr.GetElements();
                         ypoints = dataarr.GetElements();
                         SPCControlPlotObjectData scr = chartobjects.GetSampledDataData(j);
                         scr.plotSimpleDataset = scr.plotEventSimpleDataset = new EventSimpleDataset("Measurements", timevalues, xpoints, ypoints);
@@ -2219,10 +2219,10 @@ namespace com.ixnerel.spcchartnet
                     if (chartobjects.chartPosition == SPCChartObjects.PRIMARY_CHART)
                     {
                         SPCControlLimitRecord sclrec = (SPCControlLimitRecord)chartData.controlLimitValues[chartData.primaryControlLimitAlarms[i]];
-                        SPCControlPlotObjectData coi = sclrec.spcPlotObjectData;
+                        SPCControlPlotObjectData limitplotdata = sclrec.spcPlotObjectData;
                         if (sclrec.controlLimitType != SPCControlLimitRecord.SPC_NOTA_LIMIT)
                         {
-                            if (coi != null)
+                            if (limitplotdata != null)
                             {
                                 testattrib2.SetFillColor(sclrec.symbolColor);
                                 testattrib.SetFillColor(sclrec.symbolColor);
@@ -2237,10 +2237,10 @@ namespace com.ixnerel.spcchartnet
                     else if (chartobjects.chartPosition == SPCChartObjects.SECONDARY_CHART)
                     {
                         SPCControlLimitRecord sclrec = (SPCControlLimitRecord)chartData.controlLimitValues[chartData.secondaryControlLimitAlarms[i]];
-                        SPCControlPlotObjectData coi = sclrec.spcPlotObjectData;
+                        SPCControlPlotObjectData limitplotdata = sclrec.spcPlotObjectData;
                         if (sclrec.controlLimitType != SPCControlLimitRecord.SPC_NOTA_LIMIT)
                         {
-                            if (coi != null)
+                            if (limitplotdata != null)
                             {
                                 testattrib2.SetFillColor(sclrec.symbolColor);
                                 testattrib.SetFillColor(sclrec.symbolColor);
@@ -2255,10 +2255,10 @@ namespace com.ixnerel.spcchartnet
                     else if (chartobjects.chartPosition == SPCChartObjects.THIRD_CHART)
                     {
                         SPCControlLimitRecord sclrec = (SPCControlLimitRecord)chartData.controlLimitValues[chartData.thirdControlLimitAlarms[i]];
-                        SPCControlPlotObjectData coi = sclrec.spcPlotObjectData;
+                        SPCControlPlotObjectData limitplotdata = sclrec.spcPlotObjectData;
                         if (sclrec.controlLimitType != SPCControlLimitRecord.SPC_NOTA_LIMIT)
                         {
-                            if (coi != null)
+                            if (limitplotdata != null)
                             {
                                 testattrib2.SetFillColor(sclrec.symbolColor);
                                 testattrib.SetFillColor(sclrec.symbolColor);
