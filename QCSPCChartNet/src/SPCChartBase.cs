@@ -1270,14 +1270,14 @@ namespace com.ixnerel.spcchartnet
                 int numvalues = chartData.NumProcessCapabilityValues;
                 for (int i = 0; i < numvalues; i++)
                 {
-                    SPCProcessCapabilityRecord calcArray = chartData.GetProcessCapabilityRecord(i);
+                    SPCProcessCapabilityRecord pcrecord = chartData.GetProcessCapabilityRecord(i);
                     if (decs == -1)
                     {
                         decs = 3;
                     }
 
                     this.chartTable.IncrementRow(1);
-                    ChartLabel testText = chartTable.AddStringItem(calcArray.ValueDescription);
+                    ChartLabel testText = chartTable.AddStringItem(pcrecord.ValueDescription);
                     if (i == 0) tableTemplates[PROCESS_CAPABILITY_VALUES_OPTION] = testText;
                     chartTable.CurrentColumnPosition = graphStartPosX;
                     int last = System.Math.Min(chartData.datatableStopIndex, chartData.datatableStartIndex  + maxTableWidth);
@@ -2295,21 +2295,21 @@ namespace com.ixnerel.spcchartnet
                 int last = chartData.CurrentNumberRecords;
                 InitializeEventChart(chartobjects);
                 // Just in case we access it but there are no charts to draw
-                int itrans = 0;
+                int numdisplayedcharts = 0;
                 if (primaryChart.DisplayChart)
-                    itrans++;
+                    numdisplayedcharts++;
                 if (secondaryChart.DisplayChart)
-                    itrans++;
+                    numdisplayedcharts++;
                 if (thirdChart.DisplayChart)
-                    itrans++;
-                if (itrans == 0) return;
+                    numdisplayedcharts++;
+                if (numdisplayedcharts == 0) return;
                 if (chartCntr == 0)
                 {// first chart we calculate size using dif table layouts,
                     // rest lay out same as first
                     currentChartPosition = chartTable.CurrentRowPosition + graphTopTableOffset;
                     double vsize = adjGraphBottomPos - currentChartPosition-localbottomlabelmargin;
 
-                    chartHeightNorm = (vsize - (itrans - 1) * interGraphMargin) / ((double)itrans);
+                    chartHeightNorm = (vsize - (numdisplayedcharts - 1) * interGraphMargin) / ((double)numdisplayedcharts);
                 }
                 switch (chartobjects.chartPosition)
                 {
@@ -3033,14 +3033,14 @@ namespace com.ixnerel.spcchartnet
             Point2D tempcoord2 = new Point2D(zoombuttonpos, this.tableStartPosY - testoffset);
             int displayitemnum = 0;
             int displaychartnum = 0;
-            bool checkcond = false;
+            bool hasprocesscapability = false;
             if (chartData.processCapabilityValues != null)
-                checkcond = chartData.processCapabilityValues.Count > 0;
+                hasprocesscapability = chartData.processCapabilityValues.Count > 0;
             double[] sizes = {this.enableInputStringsToggle.Width,
                                     this.enableTimeValuesToggle.Width,
                                    this.enableCategoryValuesToggle.Width,
                                     this.enableCalculatedValuesToggle.Width,
-                                    checkcond?this.enableProcessCapabilityToggle.Width:this.enableCalculatedValuesToggle.Width,
+                                    hasprocesscapability?this.enableProcessCapabilityToggle.Width:this.enableCalculatedValuesToggle.Width,
                                     this.enableTotalSamplesValuesToggle.Width,
                                     this.enableAlarmsValuesToggle.Width,
                                     this.enableNotesToggle.Width,
@@ -3139,7 +3139,7 @@ namespace com.ixnerel.spcchartnet
                 }
                 else enableCalculatedValuesToggle.SetVisible(false);
                 enableProcessCapabilityToggle.SetBackground(enableProcessCapabilityValues ? buttonSelectedColor : buttonColor);
-                if (checkcond)
+                if (hasprocesscapability)
                 {
                     if (chartData.numProcessCapabilityValues > 0 && this.enableProcessCapabilityValues)
                     {
@@ -3283,15 +3283,15 @@ namespace com.ixnerel.spcchartnet
         }
         private void SetTableItemsVisibility(bool visible)
         {
-            bool checkcond = false;
+            bool showprocesscapability = false;
             if (chartData.processCapabilityValues != null)
-                checkcond = visible && chartData.processCapabilityValues.Count > 0;
+                showprocesscapability = visible && chartData.processCapabilityValues.Count > 0;
             enableEntireTableToggle.Visible = visible;
             enableInputStringsToggle.Visible = visible;
             enableTimeValuesToggle.Visible = visible;
             enableCategoryValuesToggle.Visible = visible;
             enableCalculatedValuesToggle.Visible = visible;
-            enableProcessCapabilityToggle.Visible = checkcond;
+            enableProcessCapabilityToggle.Visible = showprocesscapability;
             enableTotalSamplesValuesToggle.Visible = visible;
             enableAlarmsValuesToggle.Visible = visible;
             enableNotesToggle.Visible = visible;
