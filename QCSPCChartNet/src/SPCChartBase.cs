@@ -1104,7 +1104,7 @@ namespace com.ixnerel.spcchartnet
                 for (int j = chartData.datatableStartIndex; j < last; j++)
                 {
                     PreAdjustTextForAlarmEmphasis(j, tableAlarmEmphasisMode);
-                    textnlab = chartTable.AddCalculatedItem((double)chartData.numberSamplesPerSubgroup[j]);
+                    textnlab = chartTable.AddCalculatedItem(chartData.numberSamplesPerSubgroup[j]);
                     PostAdjustTextForAlarmEmphasis(textnlab, j, tableAlarmEmphasisMode);
                 }
             }
@@ -1163,8 +1163,8 @@ namespace com.ixnerel.spcchartnet
                     PreAdjustTextForAlarmEmphasis(j, tableAlarmEmphasisMode);
                     if (spcChartNumberOfCharts == 2)
                     {
-                        NotesLabel pritext = (NotesLabel)chartTable.AddNotesItem("-", "", (chartTable.NumericColumnSpacing)/2.0,1);
-                        NotesLabel sectext = (NotesLabel)chartTable.AddNotesItem("-", "", (chartTable.NumericColumnSpacing)/2.0,1);
+                        NotesLabel pritext = chartTable.AddNotesItem("-", "", (chartTable.NumericColumnSpacing)/2.0,1);
+                        NotesLabel sectext = chartTable.AddNotesItem("-", "", (chartTable.NumericColumnSpacing)/2.0,1);
                         CheckAlarmDisplayStatus(j, pritext, sectext);
                         PostAdjustTextForAlarmEmphasis(pritext, j, tableAlarmEmphasisMode);
                         PostAdjustTextForAlarmEmphasis(sectext, j, tableAlarmEmphasisMode);
@@ -1176,7 +1176,7 @@ namespace com.ixnerel.spcchartnet
                     }
                     else
                     {
-                        NotesLabel alarmtext = (NotesLabel)chartTable.AddNotesItem("-", "", chartTable.NumericColumnSpacing,1);
+                        NotesLabel alarmtext = chartTable.AddNotesItem("-", "", chartTable.NumericColumnSpacing,1);
                         CheckAlarmDisplayStatus(j, alarmtext, null);
                         PostAdjustTextForAlarmEmphasis(alarmtext, j, tableAlarmEmphasisMode);
                          shortstring = alarmtext.TextString;
@@ -1219,7 +1219,7 @@ namespace com.ixnerel.spcchartnet
                     if (longstring.Length > 0) shortstring = NotesToolTip.DefaultShortStringYes;
                     else shortstring = NotesToolTip.DefaultShortStringNo;
                     PreAdjustTextForAlarmEmphasis(j, tableAlarmEmphasisMode);
-                    NotesLabel numtext = (NotesLabel)chartTable.AddNotesItem(shortstring, longstring, chartTable.NumericColumnSpacing,1);
+                    NotesLabel numtext = chartTable.AddNotesItem(shortstring, longstring, chartTable.NumericColumnSpacing,1);
                     PostAdjustTextForAlarmEmphasis(numtext, j, tableAlarmEmphasisMode);
                     numtext.StringIndex = j;
                     if (enableNotesToolTip) chartData.NotesToolTips.AddNotesObject(numtext);
@@ -1582,7 +1582,7 @@ namespace com.ixnerel.spcchartnet
 				SPCControlPlotObjectData pobjdata;
 				for (int i = 0; i <primaryChart.ControlLimitData.Count; i++)
 				{
-				    pobjdata = (SPCControlPlotObjectData)primaryChart.GetControlLimitData(i);
+				    pobjdata = primaryChart.GetControlLimitData(i);
 				    AssignLimitValue(pobjdata, target, lclvalues, uclvalues);
                     limitsigma2 = uclvalues[0] - uclvalues[1];
                     pobjdata.ControlLimitRecord.limitSigma2 = limitsigma2;
@@ -1733,7 +1733,7 @@ namespace com.ixnerel.spcchartnet
                 SPCControlPlotObjectData pobjdata;
                 for (int i = 0; i < this.secondaryChart.ControlLimitData.Count; i++)
                 {
-                    pobjdata = (SPCControlPlotObjectData)secondaryChart.GetControlLimitData(i);
+                    pobjdata = secondaryChart.GetControlLimitData(i);
                     AssignLimitValue(pobjdata, target, lclvalues, uclvalues);
                     limitsigma2 = uclvalues[0] - uclvalues[1];
                     pobjdata.ControlLimitRecord.limitSigma2 = limitsigma2;
@@ -1876,7 +1876,7 @@ namespace com.ixnerel.spcchartnet
                 SPCControlPlotObjectData pobjdata;
                 for (int i = 0; i <thirdChart.ControlLimitData.Count; i++)
                 {
-                    pobjdata = (SPCControlPlotObjectData)thirdChart.GetControlLimitData(i);
+                    pobjdata = thirdChart.GetControlLimitData(i);
                     AssignLimitValue(pobjdata, target, lclvalues, uclvalues);
                     limitsigma1 = uclvalues[0] - uclvalues[1];
                     pobjdata.ControlLimitRecord.limitSigma2 = limitsigma1;
@@ -2010,7 +2010,7 @@ namespace com.ixnerel.spcchartnet
                 // Main display variable 
                 for (int i = 0; i < last; i++)
                 {
-                    xpoints[i] = (double)i;
+                    xpoints[i] = i;
                     timevalues[i] = chartData.GetTimeValue(i);
                     if (chartobjects.chartValueSource == SPCChartObjects.CALCULATED_VALUE_SOURCE)
                         ypoints[i] = chartData.GetCalculatedValue(chartobjects.chartValueIndex, i);
@@ -2029,7 +2029,7 @@ namespace com.ixnerel.spcchartnet
                 {
                     for (int i = 0; i < last; i++)
                     {
-                        xpoints[i] = (double)i;
+                        xpoints[i] = i;
                         if (chartobjects.chartValueSource == SPCChartObjects.CALCULATED_VALUE_SOURCE)
                             ypoints[i] = chartData.GetCalculatedValue(chartobjects.chartValueIndex + 1, i);
                         else
@@ -2057,7 +2057,7 @@ namespace com.ixnerel.spcchartnet
                             {
                                 if (chartData.IsSampledValueValid(j, i))
                                 {
-									xarr.Add((double)i);
+									xarr.Add(i);
                                     dataarr.Add(chartData.GetSampledValue(j, i));
                                 }
                             }
@@ -2081,7 +2081,7 @@ namespace com.ixnerel.spcchartnet
                         xarr = new DoubleArray();
                         for (int i = 0; i < last; i++)
                         {
-                            xarr.Add((double)i);
+                            xarr.Add(i);
                             yarr.Add(gmvalue);
                         }
                     }
@@ -2185,7 +2185,7 @@ namespace com.ixnerel.spcchartnet
             {
                 ChartView parent = this;
                 int last = chartData.CurrentNumberRecords;
-                EventCoordinates autoscale = (EventCoordinates)chartobjects.pEventTransform1;
+                EventCoordinates autoscale = chartobjects.pEventTransform1;
                 autoscale.AutoScaleStartingValue = 0;
                 chartobjects.pPhysTransform1 = (PhysicalCoordinates)autoscale;
                 autoscale.AutoScale(chartobjects.processVariableData.plotEventSimpleDataset, 0, 2);
@@ -4577,7 +4577,7 @@ namespace com.ixnerel.spcchartnet
             double retVal = 0;
             if (index < chartData.calculatedValues.Count)
             {
-                SPCCalculatedValueRecord csr = (SPCCalculatedValueRecord)chartData.GetCalculatedValueRecord(index);
+                SPCCalculatedValueRecord csr = chartData.GetCalculatedValueRecord(index);
                 if (csr != null)
                     retVal = csr.GetCalculatedValueStatistic(stattype);
             }
