@@ -409,7 +409,7 @@ namespace com.ixnerel.spcchartnet
         }
 
         private void SetModifiedWestgardRules() {
-            BoolArray triggerrules = PrimaryChart.GetInitializedRuleBoolArray(9, true);
+            BoolArray triggerrules = PrimaryChart.GetInitializedRuleBoolArray(SPCControlLimitRecord.WESTGARD_RULES, true);
             triggerrules[23] = false;
             triggerrules[24] = false;
 
@@ -431,13 +431,13 @@ namespace com.ixnerel.spcchartnet
             triggerrules[13] = false;
             triggerrules[14] = false;
 
-            triggerrules[SPCChartBase.THIRD_CHART_OPTION] = true;
-            triggerrules[SPCChartBase.ZOOM_OPTION] = true;
+            triggerrules[11] = true;
+            triggerrules[12] = true;
 
-            triggerrules[SPCChartBase.SECONDARY_CHART_OPTION] = false;
+            triggerrules[10] = false;
 
 
-            PrimaryChart.UseNamedRuleSet(9, triggerrules);
+            PrimaryChart.UseNamedRuleSet(SPCControlLimitRecord.WESTGARD_RULES, triggerrules);
         }
         #region Chart Initialization Methods
         /// <summary>
@@ -1649,7 +1649,7 @@ namespace com.ixnerel.spcchartnet
                         {
                             for (int j = 0; j < clr.ControlLimitValues.Length; j++)
                             {
-                                if (clr.spcPlotObjectData.spcControlLimitType != SPCChartBase.SECONDARY_CHART_OPTION &&
+                                if (clr.spcPlotObjectData.spcControlLimitType != SPCChartObjects.SPC_UPPER_SPEC_LIMIT &&
                                     clr.spcPlotObjectData.spcControlLimitType != SPCChartObjects.SPC_LOWER_SPEC_LIMIT &&
                                     (pobjdata.limitMode != SPCChartObjects.CONTROL_LINE_VARIABLE || j == clr.ControlLimitValues.Length - 1))
                                     clr.SetControlLimitHistoryValue(j, clr.ControlLimitValue);
@@ -1809,7 +1809,7 @@ namespace com.ixnerel.spcchartnet
                             chartData.secondaryControlLimitAlarms.InitializeArray(0);
                         for (int j = 0; j < clr.ControlLimitValues.Length; j++)
                         {
-                            if (clr.spcPlotObjectData.spcControlLimitType != SPCChartBase.SECONDARY_CHART_OPTION &&
+                            if (clr.spcPlotObjectData.spcControlLimitType != SPCChartObjects.SPC_UPPER_SPEC_LIMIT &&
                                 clr.spcPlotObjectData.spcControlLimitType != SPCChartObjects.SPC_LOWER_SPEC_LIMIT &&
                                 (pobjdata.limitMode != SPCChartObjects.CONTROL_LINE_VARIABLE || j == clr.ControlLimitValues.Length - 1))
                                 clr.SetControlLimitHistoryValue(j, clr.ControlLimitValue);
@@ -1888,7 +1888,7 @@ namespace com.ixnerel.spcchartnet
                             chartData.thirdControlLimitAlarms.InitializeArray(0);
                         for (int j = 0; j < clr.ControlLimitValues.Length; j++)
                         {
-                            if (clr.spcPlotObjectData.spcControlLimitType != SPCChartBase.SECONDARY_CHART_OPTION &&
+                            if (clr.spcPlotObjectData.spcControlLimitType != SPCChartObjects.SPC_UPPER_SPEC_LIMIT &&
                                 clr.spcPlotObjectData.spcControlLimitType != SPCChartObjects.SPC_LOWER_SPEC_LIMIT &&
                                 (pobjdata.limitMode != SPCChartObjects.CONTROL_LINE_VARIABLE || j == clr.ControlLimitValues.Length - 1))
                                 clr.SetControlLimitHistoryValue(j, clr.ControlLimitValue);
@@ -2073,7 +2073,7 @@ namespace com.ixnerel.spcchartnet
 
                 if (chartobjects.plotGrandMean)
                 {
-                    double gmvalue = GetCalculatedValueHistoryStatistic(0, ZOOM_OPTION);
+                    double gmvalue = GetCalculatedValueHistoryStatistic(0, SPCCalculatedValueRecord.SPC_MEAN_CALC);
                     DoubleArray xarr = new DoubleArray();
                     DoubleArray yarr=new DoubleArray();
                     for (int j = 0; j < 1; j++)
