@@ -625,16 +625,16 @@ namespace com.ixnerel.spcchartnet
         /// </summary>
         private void initTableItemPositions()
         {
-            tableTemplates[0] = this.chartTable.stringItemTemplate;
-            tableTemplates[1] = this.chartTable.timeItemTemplate;
-            tableTemplates[2] = this.chartTable.sampleItemTemplate;
-            tableTemplates[3] = this.chartTable.calculatedItemTemplate;
-            tableTemplates[4] = this.chartTable.processCapabilityItemTemplate;
-            tableTemplates[5] = this.chartTable.sampleItemTemplate;
-            tableTemplates[6] = this.chartTable.stringItemTemplate;
-            tableTemplates[7] = this.chartTable.stringItemTemplate;
-            tableTemplates[8] = this.chartTable.stringItemTemplate;
-            tableTemplates[9] = this.chartTable.stringItemTemplate;
+            tableTemplates[INPUT_STRINGS_OPTION] = this.chartTable.stringItemTemplate;
+            tableTemplates[TIME_VALUES_OPTION] = this.chartTable.timeItemTemplate;
+            tableTemplates[CATEGORY_VALUES_OPTION] = this.chartTable.sampleItemTemplate;
+            tableTemplates[CALCULATED_VALUES_OPTION] = this.chartTable.calculatedItemTemplate;
+            tableTemplates[PROCESS_CAPABILITY_VALUES_OPTION] = this.chartTable.processCapabilityItemTemplate;
+            tableTemplates[TOTAL_SAMPLES_VALUES_OPTION] = this.chartTable.sampleItemTemplate;
+            tableTemplates[ALARM_STATUS_VALUES_OPTION] = this.chartTable.stringItemTemplate;
+            tableTemplates[NOTES_OPTION] = this.chartTable.stringItemTemplate;
+            tableTemplates[ENTIRE_TABLE_OPTION] = this.chartTable.stringItemTemplate;
+            tableTemplates[PRIMARY_CHART_OPTION] = this.chartTable.stringItemTemplate;
             tableTemplates[SECONDARY_CHART_OPTION] = this.chartTable.stringItemTemplate;
             tableTemplates[THIRD_CHART_OPTION] = this.chartTable.stringItemTemplate;
             tableTemplates[ZOOM_OPTION] = this.chartTable.stringItemTemplate;
@@ -3022,8 +3022,8 @@ namespace com.ixnerel.spcchartnet
             }
             Rectangle2D rect = new Rectangle2D(toggleCoord.GraphBorderFrame);
             Point2D tablePos=null;
-            if (tableTemplates[0] != null)
-                tablePos = new Point2D(programbuttonpos, tableTemplates[0].GetLocation(PhysicalCoordinates.VIEWPORT_FRAME_COORDS).Y);
+            if (tableTemplates[INPUT_STRINGS_OPTION] != null)
+                tablePos = new Point2D(programbuttonpos, tableTemplates[INPUT_STRINGS_OPTION].GetLocation(PhysicalCoordinates.VIEWPORT_FRAME_COORDS).Y);
             else
                 tablePos = new Point2D(programbuttonpos, this.tableStartPosY);
             
@@ -3074,9 +3074,9 @@ namespace com.ixnerel.spcchartnet
                 this.SetTableItemsVisibility(true);
                 if (this.enableInputStringsDisplay)
                 {
-                    if (tableTemplates[0] != null)
+                    if (tableTemplates[INPUT_STRINGS_OPTION] != null)
                     {
-                        tablePos = new Point2D(zoombuttonpos, tableTemplates[0].GetLocation(PhysicalCoordinates.VIEWPORT_FRAME_COORDS).Y);
+                        tablePos = new Point2D(zoombuttonpos, tableTemplates[INPUT_STRINGS_OPTION].GetLocation(PhysicalCoordinates.VIEWPORT_FRAME_COORDS).Y);
                         enableInputStringsToggle.SetLocation(tablePos.X,tablePos.Y-testoffset);
                     }
                 }
@@ -3090,9 +3090,9 @@ namespace com.ixnerel.spcchartnet
                 enableTimeValuesToggle.SetBackground(enableTimeValues ? buttonSelectedColor : buttonColor);
                 if (this.enableTimeValues)
                 {
-                    if (tableTemplates[1] != null)
+                    if (tableTemplates[TIME_VALUES_OPTION] != null)
                     {
-                        tablePos = new Point2D(zoombuttonpos, tableTemplates[1].GetLocation(PhysicalCoordinates.VIEWPORT_FRAME_COORDS).Y);
+                        tablePos = new Point2D(zoombuttonpos, tableTemplates[TIME_VALUES_OPTION].GetLocation(PhysicalCoordinates.VIEWPORT_FRAME_COORDS).Y);
                         enableTimeValuesToggle.SetLocation(tablePos.X, tablePos.Y-testoffset);
 
                     }
@@ -3107,9 +3107,9 @@ namespace com.ixnerel.spcchartnet
                 enableCategoryValuesToggle.SetBackground(enableCategoryValues ? buttonSelectedColor : buttonColor);
                 if (this.enableCategoryValues)
                 {
-                    if (tableTemplates[2] != null)
+                    if (tableTemplates[CATEGORY_VALUES_OPTION] != null)
                     {
-                        tablePos = new Point2D(zoombuttonpos, tableTemplates[2].GetLocation(PhysicalCoordinates.VIEWPORT_FRAME_COORDS).Y);
+                        tablePos = new Point2D(zoombuttonpos, tableTemplates[CATEGORY_VALUES_OPTION].GetLocation(PhysicalCoordinates.VIEWPORT_FRAME_COORDS).Y);
                         enableCategoryValuesToggle.SetLocation(tablePos.X, tablePos.Y-testoffset);
 
                     }
@@ -3124,9 +3124,9 @@ namespace com.ixnerel.spcchartnet
                 enableCalculatedValuesToggle.SetBackground(enableCalculatedValues ? buttonSelectedColor : buttonColor);
                 if (this.enableCalculatedValues)
                 {
-                    if (tableTemplates[3] != null)
+                    if (tableTemplates[CALCULATED_VALUES_OPTION] != null)
                     {
-                        tablePos = new Point2D(zoombuttonpos, tableTemplates[3].GetLocation(PhysicalCoordinates.VIEWPORT_FRAME_COORDS).Y);
+                        tablePos = new Point2D(zoombuttonpos, tableTemplates[CALCULATED_VALUES_OPTION].GetLocation(PhysicalCoordinates.VIEWPORT_FRAME_COORDS).Y);
                         enableCalculatedValuesToggle.SetLocation(tablePos.X, tablePos.Y-testoffset);
 
                     }
@@ -3143,9 +3143,9 @@ namespace com.ixnerel.spcchartnet
                 {
                     if (chartData.numProcessCapabilityValues > 0 && this.enableProcessCapabilityValues)
                     {
-                        if (tableTemplates[4] != null)
+                        if (tableTemplates[PROCESS_CAPABILITY_VALUES_OPTION] != null)
                         {
-                            tablePos = new Point2D(zoombuttonpos, tableTemplates[4].GetLocation(PhysicalCoordinates.VIEWPORT_FRAME_COORDS).Y);
+                            tablePos = new Point2D(zoombuttonpos, tableTemplates[PROCESS_CAPABILITY_VALUES_OPTION].GetLocation(PhysicalCoordinates.VIEWPORT_FRAME_COORDS).Y);
                             enableProcessCapabilityToggle.SetLocation(tablePos.X, tablePos.Y-testoffset);
 
                         }
@@ -3161,9 +3161,9 @@ namespace com.ixnerel.spcchartnet
                 enableTotalSamplesValuesToggle.SetBackground(enableTotalSamplesValues ? buttonSelectedColor : buttonColor);
                 if (this.enableTotalSamplesValues)
                 {
-                    if (tableTemplates[5] != null)
+                    if (tableTemplates[TOTAL_SAMPLES_VALUES_OPTION] != null)
                     {
-                        tablePos = new Point2D(zoombuttonpos, tableTemplates[5].GetLocation(PhysicalCoordinates.VIEWPORT_FRAME_COORDS).Y);
+                        tablePos = new Point2D(zoombuttonpos, tableTemplates[TOTAL_SAMPLES_VALUES_OPTION].GetLocation(PhysicalCoordinates.VIEWPORT_FRAME_COORDS).Y);
                         enableTotalSamplesValuesToggle.SetLocation(tablePos.X, tablePos.Y-testoffset);
 
                     }
@@ -3178,9 +3178,9 @@ namespace com.ixnerel.spcchartnet
                 enableAlarmsValuesToggle.SetBackground(enableAlarmStatusValues ? buttonSelectedColor : buttonColor);
                 if (this.enableAlarmStatusValues)
                 {
-                    if (tableTemplates[6] != null)
+                    if (tableTemplates[ALARM_STATUS_VALUES_OPTION] != null)
                     {
-                        tablePos = new Point2D(zoombuttonpos, tableTemplates[6].GetLocation(PhysicalCoordinates.VIEWPORT_FRAME_COORDS).Y);
+                        tablePos = new Point2D(zoombuttonpos, tableTemplates[ALARM_STATUS_VALUES_OPTION].GetLocation(PhysicalCoordinates.VIEWPORT_FRAME_COORDS).Y);
                         enableAlarmsValuesToggle.SetLocation(tablePos.X, tablePos.Y-testoffset);
                     }
                 }
@@ -3194,9 +3194,9 @@ namespace com.ixnerel.spcchartnet
                 enableNotesToggle.SetBackground(enableNotes ? buttonSelectedColor : buttonColor);
                 if (this.enableNotes)
                 {
-                    if (tableTemplates[7] != null)
+                    if (tableTemplates[NOTES_OPTION] != null)
                     {
-                        tablePos = new Point2D(zoombuttonpos, tableTemplates[7].GetLocation(PhysicalCoordinates.VIEWPORT_FRAME_COORDS).Y);
+                        tablePos = new Point2D(zoombuttonpos, tableTemplates[NOTES_OPTION].GetLocation(PhysicalCoordinates.VIEWPORT_FRAME_COORDS).Y);
                         tempcoord = toggleCoord.ConvertCoord(
                             PhysicalCoordinates.PIXEL_COORDS, tablePos, PhysicalCoordinates.VIEWPORT_FRAME_COORDS);
                         enableNotesToggle.SetLocation(tablePos.X, tablePos.Y-testoffset);
