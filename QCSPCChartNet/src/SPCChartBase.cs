@@ -520,7 +520,7 @@ namespace com.ixnerel.spcchartnet
         {
             for (int i = 0; i < chartData.NumSampleCategories; i++)
             {
-                chartobjects.sampledDataData.Add(new SPCControlPlotObjectData(12));
+                chartobjects.sampledDataData.Add(new SPCControlPlotObjectData(SPCChartObjects.SPC_SAMPLED_DATA));
                 SPCControlPlotObjectData sampledata = chartobjects.GetSampledDataData(i);
                 SimpleDataset dataset = sampledata.plotEventSimpleDataset;
                 SimpleMultiPlot plotpoints = new SimpleMultiPlot(chartobjects.pPhysTransform1, dataset, sampledata.plotSymbol, sampledata.plotSymbolAttrib);
@@ -1468,31 +1468,31 @@ namespace com.ixnerel.spcchartnet
         {
             switch (pobjdata.SPCControlLimitType)
             {
-                case 0:
+                case SPCChartObjects.SPC_CONTROL_TARGET:
                     pobjdata.LimitValue = target;
                     break;
-                case 1:
+                case SPCChartObjects.SPC_LOWER_CONTROL_LIMIT_3:
                     pobjdata.LimitValue = lcl[0];
                     break;
-                case 3:
+                case SPCChartObjects.SPC_LOWER_CONTROL_LIMIT_2:
                     pobjdata.LimitValue = lcl[1];
                     break;
-                case 5:
+                case SPCChartObjects.SPC_LOWER_CONTROL_LIMIT_1:
                     pobjdata.LimitValue = lcl[2];
                     break;
-                case 7:
+                case SPCChartObjects.SPC_LOWER_CONTROL_LIMIT_0:
                     pobjdata.LimitValue = target;
                     break;
-                case 2:
+                case SPCChartObjects.SPC_UPPER_CONTROL_LIMIT_3:
                     pobjdata.LimitValue = ucl[0];
                     break;
-                case 4:
+                case SPCChartObjects.SPC_UPPER_CONTROL_LIMIT_2:
                     pobjdata.LimitValue = ucl[1];
                     break;
-                case 6:
+                case SPCChartObjects.SPC_UPPER_CONTROL_LIMIT_1:
                     pobjdata.LimitValue = ucl[2];
                     break;
-                case 8:
+                case SPCChartObjects.SPC_UPPER_CONTROL_LIMIT_0:
                     pobjdata.LimitValue = target;
                     break;
                 default:
@@ -1607,7 +1607,7 @@ namespace com.ixnerel.spcchartnet
                                 {
                                     double val = chartData.GetCalculatedValue(primaryChart.chartValueIndex, j);
                                     bool alarmselected = clr.CheckAlarm(val, j);
-                                    bool alarmforce = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).CheckAlarmForcing(0, clr.ControlLimitType);
+                                    bool alarmforce = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).CheckAlarmForcing(SPCChartObjects.PRIMARY_CHART, clr.ControlLimitType);
                                     alarmselected |= alarmforce;
                                     if (alarmselected)
                                     {
