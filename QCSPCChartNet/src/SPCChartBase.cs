@@ -409,7 +409,7 @@ namespace com.ixnerel.spcchartnet
         }
 
         private void SetModifiedWestgardRules() {
-            BoolArray triggerrules = PrimaryChart.GetInitializedRuleBoolArray(9, true);
+            BoolArray triggerrules = PrimaryChart.GetInitializedRuleBoolArray(SPCControlLimitRecord.WESTGARD_RULES, true);
             triggerrules[23] = false;
             triggerrules[24] = false;
 
@@ -431,13 +431,13 @@ namespace com.ixnerel.spcchartnet
             triggerrules[13] = false;
             triggerrules[14] = false;
 
-            triggerrules[SPCChartBase.THIRD_CHART_OPTION] = true;
-            triggerrules[SPCChartBase.ZOOM_OPTION] = true;
+            triggerrules[11] = true;
+            triggerrules[12] = true;
 
-            triggerrules[SPCChartBase.SECONDARY_CHART_OPTION] = false;
+            triggerrules[10] = false;
 
 
-            PrimaryChart.UseNamedRuleSet(9, triggerrules);
+            PrimaryChart.UseNamedRuleSet(SPCControlLimitRecord.WESTGARD_RULES, triggerrules);
         }
         #region Chart Initialization Methods
         /// <summary>
@@ -520,7 +520,7 @@ namespace com.ixnerel.spcchartnet
         {
             for (int i = 0; i < chartData.NumSampleCategories; i++)
             {
-                chartobjects.sampledDataData.Add(new SPCControlPlotObjectData(12));
+                chartobjects.sampledDataData.Add(new SPCControlPlotObjectData(SPCChartObjects.SPC_SAMPLED_DATA));
                 SPCControlPlotObjectData sampledata = chartobjects.GetSampledDataData(i);
                 SimpleDataset dataset = sampledata.plotEventSimpleDataset;
                 SimpleMultiPlot plotpoints = new SimpleMultiPlot(chartobjects.pPhysTransform1, dataset, sampledata.plotSymbol, sampledata.plotSymbolAttrib);
@@ -625,16 +625,16 @@ namespace com.ixnerel.spcchartnet
         /// </summary>
         private void initTableItemPositions()
         {
-            tableTemplates[0] = this.chartTable.stringItemTemplate;
-            tableTemplates[1] = this.chartTable.timeItemTemplate;
-            tableTemplates[2] = this.chartTable.sampleItemTemplate;
-            tableTemplates[3] = this.chartTable.calculatedItemTemplate;
-            tableTemplates[4] = this.chartTable.processCapabilityItemTemplate;
-            tableTemplates[5] = this.chartTable.sampleItemTemplate;
-            tableTemplates[6] = this.chartTable.stringItemTemplate;
-            tableTemplates[7] = this.chartTable.stringItemTemplate;
-            tableTemplates[8] = this.chartTable.stringItemTemplate;
-            tableTemplates[9] = this.chartTable.stringItemTemplate;
+            tableTemplates[INPUT_STRINGS_OPTION] = this.chartTable.stringItemTemplate;
+            tableTemplates[TIME_VALUES_OPTION] = this.chartTable.timeItemTemplate;
+            tableTemplates[CATEGORY_VALUES_OPTION] = this.chartTable.sampleItemTemplate;
+            tableTemplates[CALCULATED_VALUES_OPTION] = this.chartTable.calculatedItemTemplate;
+            tableTemplates[PROCESS_CAPABILITY_VALUES_OPTION] = this.chartTable.processCapabilityItemTemplate;
+            tableTemplates[TOTAL_SAMPLES_VALUES_OPTION] = this.chartTable.sampleItemTemplate;
+            tableTemplates[ALARM_STATUS_VALUES_OPTION] = this.chartTable.stringItemTemplate;
+            tableTemplates[NOTES_OPTION] = this.chartTable.stringItemTemplate;
+            tableTemplates[ENTIRE_TABLE_OPTION] = this.chartTable.stringItemTemplate;
+            tableTemplates[PRIMARY_CHART_OPTION] = this.chartTable.stringItemTemplate;
             tableTemplates[SECONDARY_CHART_OPTION] = this.chartTable.stringItemTemplate;
             tableTemplates[THIRD_CHART_OPTION] = this.chartTable.stringItemTemplate;
             tableTemplates[ZOOM_OPTION] = this.chartTable.stringItemTemplate;
@@ -779,10 +779,10 @@ namespace com.ixnerel.spcchartnet
             this.DisplayTableData();
             if (!GetChartObjectsArrayList().Contains(tableTemplates[ZOOM_OPTION]))
             {
-                ChartLabel object_dummytemplate = (ChartLabel)chartTable.stringItemTemplate.Clone();
-                tableTemplates[ZOOM_OPTION] = object_dummytemplate;
-                object_dummytemplate.ChartObjEnable = 2;
-                AddChartObject(object_dummytemplate);
+                ChartLabel zoomtemplate = (ChartLabel)chartTable.stringItemTemplate.Clone();
+                tableTemplates[ZOOM_OPTION] = zoomtemplate;
+                zoomtemplate.ChartObjEnable = 2;
+                AddChartObject(zoomtemplate);
             }
         }
         /// <summary>
@@ -817,8 +817,8 @@ namespace com.ixnerel.spcchartnet
             {
                 if (this.ChartData != null)
                 {
-                    SPCControlPlotObjectData spocpod = (SPCControlPlotObjectData)plotobjdata.parentChartObjects.controlLimitData[0];
-                    SPCControlLimitRecord clr = spocpod.controlLimitRecord;
+                    SPCControlPlotObjectData targetlimitdata = (SPCControlPlotObjectData)plotobjdata.parentChartObjects.controlLimitData[0];
+                    SPCControlLimitRecord clr = targetlimitdata.controlLimitRecord;
                     if (clr != null)
                         plotobjdata.spcPlotObj.FillBaseValue = clr.controlLimitValue;
                 }
@@ -839,8 +839,8 @@ namespace com.ixnerel.spcchartnet
                 if (plotobjdata.spcPlotObj.ChartObjAttributes.FillFlag)
                 {
 
-                    SPCControlPlotObjectData spocpod = (SPCControlPlotObjectData)plotobjdata.parentChartObjects.controlLimitData[0];
-                    SPCControlLimitRecord clr = spocpod.controlLimitRecord;
+                    SPCControlPlotObjectData targetlimitdata = (SPCControlPlotObjectData)plotobjdata.parentChartObjects.controlLimitData[0];
+                    SPCControlLimitRecord clr = targetlimitdata.controlLimitRecord;
                     if (clr != null)
                         plotobjdata.spcPlotObj.FillBaseValue = clr.controlLimitValue;
                 }
@@ -917,10 +917,10 @@ namespace com.ixnerel.spcchartnet
                 SPCControlLimitRecord clr = (SPCControlLimitRecord)chartData.controlLimitValues[alarmidx];
                 if (clr.controlLimitType != SPCControlLimitRecord.SPC_NOTA_LIMIT)
                 {
-                    SPCControlPlotObjectData coi = clr.SPCPlotObjectData;
-                    if (coi != null)
+                    SPCControlPlotObjectData limitplotdata = clr.SPCPlotObjectData;
+                    if (limitplotdata != null)
                     {
-                        c = coi.LinePlot.LineColor;
+                        c = limitplotdata.LinePlot.LineColor;
                         c = clr.SymbolColor;
                         oldBGMode = chartTable.tableBackgroundMode;
                         this.oldBgColor1 = chartTable.backgroundColor1;
@@ -1020,12 +1020,12 @@ namespace com.ixnerel.spcchartnet
             if (alarmidx != SPCControlLimitRecord.SPC_NOTA_LIMIT)
             {
                 SPCControlLimitRecord clr = (SPCControlLimitRecord)chartData.controlLimitValues[alarmidx];
-                SPCControlPlotObjectData coi = clr.SPCPlotObjectData;
+                SPCControlPlotObjectData limitplotdata = clr.SPCPlotObjectData;
                 if (clr.controlLimitType != SPCControlLimitRecord.SPC_NOTA_LIMIT)
                 {
-                    if (coi != null)
+                    if (limitplotdata != null)
                     {
-                        c = coi.LinePlot.LineColor;
+                        c = limitplotdata.LinePlot.LineColor;
                         c = clr.SymbolColor;
                         switch (mode)
                         {
@@ -1104,7 +1104,7 @@ namespace com.ixnerel.spcchartnet
                 for (int j = chartData.datatableStartIndex; j < last; j++)
                 {
                     PreAdjustTextForAlarmEmphasis(j, tableAlarmEmphasisMode);
-                    textnlab = chartTable.AddCalculatedItem((double)chartData.numberSamplesPerSubgroup[j]);
+                    textnlab = chartTable.AddCalculatedItem(chartData.numberSamplesPerSubgroup[j]);
                     PostAdjustTextForAlarmEmphasis(textnlab, j, tableAlarmEmphasisMode);
                 }
             }
@@ -1163,8 +1163,8 @@ namespace com.ixnerel.spcchartnet
                     PreAdjustTextForAlarmEmphasis(j, tableAlarmEmphasisMode);
                     if (spcChartNumberOfCharts == 2)
                     {
-                        NotesLabel pritext = (NotesLabel)chartTable.AddNotesItem("-", "", (chartTable.NumericColumnSpacing)/2.0,1);
-                        NotesLabel sectext = (NotesLabel)chartTable.AddNotesItem("-", "", (chartTable.NumericColumnSpacing)/2.0,1);
+                        NotesLabel pritext = chartTable.AddNotesItem("-", "", (chartTable.NumericColumnSpacing)/2.0,1);
+                        NotesLabel sectext = chartTable.AddNotesItem("-", "", (chartTable.NumericColumnSpacing)/2.0,1);
                         CheckAlarmDisplayStatus(j, pritext, sectext);
                         PostAdjustTextForAlarmEmphasis(pritext, j, tableAlarmEmphasisMode);
                         PostAdjustTextForAlarmEmphasis(sectext, j, tableAlarmEmphasisMode);
@@ -1176,7 +1176,7 @@ namespace com.ixnerel.spcchartnet
                     }
                     else
                     {
-                        NotesLabel alarmtext = (NotesLabel)chartTable.AddNotesItem("-", "", chartTable.NumericColumnSpacing,1);
+                        NotesLabel alarmtext = chartTable.AddNotesItem("-", "", chartTable.NumericColumnSpacing,1);
                         CheckAlarmDisplayStatus(j, alarmtext, null);
                         PostAdjustTextForAlarmEmphasis(alarmtext, j, tableAlarmEmphasisMode);
                          shortstring = alarmtext.TextString;
@@ -1219,7 +1219,7 @@ namespace com.ixnerel.spcchartnet
                     if (longstring.Length > 0) shortstring = NotesToolTip.DefaultShortStringYes;
                     else shortstring = NotesToolTip.DefaultShortStringNo;
                     PreAdjustTextForAlarmEmphasis(j, tableAlarmEmphasisMode);
-                    NotesLabel numtext = (NotesLabel)chartTable.AddNotesItem(shortstring, longstring, chartTable.NumericColumnSpacing,1);
+                    NotesLabel numtext = chartTable.AddNotesItem(shortstring, longstring, chartTable.NumericColumnSpacing,1);
                     PostAdjustTextForAlarmEmphasis(numtext, j, tableAlarmEmphasisMode);
                     numtext.StringIndex = j;
                     if (enableNotesToolTip) chartData.NotesToolTips.AddNotesObject(numtext);
@@ -1270,14 +1270,14 @@ namespace com.ixnerel.spcchartnet
                 int numvalues = chartData.NumProcessCapabilityValues;
                 for (int i = 0; i < numvalues; i++)
                 {
-                    SPCProcessCapabilityRecord calcArray = chartData.GetProcessCapabilityRecord(i);
+                    SPCProcessCapabilityRecord pcrecord = chartData.GetProcessCapabilityRecord(i);
                     if (decs == -1)
                     {
                         decs = 3;
                     }
 
                     this.chartTable.IncrementRow(1);
-                    ChartLabel testText = chartTable.AddStringItem(calcArray.ValueDescription);
+                    ChartLabel testText = chartTable.AddStringItem(pcrecord.ValueDescription);
                     if (i == 0) tableTemplates[PROCESS_CAPABILITY_VALUES_OPTION] = testText;
                     chartTable.CurrentColumnPosition = graphStartPosX;
                     int last = System.Math.Min(chartData.datatableStopIndex, chartData.datatableStartIndex  + maxTableWidth);
@@ -1468,31 +1468,31 @@ namespace com.ixnerel.spcchartnet
         {
             switch (pobjdata.SPCControlLimitType)
             {
-                case 0:
+                case SPCChartObjects.SPC_CONTROL_TARGET:
                     pobjdata.LimitValue = target;
                     break;
-                case 1:
+                case SPCChartObjects.SPC_LOWER_CONTROL_LIMIT_3:
                     pobjdata.LimitValue = lcl[0];
                     break;
-                case 3:
+                case SPCChartObjects.SPC_LOWER_CONTROL_LIMIT_2:
                     pobjdata.LimitValue = lcl[1];
                     break;
-                case 5:
+                case SPCChartObjects.SPC_LOWER_CONTROL_LIMIT_1:
                     pobjdata.LimitValue = lcl[2];
                     break;
-                case 7:
+                case SPCChartObjects.SPC_LOWER_CONTROL_LIMIT_0:
                     pobjdata.LimitValue = target;
                     break;
-                case 2:
+                case SPCChartObjects.SPC_UPPER_CONTROL_LIMIT_3:
                     pobjdata.LimitValue = ucl[0];
                     break;
-                case 4:
+                case SPCChartObjects.SPC_UPPER_CONTROL_LIMIT_2:
                     pobjdata.LimitValue = ucl[1];
                     break;
-                case 6:
+                case SPCChartObjects.SPC_UPPER_CONTROL_LIMIT_1:
                     pobjdata.LimitValue = ucl[2];
                     break;
-                case 8:
+                case SPCChartObjects.SPC_UPPER_CONTROL_LIMIT_0:
                     pobjdata.LimitValue = target;
                     break;
                 default:
@@ -1582,7 +1582,7 @@ namespace com.ixnerel.spcchartnet
 				SPCControlPlotObjectData pobjdata;
 				for (int i = 0; i <primaryChart.ControlLimitData.Count; i++)
 				{
-				    pobjdata = (SPCControlPlotObjectData)primaryChart.GetControlLimitData(i);
+				    pobjdata = primaryChart.GetControlLimitData(i);
 				    AssignLimitValue(pobjdata, target, lclvalues, uclvalues);
                     limitsigma2 = uclvalues[0] - uclvalues[1];
                     pobjdata.ControlLimitRecord.limitSigma2 = limitsigma2;
@@ -1607,7 +1607,7 @@ namespace com.ixnerel.spcchartnet
                                 {
                                     double val = chartData.GetCalculatedValue(primaryChart.chartValueIndex, j);
                                     bool alarmselected = clr.CheckAlarm(val, j);
-                                    bool alarmforce = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).CheckAlarmForcing(0, clr.ControlLimitType);
+                                    bool alarmforce = ((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).CheckAlarmForcing(SPCChartObjects.PRIMARY_CHART, clr.ControlLimitType);
                                     alarmselected |= alarmforce;
                                     if (alarmselected)
                                     {
@@ -1649,7 +1649,7 @@ namespace com.ixnerel.spcchartnet
                         {
                             for (int j = 0; j < clr.ControlLimitValues.Length; j++)
                             {
-                                if (clr.spcPlotObjectData.spcControlLimitType != SPCChartBase.SECONDARY_CHART_OPTION &&
+                                if (clr.spcPlotObjectData.spcControlLimitType != SPCChartObjects.SPC_UPPER_SPEC_LIMIT &&
                                     clr.spcPlotObjectData.spcControlLimitType != SPCChartObjects.SPC_LOWER_SPEC_LIMIT &&
                                     (pobjdata.limitMode != SPCChartObjects.CONTROL_LINE_VARIABLE || j == clr.ControlLimitValues.Length - 1))
                                     clr.SetControlLimitHistoryValue(j, clr.ControlLimitValue);
@@ -1733,7 +1733,7 @@ namespace com.ixnerel.spcchartnet
                 SPCControlPlotObjectData pobjdata;
                 for (int i = 0; i < this.secondaryChart.ControlLimitData.Count; i++)
                 {
-                    pobjdata = (SPCControlPlotObjectData)secondaryChart.GetControlLimitData(i);
+                    pobjdata = secondaryChart.GetControlLimitData(i);
                     AssignLimitValue(pobjdata, target, lclvalues, uclvalues);
                     limitsigma2 = uclvalues[0] - uclvalues[1];
                     pobjdata.ControlLimitRecord.limitSigma2 = limitsigma2;
@@ -1809,7 +1809,7 @@ namespace com.ixnerel.spcchartnet
                             chartData.secondaryControlLimitAlarms.InitializeArray(0);
                         for (int j = 0; j < clr.ControlLimitValues.Length; j++)
                         {
-                            if (clr.spcPlotObjectData.spcControlLimitType != SPCChartBase.SECONDARY_CHART_OPTION &&
+                            if (clr.spcPlotObjectData.spcControlLimitType != SPCChartObjects.SPC_UPPER_SPEC_LIMIT &&
                                 clr.spcPlotObjectData.spcControlLimitType != SPCChartObjects.SPC_LOWER_SPEC_LIMIT &&
                                 (pobjdata.limitMode != SPCChartObjects.CONTROL_LINE_VARIABLE || j == clr.ControlLimitValues.Length - 1))
                                 clr.SetControlLimitHistoryValue(j, clr.ControlLimitValue);
@@ -1876,7 +1876,7 @@ namespace com.ixnerel.spcchartnet
                 SPCControlPlotObjectData pobjdata;
                 for (int i = 0; i <thirdChart.ControlLimitData.Count; i++)
                 {
-                    pobjdata = (SPCControlPlotObjectData)thirdChart.GetControlLimitData(i);
+                    pobjdata = thirdChart.GetControlLimitData(i);
                     AssignLimitValue(pobjdata, target, lclvalues, uclvalues);
                     limitsigma1 = uclvalues[0] - uclvalues[1];
                     pobjdata.ControlLimitRecord.limitSigma2 = limitsigma1;
@@ -1888,7 +1888,7 @@ namespace com.ixnerel.spcchartnet
                             chartData.thirdControlLimitAlarms.InitializeArray(0);
                         for (int j = 0; j < clr.ControlLimitValues.Length; j++)
                         {
-                            if (clr.spcPlotObjectData.spcControlLimitType != SPCChartBase.SECONDARY_CHART_OPTION &&
+                            if (clr.spcPlotObjectData.spcControlLimitType != SPCChartObjects.SPC_UPPER_SPEC_LIMIT &&
                                 clr.spcPlotObjectData.spcControlLimitType != SPCChartObjects.SPC_LOWER_SPEC_LIMIT &&
                                 (pobjdata.limitMode != SPCChartObjects.CONTROL_LINE_VARIABLE || j == clr.ControlLimitValues.Length - 1))
                                 clr.SetControlLimitHistoryValue(j, clr.ControlLimitValue);
@@ -2010,7 +2010,7 @@ namespace com.ixnerel.spcchartnet
                 // Main display variable 
                 for (int i = 0; i < last; i++)
                 {
-                    xpoints[i] = (double)i;
+                    xpoints[i] = i;
                     timevalues[i] = chartData.GetTimeValue(i);
                     if (chartobjects.chartValueSource == SPCChartObjects.CALCULATED_VALUE_SOURCE)
                         ypoints[i] = chartData.GetCalculatedValue(chartobjects.chartValueIndex, i);
@@ -2029,7 +2029,7 @@ namespace com.ixnerel.spcchartnet
                 {
                     for (int i = 0; i < last; i++)
                     {
-                        xpoints[i] = (double)i;
+                        xpoints[i] = i;
                         if (chartobjects.chartValueSource == SPCChartObjects.CALCULATED_VALUE_SOURCE)
                             ypoints[i] = chartData.GetCalculatedValue(chartobjects.chartValueIndex + 1, i);
                         else
@@ -2050,20 +2050,20 @@ namespace com.ixnerel.spcchartnet
                         SPCSampledValueRecord ssr = (SPCSampledValueRecord)chartData.sampledValues[j];
                         int samplesubgroupsize = Math.Min(last, ssr.SampledValues.Length);
                         DoubleArray dataarr = new DoubleArray();
-                        DoubleArray easarr = new DoubleArray();
+                        DoubleArray xarr = new DoubleArray();
 						for (int i = 0; i < last; i++)
                         {
                             if (chartData.GetSampledValue(j, i) != Double.MaxValue)
                             {
                                 if (chartData.IsSampledValueValid(j, i))
                                 {
-									easarr.Add((double)i);
+									xarr.Add(i);
                                     dataarr.Add(chartData.GetSampledValue(j, i));
                                 }
                             }
 
                         }
-                        xpoints = easarr.GetElements();
+                        xpoints = xarr.GetElements();
                         ypoints = dataarr.GetElements();
                         SPCControlPlotObjectData scr = chartobjects.GetSampledDataData(j);
                         scr.plotSimpleDataset = scr.plotEventSimpleDataset = new EventSimpleDataset("Measurements", timevalues, xpoints, ypoints);
@@ -2073,7 +2073,7 @@ namespace com.ixnerel.spcchartnet
 
                 if (chartobjects.plotGrandMean)
                 {
-                    double gmvalue = GetCalculatedValueHistoryStatistic(0, ZOOM_OPTION);
+                    double gmvalue = GetCalculatedValueHistoryStatistic(0, SPCCalculatedValueRecord.SPC_MEAN_CALC);
                     DoubleArray xarr = new DoubleArray();
                     DoubleArray yarr=new DoubleArray();
                     for (int j = 0; j < 1; j++)
@@ -2081,7 +2081,7 @@ namespace com.ixnerel.spcchartnet
                         xarr = new DoubleArray();
                         for (int i = 0; i < last; i++)
                         {
-                            xarr.Add((double)i);
+                            xarr.Add(i);
                             yarr.Add(gmvalue);
                         }
                     }
@@ -2185,7 +2185,7 @@ namespace com.ixnerel.spcchartnet
             {
                 ChartView parent = this;
                 int last = chartData.CurrentNumberRecords;
-                EventCoordinates autoscale = (EventCoordinates)chartobjects.pEventTransform1;
+                EventCoordinates autoscale = chartobjects.pEventTransform1;
                 autoscale.AutoScaleStartingValue = 0;
                 chartobjects.pPhysTransform1 = (PhysicalCoordinates)autoscale;
                 autoscale.AutoScale(chartobjects.processVariableData.plotEventSimpleDataset, 0, 2);
@@ -2219,10 +2219,10 @@ namespace com.ixnerel.spcchartnet
                     if (chartobjects.chartPosition == SPCChartObjects.PRIMARY_CHART)
                     {
                         SPCControlLimitRecord sclrec = (SPCControlLimitRecord)chartData.controlLimitValues[chartData.primaryControlLimitAlarms[i]];
-                        SPCControlPlotObjectData coi = sclrec.spcPlotObjectData;
+                        SPCControlPlotObjectData limitplotdata = sclrec.spcPlotObjectData;
                         if (sclrec.controlLimitType != SPCControlLimitRecord.SPC_NOTA_LIMIT)
                         {
-                            if (coi != null)
+                            if (limitplotdata != null)
                             {
                                 testattrib2.SetFillColor(sclrec.symbolColor);
                                 testattrib.SetFillColor(sclrec.symbolColor);
@@ -2237,10 +2237,10 @@ namespace com.ixnerel.spcchartnet
                     else if (chartobjects.chartPosition == SPCChartObjects.SECONDARY_CHART)
                     {
                         SPCControlLimitRecord sclrec = (SPCControlLimitRecord)chartData.controlLimitValues[chartData.secondaryControlLimitAlarms[i]];
-                        SPCControlPlotObjectData coi = sclrec.spcPlotObjectData;
+                        SPCControlPlotObjectData limitplotdata = sclrec.spcPlotObjectData;
                         if (sclrec.controlLimitType != SPCControlLimitRecord.SPC_NOTA_LIMIT)
                         {
-                            if (coi != null)
+                            if (limitplotdata != null)
                             {
                                 testattrib2.SetFillColor(sclrec.symbolColor);
                                 testattrib.SetFillColor(sclrec.symbolColor);
@@ -2255,10 +2255,10 @@ namespace com.ixnerel.spcchartnet
                     else if (chartobjects.chartPosition == SPCChartObjects.THIRD_CHART)
                     {
                         SPCControlLimitRecord sclrec = (SPCControlLimitRecord)chartData.controlLimitValues[chartData.thirdControlLimitAlarms[i]];
-                        SPCControlPlotObjectData coi = sclrec.spcPlotObjectData;
+                        SPCControlPlotObjectData limitplotdata = sclrec.spcPlotObjectData;
                         if (sclrec.controlLimitType != SPCControlLimitRecord.SPC_NOTA_LIMIT)
                         {
-                            if (coi != null)
+                            if (limitplotdata != null)
                             {
                                 testattrib2.SetFillColor(sclrec.symbolColor);
                                 testattrib.SetFillColor(sclrec.symbolColor);
@@ -2295,21 +2295,21 @@ namespace com.ixnerel.spcchartnet
                 int last = chartData.CurrentNumberRecords;
                 InitializeEventChart(chartobjects);
                 // Just in case we access it but there are no charts to draw
-                int itrans = 0;
+                int numdisplayedcharts = 0;
                 if (primaryChart.DisplayChart)
-                    itrans++;
+                    numdisplayedcharts++;
                 if (secondaryChart.DisplayChart)
-                    itrans++;
+                    numdisplayedcharts++;
                 if (thirdChart.DisplayChart)
-                    itrans++;
-                if (itrans == 0) return;
+                    numdisplayedcharts++;
+                if (numdisplayedcharts == 0) return;
                 if (chartCntr == 0)
                 {// first chart we calculate size using dif table layouts,
                     // rest lay out same as first
                     currentChartPosition = chartTable.CurrentRowPosition + graphTopTableOffset;
                     double vsize = adjGraphBottomPos - currentChartPosition-localbottomlabelmargin;
 
-                    chartHeightNorm = (vsize - (itrans - 1) * interGraphMargin) / ((double)itrans);
+                    chartHeightNorm = (vsize - (numdisplayedcharts - 1) * interGraphMargin) / ((double)numdisplayedcharts);
                 }
                 switch (chartobjects.chartPosition)
                 {
@@ -3022,8 +3022,8 @@ namespace com.ixnerel.spcchartnet
             }
             Rectangle2D rect = new Rectangle2D(toggleCoord.GraphBorderFrame);
             Point2D tablePos=null;
-            if (tableTemplates[0] != null)
-                tablePos = new Point2D(programbuttonpos, tableTemplates[0].GetLocation(PhysicalCoordinates.VIEWPORT_FRAME_COORDS).Y);
+            if (tableTemplates[INPUT_STRINGS_OPTION] != null)
+                tablePos = new Point2D(programbuttonpos, tableTemplates[INPUT_STRINGS_OPTION].GetLocation(PhysicalCoordinates.VIEWPORT_FRAME_COORDS).Y);
             else
                 tablePos = new Point2D(programbuttonpos, this.tableStartPosY);
             
@@ -3033,14 +3033,14 @@ namespace com.ixnerel.spcchartnet
             Point2D tempcoord2 = new Point2D(zoombuttonpos, this.tableStartPosY - testoffset);
             int displayitemnum = 0;
             int displaychartnum = 0;
-            bool checkcond = false;
+            bool hasprocesscapability = false;
             if (chartData.processCapabilityValues != null)
-                checkcond = chartData.processCapabilityValues.Count > 0;
+                hasprocesscapability = chartData.processCapabilityValues.Count > 0;
             double[] sizes = {this.enableInputStringsToggle.Width,
                                     this.enableTimeValuesToggle.Width,
                                    this.enableCategoryValuesToggle.Width,
                                     this.enableCalculatedValuesToggle.Width,
-                                    checkcond?this.enableProcessCapabilityToggle.Width:this.enableCalculatedValuesToggle.Width,
+                                    hasprocesscapability?this.enableProcessCapabilityToggle.Width:this.enableCalculatedValuesToggle.Width,
                                     this.enableTotalSamplesValuesToggle.Width,
                                     this.enableAlarmsValuesToggle.Width,
                                     this.enableNotesToggle.Width,
@@ -3074,9 +3074,9 @@ namespace com.ixnerel.spcchartnet
                 this.SetTableItemsVisibility(true);
                 if (this.enableInputStringsDisplay)
                 {
-                    if (tableTemplates[0] != null)
+                    if (tableTemplates[INPUT_STRINGS_OPTION] != null)
                     {
-                        tablePos = new Point2D(zoombuttonpos, tableTemplates[0].GetLocation(PhysicalCoordinates.VIEWPORT_FRAME_COORDS).Y);
+                        tablePos = new Point2D(zoombuttonpos, tableTemplates[INPUT_STRINGS_OPTION].GetLocation(PhysicalCoordinates.VIEWPORT_FRAME_COORDS).Y);
                         enableInputStringsToggle.SetLocation(tablePos.X,tablePos.Y-testoffset);
                     }
                 }
@@ -3090,9 +3090,9 @@ namespace com.ixnerel.spcchartnet
                 enableTimeValuesToggle.SetBackground(enableTimeValues ? buttonSelectedColor : buttonColor);
                 if (this.enableTimeValues)
                 {
-                    if (tableTemplates[1] != null)
+                    if (tableTemplates[TIME_VALUES_OPTION] != null)
                     {
-                        tablePos = new Point2D(zoombuttonpos, tableTemplates[1].GetLocation(PhysicalCoordinates.VIEWPORT_FRAME_COORDS).Y);
+                        tablePos = new Point2D(zoombuttonpos, tableTemplates[TIME_VALUES_OPTION].GetLocation(PhysicalCoordinates.VIEWPORT_FRAME_COORDS).Y);
                         enableTimeValuesToggle.SetLocation(tablePos.X, tablePos.Y-testoffset);
 
                     }
@@ -3107,9 +3107,9 @@ namespace com.ixnerel.spcchartnet
                 enableCategoryValuesToggle.SetBackground(enableCategoryValues ? buttonSelectedColor : buttonColor);
                 if (this.enableCategoryValues)
                 {
-                    if (tableTemplates[2] != null)
+                    if (tableTemplates[CATEGORY_VALUES_OPTION] != null)
                     {
-                        tablePos = new Point2D(zoombuttonpos, tableTemplates[2].GetLocation(PhysicalCoordinates.VIEWPORT_FRAME_COORDS).Y);
+                        tablePos = new Point2D(zoombuttonpos, tableTemplates[CATEGORY_VALUES_OPTION].GetLocation(PhysicalCoordinates.VIEWPORT_FRAME_COORDS).Y);
                         enableCategoryValuesToggle.SetLocation(tablePos.X, tablePos.Y-testoffset);
 
                     }
@@ -3124,9 +3124,9 @@ namespace com.ixnerel.spcchartnet
                 enableCalculatedValuesToggle.SetBackground(enableCalculatedValues ? buttonSelectedColor : buttonColor);
                 if (this.enableCalculatedValues)
                 {
-                    if (tableTemplates[3] != null)
+                    if (tableTemplates[CALCULATED_VALUES_OPTION] != null)
                     {
-                        tablePos = new Point2D(zoombuttonpos, tableTemplates[3].GetLocation(PhysicalCoordinates.VIEWPORT_FRAME_COORDS).Y);
+                        tablePos = new Point2D(zoombuttonpos, tableTemplates[CALCULATED_VALUES_OPTION].GetLocation(PhysicalCoordinates.VIEWPORT_FRAME_COORDS).Y);
                         enableCalculatedValuesToggle.SetLocation(tablePos.X, tablePos.Y-testoffset);
 
                     }
@@ -3139,13 +3139,13 @@ namespace com.ixnerel.spcchartnet
                 }
                 else enableCalculatedValuesToggle.SetVisible(false);
                 enableProcessCapabilityToggle.SetBackground(enableProcessCapabilityValues ? buttonSelectedColor : buttonColor);
-                if (checkcond)
+                if (hasprocesscapability)
                 {
                     if (chartData.numProcessCapabilityValues > 0 && this.enableProcessCapabilityValues)
                     {
-                        if (tableTemplates[4] != null)
+                        if (tableTemplates[PROCESS_CAPABILITY_VALUES_OPTION] != null)
                         {
-                            tablePos = new Point2D(zoombuttonpos, tableTemplates[4].GetLocation(PhysicalCoordinates.VIEWPORT_FRAME_COORDS).Y);
+                            tablePos = new Point2D(zoombuttonpos, tableTemplates[PROCESS_CAPABILITY_VALUES_OPTION].GetLocation(PhysicalCoordinates.VIEWPORT_FRAME_COORDS).Y);
                             enableProcessCapabilityToggle.SetLocation(tablePos.X, tablePos.Y-testoffset);
 
                         }
@@ -3161,9 +3161,9 @@ namespace com.ixnerel.spcchartnet
                 enableTotalSamplesValuesToggle.SetBackground(enableTotalSamplesValues ? buttonSelectedColor : buttonColor);
                 if (this.enableTotalSamplesValues)
                 {
-                    if (tableTemplates[5] != null)
+                    if (tableTemplates[TOTAL_SAMPLES_VALUES_OPTION] != null)
                     {
-                        tablePos = new Point2D(zoombuttonpos, tableTemplates[5].GetLocation(PhysicalCoordinates.VIEWPORT_FRAME_COORDS).Y);
+                        tablePos = new Point2D(zoombuttonpos, tableTemplates[TOTAL_SAMPLES_VALUES_OPTION].GetLocation(PhysicalCoordinates.VIEWPORT_FRAME_COORDS).Y);
                         enableTotalSamplesValuesToggle.SetLocation(tablePos.X, tablePos.Y-testoffset);
 
                     }
@@ -3178,9 +3178,9 @@ namespace com.ixnerel.spcchartnet
                 enableAlarmsValuesToggle.SetBackground(enableAlarmStatusValues ? buttonSelectedColor : buttonColor);
                 if (this.enableAlarmStatusValues)
                 {
-                    if (tableTemplates[6] != null)
+                    if (tableTemplates[ALARM_STATUS_VALUES_OPTION] != null)
                     {
-                        tablePos = new Point2D(zoombuttonpos, tableTemplates[6].GetLocation(PhysicalCoordinates.VIEWPORT_FRAME_COORDS).Y);
+                        tablePos = new Point2D(zoombuttonpos, tableTemplates[ALARM_STATUS_VALUES_OPTION].GetLocation(PhysicalCoordinates.VIEWPORT_FRAME_COORDS).Y);
                         enableAlarmsValuesToggle.SetLocation(tablePos.X, tablePos.Y-testoffset);
                     }
                 }
@@ -3194,9 +3194,9 @@ namespace com.ixnerel.spcchartnet
                 enableNotesToggle.SetBackground(enableNotes ? buttonSelectedColor : buttonColor);
                 if (this.enableNotes)
                 {
-                    if (tableTemplates[7] != null)
+                    if (tableTemplates[NOTES_OPTION] != null)
                     {
-                        tablePos = new Point2D(zoombuttonpos, tableTemplates[7].GetLocation(PhysicalCoordinates.VIEWPORT_FRAME_COORDS).Y);
+                        tablePos = new Point2D(zoombuttonpos, tableTemplates[NOTES_OPTION].GetLocation(PhysicalCoordinates.VIEWPORT_FRAME_COORDS).Y);
                         tempcoord = toggleCoord.ConvertCoord(
                             PhysicalCoordinates.PIXEL_COORDS, tablePos, PhysicalCoordinates.VIEWPORT_FRAME_COORDS);
                         enableNotesToggle.SetLocation(tablePos.X, tablePos.Y-testoffset);
@@ -3283,15 +3283,15 @@ namespace com.ixnerel.spcchartnet
         }
         private void SetTableItemsVisibility(bool visible)
         {
-            bool checkcond = false;
+            bool showprocesscapability = false;
             if (chartData.processCapabilityValues != null)
-                checkcond = visible && chartData.processCapabilityValues.Count > 0;
+                showprocesscapability = visible && chartData.processCapabilityValues.Count > 0;
             enableEntireTableToggle.Visible = visible;
             enableInputStringsToggle.Visible = visible;
             enableTimeValuesToggle.Visible = visible;
             enableCategoryValuesToggle.Visible = visible;
             enableCalculatedValuesToggle.Visible = visible;
-            enableProcessCapabilityToggle.Visible = checkcond;
+            enableProcessCapabilityToggle.Visible = showprocesscapability;
             enableTotalSamplesValuesToggle.Visible = visible;
             enableAlarmsValuesToggle.Visible = visible;
             enableNotesToggle.Visible = visible;
@@ -4577,7 +4577,7 @@ namespace com.ixnerel.spcchartnet
             double retVal = 0;
             if (index < chartData.calculatedValues.Count)
             {
-                SPCCalculatedValueRecord csr = (SPCCalculatedValueRecord)chartData.GetCalculatedValueRecord(index);
+                SPCCalculatedValueRecord csr = chartData.GetCalculatedValueRecord(index);
                 if (csr != null)
                     retVal = csr.GetCalculatedValueStatistic(stattype);
             }
