@@ -478,40 +478,40 @@ namespace com.ixnerel.spcchartnet
 					targetlimitrecord.SetControlRule(1, 0,true,chartPosition);
 					SPCCalculatedValueRecord xbarvar = (SPCCalculatedValueRecord)controller.calculatedValues[chartValueIndex]; 
 			
-					SPCControlLimitRecord lcl2sigmalimitrecord=new SPCControlLimitRecord(controller,
+					SPCControlLimitRecord ucl2sigmalimitrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
 						SPC_UPPER_CONTROL_LIMIT,
 						0.0,
 						"UCL-S2",
 						"Primary Chart: WECO Upper Limit Rule #4 Violation");
-					SPCControlLimitRecord ucl2sigmalimitrecord=new SPCControlLimitRecord(controller,	
+					SPCControlLimitRecord lcl2sigmalimitrecord=new SPCControlLimitRecord(controller,	
 						xbarvar,
 						SPC_LOWER_CONTROL_LIMIT,
 						0.0,
 						"LCL-S2",
 						"Primary Chart: WECO Lower Limit Rule #3 Violation");
 					
-					ucl2sigmalimitrecord.SetControlRule(1, 3,true,chartPosition);
-					lcl2sigmalimitrecord.SetControlRule(1, 4,true,chartPosition);
-					AddAdditionalControlLimit(ucl2sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT_2,lcl2sigma);
-					AddAdditionalControlLimit(lcl2sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT_2,lcl2sigma);
+					lcl2sigmalimitrecord.SetControlRule(1, 3,true,chartPosition);
+					ucl2sigmalimitrecord.SetControlRule(1, 4,true,chartPosition);
+					AddAdditionalControlLimit(lcl2sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT_2,lcl2sigma);
+					AddAdditionalControlLimit(ucl2sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT_2,lcl2sigma);
 
-					SPCControlLimitRecord lcl1sigmalimitrecord=new SPCControlLimitRecord(controller,
+					SPCControlLimitRecord ucl1sigmalimitrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
 						SPC_UPPER_CONTROL_LIMIT,
 						0.0,
 						"UCL-S1",
 						"Primary Chart: WECO Upper Limit Rule #6 Violation");
-					SPCControlLimitRecord ucl1sigmalimitrecord=new SPCControlLimitRecord(controller,	
+					SPCControlLimitRecord lcl1sigmalimitrecord=new SPCControlLimitRecord(controller,	
 						xbarvar,
 						SPC_LOWER_CONTROL_LIMIT,
 						0.0,
 						"LCL-S1",
 						"Primary Chart: WECO Lower Limit Rule #5 Violation");
-					ucl1sigmalimitrecord.SetControlRule(1, 5,true,chartPosition);
-					lcl1sigmalimitrecord.SetControlRule(1, 6,true,chartPosition);
-					AddAdditionalControlLimit(ucl1sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT_1,lcl1sigma);
-					AddAdditionalControlLimit(lcl1sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT_1,lcl1sigma);
+					lcl1sigmalimitrecord.SetControlRule(1, 5,true,chartPosition);
+					ucl1sigmalimitrecord.SetControlRule(1, 6,true,chartPosition);
+					AddAdditionalControlLimit(lcl1sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT_1,lcl1sigma);
+					AddAdditionalControlLimit(ucl1sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT_1,lcl1sigma);
 					
 					SPCControlLimitRecord ucl0sigmalimitrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
@@ -928,40 +928,40 @@ namespace com.ixnerel.spcchartnet
 					ucl3sigmalimitrecord.SetControlRule(2, 2,true,chartPosition);
 					targetlimitrecord.SetControlRule(2, 0,true,chartPosition);
 
-					SPCControlLimitRecord lcl2sigmalimitrecord=new SPCControlLimitRecord(controller,
+					SPCControlLimitRecord ucl2sigmalimitrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
 						SPC_UPPER_CONTROL_LIMIT,
 						0.0,
 						"UCL-S2",
 						"Primary Chart: WECO Upper Limit Rule #4 Violation");
-					SPCControlLimitRecord ucl2sigmalimitrecord=new SPCControlLimitRecord(controller,	
+					SPCControlLimitRecord lcl2sigmalimitrecord=new SPCControlLimitRecord(controller,	
 						xbarvar,
 						SPC_LOWER_CONTROL_LIMIT,
 						0.0,
 						"LCL-S2",
 						"Primary Chart: WECO Lower Limit Rule #3 Violation");
 					
-					ucl2sigmalimitrecord.SetControlRule(2, 3,true,chartPosition);
-					lcl2sigmalimitrecord.SetControlRule(2, 4,true,chartPosition);
-					AddAdditionalControlLimit(ucl2sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT_2,lcl2sigma);
-					AddAdditionalControlLimit(lcl2sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT_2,lcl2sigma);
+					lcl2sigmalimitrecord.SetControlRule(2, 3,true,chartPosition);
+					ucl2sigmalimitrecord.SetControlRule(2, 4,true,chartPosition);
+					AddAdditionalControlLimit(lcl2sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT_2,lcl2sigma);
+					AddAdditionalControlLimit(ucl2sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT_2,lcl2sigma);
 
-					SPCControlLimitRecord lcl1sigmalimitrecord=new SPCControlLimitRecord(controller,
+					SPCControlLimitRecord ucl1sigmalimitrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
 						SPC_UPPER_CONTROL_LIMIT,
 						0.0,
 						"UCL-S1",
 						"Primary Chart: WECO Upper Limit Rule #6 Violation");
-					SPCControlLimitRecord ucl1sigmalimitrecord=new SPCControlLimitRecord(controller,	
+					SPCControlLimitRecord lcl1sigmalimitrecord=new SPCControlLimitRecord(controller,	
 						xbarvar,
 						SPC_LOWER_CONTROL_LIMIT,
 						0.0,
 						"LCL-S1",
 						"Primary Chart: WECO Lower Limit Rule #5 Violation");
-					ucl1sigmalimitrecord.SetControlRule(2,5,true,chartPosition);
-					lcl1sigmalimitrecord.SetControlRule(2, 6,true,chartPosition);
-					AddAdditionalControlLimit(ucl1sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT_1,lcl1sigma);
-					AddAdditionalControlLimit(lcl1sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT_1,lcl1sigma);
+					lcl1sigmalimitrecord.SetControlRule(2,5,true,chartPosition);
+					ucl1sigmalimitrecord.SetControlRule(2, 6,true,chartPosition);
+					AddAdditionalControlLimit(lcl1sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT_1,lcl1sigma);
+					AddAdditionalControlLimit(ucl1sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT_1,lcl1sigma);
 					
 					SPCControlLimitRecord lcl0sigmalimitrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
@@ -1093,40 +1093,40 @@ namespace com.ixnerel.spcchartnet
 					ucl3sigmalimitrecord.SetControlRule(3, 2,true,chartPosition);
 					targetlimitrecord.SetControlRule(3, 0,true,chartPosition);
 
-					SPCControlLimitRecord lcl2sigmalimitrecord=new SPCControlLimitRecord(controller,
+					SPCControlLimitRecord ucl2sigmalimitrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
 						SPC_UPPER_CONTROL_LIMIT,
 						0.0,
 						"UCL-S2",
 						"Primary Chart: Nelson Upper Limit Rule #4 Violation");
-					SPCControlLimitRecord ucl2sigmalimitrecord=new SPCControlLimitRecord(controller,	
+					SPCControlLimitRecord lcl2sigmalimitrecord=new SPCControlLimitRecord(controller,	
 						xbarvar,
 						SPC_LOWER_CONTROL_LIMIT,
 						0.0,
 						"LCL-S2",
 						"Primary Chart: Nelson Lower Limit Rule #3 Violation");
 					
-					ucl2sigmalimitrecord.SetControlRule(3, 3,true,chartPosition);
-					lcl2sigmalimitrecord.SetControlRule(3, 4,true,chartPosition);
-					AddAdditionalControlLimit(ucl2sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT_2,lcl2sigma);
-					AddAdditionalControlLimit(lcl2sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT_2,lcl2sigma);
+					lcl2sigmalimitrecord.SetControlRule(3, 3,true,chartPosition);
+					ucl2sigmalimitrecord.SetControlRule(3, 4,true,chartPosition);
+					AddAdditionalControlLimit(lcl2sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT_2,lcl2sigma);
+					AddAdditionalControlLimit(ucl2sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT_2,lcl2sigma);
 
-					SPCControlLimitRecord lcl1sigmalimitrecord=new SPCControlLimitRecord(controller,
+					SPCControlLimitRecord ucl1sigmalimitrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
 						SPC_UPPER_CONTROL_LIMIT,
 						0.0,
 						"UCL-S1",
 						"Primary Chart: Nelson Upper Limit Rule #6 Violation");
-					SPCControlLimitRecord ucl1sigmalimitrecord=new SPCControlLimitRecord(controller,	
+					SPCControlLimitRecord lcl1sigmalimitrecord=new SPCControlLimitRecord(controller,	
 						xbarvar,
 						SPC_LOWER_CONTROL_LIMIT,
 						0.0,
 						"LCL-S1",
 						"Primary Chart: Nelson Lower Limit Rule #5 Violation");
-					ucl1sigmalimitrecord.SetControlRule(3,5,true,chartPosition);
-					lcl1sigmalimitrecord.SetControlRule(3, 6,true,chartPosition);
-					AddAdditionalControlLimit(ucl1sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT_1,lcl1sigma);
-					AddAdditionalControlLimit(lcl1sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT_1,lcl1sigma);
+					lcl1sigmalimitrecord.SetControlRule(3,5,true,chartPosition);
+					ucl1sigmalimitrecord.SetControlRule(3, 6,true,chartPosition);
+					AddAdditionalControlLimit(lcl1sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT_1,lcl1sigma);
+					AddAdditionalControlLimit(ucl1sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT_1,lcl1sigma);
 					
 					SPCControlLimitRecord ucl0sigmalimitrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
@@ -1252,41 +1252,41 @@ namespace com.ixnerel.spcchartnet
 					ucl3sigmalimitrecord.SetControlRule(4, 2,true,chartPosition);
 					targetlimitrecord.SetControlRule(4, 0,true,chartPosition);
 	
-					SPCControlLimitRecord ucl2sigmalimitrecord=new SPCControlLimitRecord(controller,
+					SPCControlLimitRecord ucl0sigmalimitrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
 						SPC_UPPER_CONTROL_LIMIT,
 						0.0,
 						"Target",
 						"Primary Chart: AIAG Upper Limit Rule #4 Violation");
-					ucl2sigmalimitrecord.SetControlRule(4, 4,true,chartPosition);
-					SPCControlLimitRecord lcl2sigmalimitrecord=new SPCControlLimitRecord(controller,	
+					ucl0sigmalimitrecord.SetControlRule(4, 4,true,chartPosition);
+					SPCControlLimitRecord lcl0sigmalimitrecord=new SPCControlLimitRecord(controller,	
 						xbarvar,
 						SPC_LOWER_CONTROL_LIMIT,
 						0.0,
 						"Target",
 						"Primary Chart: AIAG Lower Limit Rule #3 Violation");
 					
-					lcl2sigmalimitrecord.SetControlRule(4,3,true,chartPosition);
-					AddAdditionalControlLimit(lcl2sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT_0,lcl1sigma,false);
-					AddAdditionalControlLimit(ucl2sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT_0,lcl1sigma,false);
+					lcl0sigmalimitrecord.SetControlRule(4,3,true,chartPosition);
+					AddAdditionalControlLimit(lcl0sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT_0,lcl1sigma,false);
+					AddAdditionalControlLimit(ucl0sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT_0,lcl1sigma,false);
 					
-					SPCControlLimitRecord incrtrendrecord=new SPCControlLimitRecord(controller,
+					SPCControlLimitRecord decrtrendrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
 						5,
 						0.0,
 						"TREND",
 						"Primary Chart: AIAG Decreasing Trend Rule #5 Violation");
-					SPCControlLimitRecord decrtrendrecord=new SPCControlLimitRecord(controller,
+					SPCControlLimitRecord incrtrendrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
 						5,
 						0.0,
 						"TREND",
 						"Primary Chart: AIAG Increasing Trend Rule #6 Violation");
 					
-					incrtrendrecord.SetControlRule(4, 5,true,chartPosition);
-					decrtrendrecord.SetControlRule(4, 6,true,chartPosition);
-					AddAdditionalControlLimit(incrtrendrecord,6,lcl1sigma,false);
+					decrtrendrecord.SetControlRule(4, 5,true,chartPosition);
+					incrtrendrecord.SetControlRule(4, 6,true,chartPosition);
 					AddAdditionalControlLimit(decrtrendrecord,6,lcl1sigma,false);
+					AddAdditionalControlLimit(incrtrendrecord,6,lcl1sigma,false);
 					
 				}
 				else if(chartPosition==SECONDARY_CHART)
@@ -1313,23 +1313,23 @@ namespace com.ixnerel.spcchartnet
 					ucl2sigmalimitrecord.SetControlRule(4,4,true,chartPosition);
 					AddAdditionalControlLimit(ucl2sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT_2,lcl2sigma);
 
-					SPCControlLimitRecord incrtrendrecord=new SPCControlLimitRecord(controller,
+					SPCControlLimitRecord decrtrendrecord=new SPCControlLimitRecord(controller,
 						mrvar,
 						5,
 						0.0,
 						"TREND",
 						"Secondary Chart: AIAG Decreasing Trend Rule #5 Violation");
-					incrtrendrecord.SetControlRule(4,5,true,chartPosition);
-					AddAdditionalControlLimit(incrtrendrecord,6,lcl1sigma,false);
+					decrtrendrecord.SetControlRule(4,5,true,chartPosition);
+					AddAdditionalControlLimit(decrtrendrecord,6,lcl1sigma,false);
 
-					SPCControlLimitRecord decrtrendrecord=new SPCControlLimitRecord(controller,
+					SPCControlLimitRecord incrtrendrecord=new SPCControlLimitRecord(controller,
 						mrvar,
 						5,
 						0.0,
 						 "TREND",
 						 "Secondary Chart: AIAG Increasing Trend Rule #6 Violation");
-					decrtrendrecord.SetControlRule(4, 6,true,chartPosition);		
-					AddAdditionalControlLimit(decrtrendrecord,6,lcl1sigma,false);
+					incrtrendrecord.SetControlRule(4, 6,true,chartPosition);		
+					AddAdditionalControlLimit(incrtrendrecord,6,lcl1sigma,false);
 				
 				}
 			}
@@ -2113,30 +2113,30 @@ namespace com.ixnerel.spcchartnet
 					AddAdditionalControlLimit(lcl0sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT_0,lcl1sigma,false);
 					AddAdditionalControlLimit(ucl0sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT_0,lcl1sigma,false);
 					
-					SPCControlLimitRecord trendrecord=new SPCControlLimitRecord(controller,
+					SPCControlLimitRecord alternatingrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
 						7,
 						0.0,
 						"ALTERNATING 2-S",
 						"Primary Chart: Westgard Rule #9 Alternating about 2-sigma Violation");
-					SPCControlLimitRecord osrecord=new SPCControlLimitRecord(controller,
+					SPCControlLimitRecord trendrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
 						5,
 						0.0,
 						"TREND",
 						"Primary Chart: Westgard Trend Rule #10 Trending Violation");
 					
-					trendrecord.SetControlRule(9,9,true,chartPosition);
-					osrecord.SetControlRule(9,10,true,chartPosition);
-					AddAdditionalControlLimit(trendrecord,SPC_UPPER_CONTROL_LIMIT_2,lcl2sigma,false);
-					AddAdditionalControlLimit(osrecord,SPC_UPPER_CONTROL_LIMIT_0,lcl1sigma,false);
+					alternatingrecord.SetControlRule(9,9,true,chartPosition);
+					trendrecord.SetControlRule(9,10,true,chartPosition);
+					AddAdditionalControlLimit(alternatingrecord,SPC_UPPER_CONTROL_LIMIT_2,lcl2sigma,false);
+					AddAdditionalControlLimit(trendrecord,SPC_UPPER_CONTROL_LIMIT_0,lcl1sigma,false);
 					
-					trendrecord.AlarmMessage=SPCChartStrings.GetString(SPCChartStrings.SPCStringEnum.primarychart)+": "
+					alternatingrecord.AlarmMessage=SPCChartStrings.GetString(SPCChartStrings.SPCStringEnum.primarychart)+": "
 						+SPCChartStrings.GetString(SPCChartStrings.SPCStringEnum.westgard)+" "
 						+SPCChartStrings.GetString(SPCChartStrings.SPCStringEnum.rule)+" #9 "
 						+SPCChartStrings.GetString(SPCChartStrings.SPCStringEnum.r2s)+" "
 						+SPCChartStrings.GetString(SPCChartStrings.SPCStringEnum.violation);
-					trendrecord.alarmStatusRowString=SPCChartStrings.GetString(SPCChartStrings.SPCStringEnum.r4sAlarmStatus);
+					alternatingrecord.alarmStatusRowString=SPCChartStrings.GetString(SPCChartStrings.SPCStringEnum.r4sAlarmStatus);
 
 					SPCControlLimitRecord ucl4sigmalimitrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
