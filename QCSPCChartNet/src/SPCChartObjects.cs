@@ -982,25 +982,25 @@ namespace com.ixnerel.spcchartnet
 					
 					SPCControlLimitRecord trendrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						"TREND",
 						"Primary Chart: WECO Trend Rule #9 Violation");
 					SPCControlLimitRecord osrecord1=new SPCControlLimitRecord(controller,
 						xbarvar,
-						6,
+						SPCControlLimitRecord.SPC_STRATIFICATION_LIMIT,
 						0.0,
 						"INSIDE 1-S",
 						"Primary Chart: WECO Inside 1-sigma Rule #10 Violation");
 					SPCControlLimitRecord altrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
-						7,
+						SPCControlLimitRecord.SPC_OSCILLATION_LIMIT,
 						0.0,
 						"ALTERNATING",
 						"Primary Chart: WECO Alternating Rule #11 Violation");
 					SPCControlLimitRecord osrecord2=new SPCControlLimitRecord(controller,
 						xbarvar,
-						4,
+						SPCControlLimitRecord.SPC_BEYOND_LIMIT,
 						0.0,
 						"OUTSIDE 1-S",
 						"Primary Chart: WECO Outside 1-sigma Rule #12 Violation");
@@ -1148,25 +1148,25 @@ namespace com.ixnerel.spcchartnet
 					
 					SPCControlLimitRecord trendrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						"TREND",
 						"Primary Chart: Nelson Trend Rule #9 Violation");
 					SPCControlLimitRecord osrecord1=new SPCControlLimitRecord(controller,
 						xbarvar,
-						6,
+						SPCControlLimitRecord.SPC_STRATIFICATION_LIMIT,
 						0.0,
 						"INSIDE 1-S",
 						"Primary Chart: Nelson Inside 1-sigma Rule #10 Violation");
 					SPCControlLimitRecord altrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
-						7,
+						SPCControlLimitRecord.SPC_OSCILLATION_LIMIT,
 						0.0,
 						"ALTERNATING",
 						"Primary Chart: Nelson Alternating Rule #11 Violation");
 					SPCControlLimitRecord osrecord2=new SPCControlLimitRecord(controller,
 						xbarvar,
-						4,
+						SPCControlLimitRecord.SPC_BEYOND_LIMIT,
 						0.0,
 						"OUTSIDE 1-S",
 						"Primary Chart: Nelson Outside 1-sigma Rule #12 Violation");
@@ -1272,13 +1272,13 @@ namespace com.ixnerel.spcchartnet
 					
 					SPCControlLimitRecord decrtrendrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						"TREND",
 						"Primary Chart: AIAG Decreasing Trend Rule #5 Violation");
 					SPCControlLimitRecord incrtrendrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						"TREND",
 						"Primary Chart: AIAG Increasing Trend Rule #6 Violation");
@@ -1315,7 +1315,7 @@ namespace com.ixnerel.spcchartnet
 
 					SPCControlLimitRecord decrtrendrecord=new SPCControlLimitRecord(controller,
 						mrvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						"TREND",
 						"Secondary Chart: AIAG Decreasing Trend Rule #5 Violation");
@@ -1324,7 +1324,7 @@ namespace com.ixnerel.spcchartnet
 
 					SPCControlLimitRecord incrtrendrecord=new SPCControlLimitRecord(controller,
 						mrvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						 "TREND",
 						 "Secondary Chart: AIAG Increasing Trend Rule #6 Violation");
@@ -1396,13 +1396,13 @@ namespace com.ixnerel.spcchartnet
 					
 					SPCControlLimitRecord decrtrendrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						"TREND",
 						"Primary Chart: Juran Decreasing Trend Rule #7 Violation");
 					SPCControlLimitRecord incrtrendrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						"TREND",
 						"Primary Chart: Juran Increasing Trend Rule #8 Violation");
@@ -1430,7 +1430,7 @@ namespace com.ixnerel.spcchartnet
 					
 					SPCControlLimitRecord outsidelimitrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
-						4,
+						SPCControlLimitRecord.SPC_BEYOND_LIMIT,
 						0.0,
 						"OUTSIDE 1-S",
 						"Primary Chart: Juran Outside 1-sigma Rule #11 Violation");
@@ -1474,13 +1474,13 @@ namespace com.ixnerel.spcchartnet
 					
 					SPCControlLimitRecord decrtrendrecord=new SPCControlLimitRecord(controller,
 						mrvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						 "TREND",
 						"Secondary Chart: Juran Decreasing Trend Rule #7 Violation");
 					SPCControlLimitRecord incrtrendrecord=new SPCControlLimitRecord(controller,
 						mrvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						 "TREND",
 						 "Secondary Chart: Juran Increasing Trend Rule #8 Violation");
@@ -1501,7 +1501,7 @@ namespace com.ixnerel.spcchartnet
 					
 					SPCControlLimitRecord outsidelimitrecord=new SPCControlLimitRecord(controller,
 						mrvar,
-						4,
+						SPCControlLimitRecord.SPC_BEYOND_LIMIT,
 						0.0,
  						"OUTSIDE 1-S",
 						"Secondary Chart: Juran Outside 1-sigma Rule #11 Violation");
@@ -1608,13 +1608,13 @@ namespace com.ixnerel.spcchartnet
 
 					SPCControlLimitRecord decrtrendrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						"TREND",
 						"Primary Chart: Hughes Decreasing Trend Rule #11 Violation");
 					SPCControlLimitRecord incrtrendrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						"TREND",
 						"Primary Chart: Hughes Increasing Trend Rule #12 Violation");
@@ -1713,13 +1713,13 @@ namespace com.ixnerel.spcchartnet
 
 					SPCControlLimitRecord decrtrendrecord=new SPCControlLimitRecord(controller,
 						mrvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
  						"TREND",
 						"Secondary Chart: Hughes Decreasing Trend Rule #11 Violation");
 					SPCControlLimitRecord incrtrendrecord=new SPCControlLimitRecord(controller,
 						mrvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						"TREND",
 						 "Secondary Chart: Hughes Increasing Trend Rule #12 Violation");
@@ -1809,13 +1809,13 @@ namespace com.ixnerel.spcchartnet
 					
 					SPCControlLimitRecord decrtrendrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						"TREND",
 						"Primary Chart: Gitlow Decreasing Trend Rule #7 Violation");
 					SPCControlLimitRecord incrtrendrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						"TREND",
 						"Primary Chart: Gitlow Increasing Trend Rule #8 Violation");
@@ -1879,13 +1879,13 @@ namespace com.ixnerel.spcchartnet
 					
 					SPCControlLimitRecord decrtrendrecord=new SPCControlLimitRecord(controller,
 						mrvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						 "TREND",
 						"Secondary Chart: Gitlow Decreasing Trend Rule #7 Violation");
 					SPCControlLimitRecord incrtrendrecord=new SPCControlLimitRecord(controller,
 						mrvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						 "TREND",
 						 "Secondary Chart: Gitlow Increasing Trend Rule #8 Violation");
@@ -1965,13 +1965,13 @@ namespace com.ixnerel.spcchartnet
 					
 					SPCControlLimitRecord decrtrendrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						"TREND",
 						"Primary Chart: Duncan Decreasing Trend Rule #7 Violation");
 					SPCControlLimitRecord incrtrendrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						"TREND",
 						"Primary Chart: Duncan Increasing Trend Rule #8 Violation");
@@ -2019,13 +2019,13 @@ namespace com.ixnerel.spcchartnet
 					
 					SPCControlLimitRecord decrtrendrecord=new SPCControlLimitRecord(controller,
 						mrvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						 "TREND",
 						"Secondary Chart: Duncan Decreasing Trend Rule #7 Violation");
 					SPCControlLimitRecord incrtrendrecord=new SPCControlLimitRecord(controller,
 						mrvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						 "TREND",
 						 "Secondary Chart: Duncan Increasing Trend Rule #8 Violation");
@@ -2115,13 +2115,13 @@ namespace com.ixnerel.spcchartnet
 					
 					SPCControlLimitRecord alternatingrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
-						7,
+						SPCControlLimitRecord.SPC_OSCILLATION_LIMIT,
 						0.0,
 						"ALTERNATING 2-S",
 						"Primary Chart: Westgard Rule #9 Alternating about 2-sigma Violation");
 					SPCControlLimitRecord trendrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						"TREND",
 						"Primary Chart: Westgard Trend Rule #10 Trending Violation");
@@ -2592,7 +2592,7 @@ namespace com.ixnerel.spcchartnet
 				SPCControlChartData datavar=spccontrollimit.spcDataVar;
 				if(datavar!=null)
 				{
-					if(limittype<13)
+					if(limittype<SPC_LOWER_PC_LIMIT)
 					{
 						if(chartPosition==PRIMARY_CHART)
 							spccontrollimit.calculatedValueSrc=(SPCCalculatedValueRecord)datavar.calculatedValues[datavar.primaryCalculatedVariableIndex];
@@ -2647,7 +2647,7 @@ namespace com.ixnerel.spcchartnet
 				SPCControlChartData datavar=spccontrollimit.spcDataVar;
 				if(datavar!=null)
 				{
-					if(limittype<13)
+					if(limittype<SPC_LOWER_PC_LIMIT)
 					{
 						if(chartPosition==PRIMARY_CHART)
 							spccontrollimit.calculatedValueSrc=(SPCCalculatedValueRecord)datavar.calculatedValues[datavar.primaryCalculatedVariableIndex];
@@ -2850,9 +2850,9 @@ namespace com.ixnerel.spcchartnet
 							SPCControlLimitRecord targetlimitrecord=(SPCControlLimitRecord) parentSPCChartBase.ChartData.controlLimitValues[0];		
                             SPCControlLimitRecord lcl3sigmalimitrecord=(SPCControlLimitRecord) parentSPCChartBase.ChartData.controlLimitValues[1];		
 							SPCControlLimitRecord ucl3sigmalimitrecord=(SPCControlLimitRecord) parentSPCChartBase.ChartData.controlLimitValues[2];		
-							AddControlLimit(targetlimitrecord,0,parentSPCChartBase.DefaultControlLimitSigma);
-							AddControlLimit(lcl3sigmalimitrecord,1,parentSPCChartBase.DefaultControlLimitSigma);
-							AddControlLimit(ucl3sigmalimitrecord,2,parentSPCChartBase.DefaultControlLimitSigma);
+							AddControlLimit(targetlimitrecord,SPC_CONTROL_TARGET,parentSPCChartBase.DefaultControlLimitSigma);
+							AddControlLimit(lcl3sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT,parentSPCChartBase.DefaultControlLimitSigma);
+							AddControlLimit(ucl3sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT,parentSPCChartBase.DefaultControlLimitSigma);
 						}
 					}
 				}
@@ -2868,9 +2868,9 @@ namespace com.ixnerel.spcchartnet
 								SPCControlLimitRecord targetlimitrecord=(SPCControlLimitRecord) parentSPCChartBase.ChartData.controlLimitValues[6];		
 								SPCControlLimitRecord lcl3sigmalimitrecord=(SPCControlLimitRecord) parentSPCChartBase.ChartData.controlLimitValues[7];		
 								SPCControlLimitRecord ucl3sigmalimitrecord=(SPCControlLimitRecord) parentSPCChartBase.ChartData.controlLimitValues[8];		
-								AddControlLimit(targetlimitrecord,0,parentSPCChartBase.DefaultControlLimitSigma);
-								AddControlLimit(lcl3sigmalimitrecord,1,parentSPCChartBase.DefaultControlLimitSigma);
-								AddControlLimit(ucl3sigmalimitrecord,2,parentSPCChartBase.DefaultControlLimitSigma);
+								AddControlLimit(targetlimitrecord,SPC_CONTROL_TARGET,parentSPCChartBase.DefaultControlLimitSigma);
+								AddControlLimit(lcl3sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT,parentSPCChartBase.DefaultControlLimitSigma);
+								AddControlLimit(ucl3sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT,parentSPCChartBase.DefaultControlLimitSigma);
 							}
 						}
 					}
@@ -2887,9 +2887,9 @@ namespace com.ixnerel.spcchartnet
 								SPCControlLimitRecord targetlimitrecord=(SPCControlLimitRecord) parentSPCChartBase.ChartData.controlLimitValues[3];		
 								SPCControlLimitRecord lcl3sigmalimitrecord=(SPCControlLimitRecord) parentSPCChartBase.ChartData.controlLimitValues[4];		
 								SPCControlLimitRecord ucl3sigmalimitrecord=(SPCControlLimitRecord) parentSPCChartBase.ChartData.controlLimitValues[5];		
-								AddControlLimit(targetlimitrecord,0,parentSPCChartBase.DefaultControlLimitSigma);
-								AddControlLimit(lcl3sigmalimitrecord,1,parentSPCChartBase.DefaultControlLimitSigma);
-								AddControlLimit(ucl3sigmalimitrecord,2,parentSPCChartBase.DefaultControlLimitSigma);
+								AddControlLimit(targetlimitrecord,SPC_CONTROL_TARGET,parentSPCChartBase.DefaultControlLimitSigma);
+								AddControlLimit(lcl3sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT,parentSPCChartBase.DefaultControlLimitSigma);
+								AddControlLimit(ucl3sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT,parentSPCChartBase.DefaultControlLimitSigma);
 							}
 						}
 					}
@@ -2944,7 +2944,7 @@ namespace com.ixnerel.spcchartnet
 		public SPCControlPlotObjectData EnableGrandMeanPlot(string displaystring,  ChartAttribute attrib,bool enablelabel)
 		{
 			plotGrandMean=true;
-			SPCControlLimitRecord num=new SPCControlLimitRecord(parentSPCChartBase.ChartData, 0 ,0.0,displaystring, displaystring);
+			SPCControlLimitRecord num=new SPCControlLimitRecord(parentSPCChartBase.ChartData, SPCControlLimitRecord.SPC_NOTA_LIMIT ,0.0,displaystring, displaystring);
 			grandMeanData=new SPCControlPlotObjectData(this,num,SPC_CONTROL_TARGET,3);
 			grandMeanData.LabelFont=controlLimitLabelFont;
 			grandMeanData.labelLimit=enablelabel;
