@@ -1505,7 +1505,7 @@ namespace com.ixnerel.spcchartnet
 						0.0,
  						"OUTSIDE 1-S",
 						"Secondary Chart: Juran Outside 1-sigma Rule #11 Violation");
-					outsidelimitrecord.SetControlRule(5,SPC_MEASURED_VARIABLE,true,chartPosition);
+					outsidelimitrecord.SetControlRule(5,11,true,chartPosition);
 					AddAdditionalControlLimit(outsidelimitrecord,6,lcl1sigma,false);
 
 				
@@ -1629,14 +1629,14 @@ namespace com.ixnerel.spcchartnet
 						0.0,
 						 "Target",
 						 "Primary Chart: Hughes Upper Limit Rule #14 Violation");
-					ucl0sigmalimitrecord.SetControlRule(6,SPC_UPPER_PC_LIMIT,true,chartPosition);
+					ucl0sigmalimitrecord.SetControlRule(6,14,true,chartPosition);
 					SPCControlLimitRecord lcl0sigmalimitrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
 						SPC_LOWER_CONTROL_LIMIT,
 						0.0,
 						"Target",
 						"Primary Chart: Hughes Lower Limit Rule #13 Violation");
-					lcl0sigmalimitrecord.SetControlRule(6, SPC_LOWER_PC_LIMIT,true,chartPosition);
+					lcl0sigmalimitrecord.SetControlRule(6, 13,true,chartPosition);
 					AddAdditionalControlLimit(lcl0sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT_0,lcl1sigma,false);
 					AddAdditionalControlLimit(ucl0sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT_0,lcl1sigma,false);
 					
@@ -1724,8 +1724,8 @@ namespace com.ixnerel.spcchartnet
 						"TREND",
 						 "Secondary Chart: Hughes Increasing Trend Rule #12 Violation");
 
-					decrtrendrecord.SetControlRule(6, SPC_MEASURED_VARIABLE,true,chartPosition);
-					incrtrendrecord.SetControlRule(6, SPC_SAMPLED_DATA,true,chartPosition);
+					decrtrendrecord.SetControlRule(6, 11,true,chartPosition);
+					incrtrendrecord.SetControlRule(6, 12,true,chartPosition);
 					AddAdditionalControlLimit(decrtrendrecord,6,lcl1sigma,false);
 					AddAdditionalControlLimit(incrtrendrecord,6,lcl1sigma,false);
 
@@ -1735,7 +1735,7 @@ namespace com.ixnerel.spcchartnet
 						0.0,
 						 "Target",
 						 "Secondary Chart: Hughes Upper Limit Rule #14 Violation");
-					ucl0sigmalimitrecord3.SetControlRule(6,SPC_UPPER_PC_LIMIT,true,chartPosition);
+					ucl0sigmalimitrecord3.SetControlRule(6,14,true,chartPosition);
 					AddAdditionalControlLimit(ucl0sigmalimitrecord3,SPC_UPPER_CONTROL_LIMIT_0,lcl1sigma,false);
 					
 					SPCControlLimitRecord ucl0sigmalimitrecord4=new SPCControlLimitRecord(controller,
@@ -2150,8 +2150,8 @@ namespace com.ixnerel.spcchartnet
 						0.0,
 						"LCL-S2",
 						"Primary Chart: Westgard Lower Limit Rule #12 Violation");
-					lcl4sigmalimitrecord.SetControlRule(9,SPC_MEASURED_VARIABLE,true,chartPosition);
-					ucl4sigmalimitrecord.SetControlRule(9,SPC_SAMPLED_DATA,true,chartPosition);
+					lcl4sigmalimitrecord.SetControlRule(9,11,true,chartPosition);
+					ucl4sigmalimitrecord.SetControlRule(9,12,true,chartPosition);
 					AddAdditionalControlLimit(lcl4sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT_2,lcl2sigma,false);
 					AddAdditionalControlLimit(ucl4sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT_2,lcl2sigma,false);
 				
@@ -2167,8 +2167,8 @@ namespace com.ixnerel.spcchartnet
 						0.0,
 						"LCL-S2",
 						"Primary Chart: Westgard Lower Limit Rule #12 Violation");
-					lcl4sigmalimitrecord2.SetControlRule(9,SPC_LOWER_PC_LIMIT,true,chartPosition);
-					ucl4sigmalimitrecord2.SetControlRule(9,SPC_UPPER_PC_LIMIT,true,chartPosition);
+					lcl4sigmalimitrecord2.SetControlRule(9,13,true,chartPosition);
+					ucl4sigmalimitrecord2.SetControlRule(9,14,true,chartPosition);
 					AddAdditionalControlLimit(lcl4sigmalimitrecord2,SPC_LOWER_CONTROL_LIMIT_2,lcl2sigma,false);
 					AddAdditionalControlLimit(ucl4sigmalimitrecord2,SPC_UPPER_CONTROL_LIMIT_2,lcl2sigma,false);
 				

@@ -1244,20 +1244,20 @@ namespace com.ixnerel.spcchartnet
 			int template = spcRuleTemplate;
 			if(((ruleset == SPCControlLimitRecord.WECOANDSUPP_RULES) ||
 				(ruleset == SPCControlLimitRecord.NELSON_RULES)) &&
-				rulenum == SPCControlLimitRecord.SPC_RULE_TEMPLATE12)
+				rulenum == 12)
 			{
 				retvalue = true ;
 			}
 			else
 				if(((ruleset == SPCControlLimitRecord.WECOANDSUPP_RULES) ||
 				(ruleset == SPCControlLimitRecord.NELSON_RULES)) &&
-				rulenum == SPCControlLimitRecord.SPC_RULE_TEMPLATE10)
+				rulenum == 10)
 			{
 				retvalue = true ;
 			}
 			else
 				if((ruleset == SPCControlLimitRecord.JURAN_RULES) &&
-				rulenum == SPCControlLimitRecord.SPC_RULE_TEMPLATE11)
+				rulenum == 11)
 			{
 				retvalue = true ;
 			}
