@@ -282,9 +282,9 @@ namespace com.ixnerel.spcchartnet
 			processVariableData2.Reset();
 			ResetDefaultZoneColors();
 			int i;
-			for(i=0;i<(int)controlLimitData.Count;i++)
+			for(i=0;i<controlLimitData.Count;i++)
 				((SPCControlPlotObjectData)controlLimitData[i]).Reset();
-			for(i=0;i<(int)sampledDataData.Count;i++)
+			for(i=0;i<sampledDataData.Count;i++)
 				((SPCControlPlotObjectData) sampledDataData[i]).Reset();
 			grandMeanData.Reset();
 		}

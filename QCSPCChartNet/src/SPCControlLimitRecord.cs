@@ -836,7 +836,7 @@ namespace com.ixnerel.spcchartnet
 				{
 					int jj = histbufferlen - n - 1 ;
 					alarmvalue = GetControlLimitValue(jj) ;
-					alarmvalue = centerlineValue - (alarmvalue - centerlineValue);;
+					alarmvalue = centerlineValue - (alarmvalue - centerlineValue);
 					if( ptvalidarr[jj])
 					{
 						pointvalue = ptarr[jj] ;
@@ -870,7 +870,6 @@ namespace com.ixnerel.spcchartnet
 			int  pointsincremented = 0 ;
 			int  pointsdecremented = 0 ;
 			int  pointsviolateNsigma = 0 ;
-			int  nummvalues = numberValuesInCalculation ;
 			int histbufferlen = ptarr.Length ;
 			double pcdiff = 0;
 			
@@ -948,7 +947,6 @@ namespace com.ixnerel.spcchartnet
 			double pointvalue = 0 ;
 			bool alarmstate = false;
 			int pointsviolateNsigma = 0 ;
-			int nummvalues = numberValuesInCalculation;
 			int histbufferlen = ptarr.Length ;
 			double lowerlimit = 0;
 			
@@ -999,7 +997,6 @@ namespace com.ixnerel.spcchartnet
 			double pointvalue = 0 ;
 			bool alarmstate = false;
 			int pointsviolateNsigma = 0 ;
-			int nummvalues = numberValuesInCalculation;
 			int histbufferlen = ptarr.Length ;
 			double lowerlimit = 0;
 			
@@ -1052,7 +1049,7 @@ namespace com.ixnerel.spcchartnet
 							{
 								// first time thru, assign max and min
 								minpoint = pointvalue ;
-								maxpoint = pointvalue;;
+								maxpoint = pointvalue;
 							}
 							else
 							{
@@ -1088,7 +1085,7 @@ namespace com.ixnerel.spcchartnet
 								{
 									// first time thru, assign max and min
 									minpoint = pointvalue ;
-									maxpoint = pointvalue;;
+									maxpoint = pointvalue;
 								}
 								else
 								{
@@ -1124,7 +1121,6 @@ namespace com.ixnerel.spcchartnet
 			if( index >= 0)
 				histbufferlen = index + 1 ;
 			bool alarmstate = false ;
-			double upperlimit = centerlineValue - (controlLimitValue - centerlineValue) ;
 			double pointvalue , pointvalue2 ;
 			double lowerlimit;
 			if(histbufferlen > 1 && histbufferlen <= ptarr.Length )
@@ -1154,7 +1150,6 @@ namespace com.ixnerel.spcchartnet
 			double alarmvalue = 0 ;
 			bool alarmstate = false;
 			int pointsviolateNsigma = 0 ;
-			int nummvalues = numberValuesInCalculation;
 			int histbufferlen = ptarr.Length ;
 			double pointdiff = 0 ;
 			double pointdiff2 = 0 ;
@@ -1329,10 +1324,7 @@ namespace com.ixnerel.spcchartnet
 		///<summary>Determines if the process value satisfies a Western Electric (WE) alarm rule</summary>
 		public bool WEControlRuleCheck()
 		{
-			bool retvalue = false ;
-			
-			retvalue = ProcessSPCRuleTemplate(spcRuleTemplate , -1);
-			return retvalue ;
+			return ProcessSPCRuleTemplate(spcRuleTemplate , -1);
 		}
 		
 		///<summary>Determines if the process value satisfies a Western Electric (WE) alarm rule</summary>
@@ -1341,18 +1333,13 @@ namespace com.ixnerel.spcchartnet
 		///</param>
 		public bool WEControlRuleCheck(int index )
 		{
-			bool retvalue = false ;
-			
-			retvalue = ProcessSPCRuleTemplate(spcRuleTemplate , index);
-			return retvalue ;
+			return ProcessSPCRuleTemplate(spcRuleTemplate , index);
 		}
 		
 		///<summary>Determines if the process value satisfies a SPC  alarm rule</summary>
 		public bool ControlRuleCheck()
 		{
-			bool retvalue = false ;
-			retvalue = ProcessSPCRuleTemplate(spcRuleTemplate , -1);
-			return retvalue ;
+			return ProcessSPCRuleTemplate(spcRuleTemplate , -1);
 		}
 		
 		///<summary>Determines if the process value satisfies a SPC  alarm rule.
@@ -1362,9 +1349,7 @@ namespace com.ixnerel.spcchartnet
 		///</param>
 		public bool ControlRuleCheck(int index )
 		{
-			bool retvalue = false ;
-			retvalue = ProcessSPCRuleTemplate(spcRuleTemplate , index);
-			return retvalue ;
+			return ProcessSPCRuleTemplate(spcRuleTemplate , index);
 		}
 		
 		///<summary>Perform check alarm on control limit, returns bool value based on whether the alarm was cleared or set.
@@ -1541,8 +1526,7 @@ namespace com.ixnerel.spcchartnet
 		///</summary>
 		public double GetControlLimitHistoryValue(int index)
 		{
-			double retval = (controlLimitValues)[index] ;
-			return retval ;
+			return (controlLimitValues)[index] ;
 		}
 		///<summary>Sets an indexed  value in the controlLimitValues array  recording the values of the control limit at each new data point.
 		///<param name="index">function (versus a constant value over the complete axis).
@@ -2407,7 +2391,7 @@ namespace com.ixnerel.spcchartnet
 		{
 			set
 			{
-				defaultHighSpecLimitColor = value ;;
+				defaultHighSpecLimitColor = value ;
 			}
 			get
 			{
