@@ -282,9 +282,9 @@ namespace com.ixnerel.spcchartnet
 			processVariableData2.Reset();
 			ResetDefaultZoneColors();
 			int i;
-			for(i=0;i<(int)controlLimitData.Count;i++)
+			for(i=0;i<controlLimitData.Count;i++)
 				((SPCControlPlotObjectData)controlLimitData[i]).Reset();
-			for(i=0;i<(int)sampledDataData.Count;i++)
+			for(i=0;i<sampledDataData.Count;i++)
 				((SPCControlPlotObjectData) sampledDataData[i]).Reset();
 			grandMeanData.Reset();
 		}
@@ -478,40 +478,40 @@ namespace com.ixnerel.spcchartnet
 					targetlimitrecord.SetControlRule(1, 0,true,chartPosition);
 					SPCCalculatedValueRecord xbarvar = (SPCCalculatedValueRecord)controller.calculatedValues[chartValueIndex]; 
 			
-					SPCControlLimitRecord lcl2sigmalimitrecord=new SPCControlLimitRecord(controller,
+					SPCControlLimitRecord ucl2sigmalimitrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
 						SPC_UPPER_CONTROL_LIMIT,
 						0.0,
 						"UCL-S2",
 						"Primary Chart: WECO Upper Limit Rule #4 Violation");
-					SPCControlLimitRecord ucl2sigmalimitrecord=new SPCControlLimitRecord(controller,	
+					SPCControlLimitRecord lcl2sigmalimitrecord=new SPCControlLimitRecord(controller,	
 						xbarvar,
 						SPC_LOWER_CONTROL_LIMIT,
 						0.0,
 						"LCL-S2",
 						"Primary Chart: WECO Lower Limit Rule #3 Violation");
 					
-					ucl2sigmalimitrecord.SetControlRule(1, 3,true,chartPosition);
-					lcl2sigmalimitrecord.SetControlRule(1, 4,true,chartPosition);
-					AddAdditionalControlLimit(ucl2sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT_2,lcl2sigma);
-					AddAdditionalControlLimit(lcl2sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT_2,lcl2sigma);
+					lcl2sigmalimitrecord.SetControlRule(1, 3,true,chartPosition);
+					ucl2sigmalimitrecord.SetControlRule(1, 4,true,chartPosition);
+					AddAdditionalControlLimit(lcl2sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT_2,lcl2sigma);
+					AddAdditionalControlLimit(ucl2sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT_2,lcl2sigma);
 
-					SPCControlLimitRecord lcl1sigmalimitrecord=new SPCControlLimitRecord(controller,
+					SPCControlLimitRecord ucl1sigmalimitrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
 						SPC_UPPER_CONTROL_LIMIT,
 						0.0,
 						"UCL-S1",
 						"Primary Chart: WECO Upper Limit Rule #6 Violation");
-					SPCControlLimitRecord ucl1sigmalimitrecord=new SPCControlLimitRecord(controller,	
+					SPCControlLimitRecord lcl1sigmalimitrecord=new SPCControlLimitRecord(controller,	
 						xbarvar,
 						SPC_LOWER_CONTROL_LIMIT,
 						0.0,
 						"LCL-S1",
 						"Primary Chart: WECO Lower Limit Rule #5 Violation");
-					ucl1sigmalimitrecord.SetControlRule(1, 5,true,chartPosition);
-					lcl1sigmalimitrecord.SetControlRule(1, 6,true,chartPosition);
-					AddAdditionalControlLimit(ucl1sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT_1,lcl1sigma);
-					AddAdditionalControlLimit(lcl1sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT_1,lcl1sigma);
+					lcl1sigmalimitrecord.SetControlRule(1, 5,true,chartPosition);
+					ucl1sigmalimitrecord.SetControlRule(1, 6,true,chartPosition);
+					AddAdditionalControlLimit(lcl1sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT_1,lcl1sigma);
+					AddAdditionalControlLimit(ucl1sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT_1,lcl1sigma);
 					
 					SPCControlLimitRecord ucl0sigmalimitrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
@@ -928,40 +928,40 @@ namespace com.ixnerel.spcchartnet
 					ucl3sigmalimitrecord.SetControlRule(2, 2,true,chartPosition);
 					targetlimitrecord.SetControlRule(2, 0,true,chartPosition);
 
-					SPCControlLimitRecord lcl2sigmalimitrecord=new SPCControlLimitRecord(controller,
+					SPCControlLimitRecord ucl2sigmalimitrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
 						SPC_UPPER_CONTROL_LIMIT,
 						0.0,
 						"UCL-S2",
 						"Primary Chart: WECO Upper Limit Rule #4 Violation");
-					SPCControlLimitRecord ucl2sigmalimitrecord=new SPCControlLimitRecord(controller,	
+					SPCControlLimitRecord lcl2sigmalimitrecord=new SPCControlLimitRecord(controller,	
 						xbarvar,
 						SPC_LOWER_CONTROL_LIMIT,
 						0.0,
 						"LCL-S2",
 						"Primary Chart: WECO Lower Limit Rule #3 Violation");
 					
-					ucl2sigmalimitrecord.SetControlRule(2, 3,true,chartPosition);
-					lcl2sigmalimitrecord.SetControlRule(2, 4,true,chartPosition);
-					AddAdditionalControlLimit(ucl2sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT_2,lcl2sigma);
-					AddAdditionalControlLimit(lcl2sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT_2,lcl2sigma);
+					lcl2sigmalimitrecord.SetControlRule(2, 3,true,chartPosition);
+					ucl2sigmalimitrecord.SetControlRule(2, 4,true,chartPosition);
+					AddAdditionalControlLimit(lcl2sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT_2,lcl2sigma);
+					AddAdditionalControlLimit(ucl2sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT_2,lcl2sigma);
 
-					SPCControlLimitRecord lcl1sigmalimitrecord=new SPCControlLimitRecord(controller,
+					SPCControlLimitRecord ucl1sigmalimitrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
 						SPC_UPPER_CONTROL_LIMIT,
 						0.0,
 						"UCL-S1",
 						"Primary Chart: WECO Upper Limit Rule #6 Violation");
-					SPCControlLimitRecord ucl1sigmalimitrecord=new SPCControlLimitRecord(controller,	
+					SPCControlLimitRecord lcl1sigmalimitrecord=new SPCControlLimitRecord(controller,	
 						xbarvar,
 						SPC_LOWER_CONTROL_LIMIT,
 						0.0,
 						"LCL-S1",
 						"Primary Chart: WECO Lower Limit Rule #5 Violation");
-					ucl1sigmalimitrecord.SetControlRule(2,5,true,chartPosition);
-					lcl1sigmalimitrecord.SetControlRule(2, 6,true,chartPosition);
-					AddAdditionalControlLimit(ucl1sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT_1,lcl1sigma);
-					AddAdditionalControlLimit(lcl1sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT_1,lcl1sigma);
+					lcl1sigmalimitrecord.SetControlRule(2,5,true,chartPosition);
+					ucl1sigmalimitrecord.SetControlRule(2, 6,true,chartPosition);
+					AddAdditionalControlLimit(lcl1sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT_1,lcl1sigma);
+					AddAdditionalControlLimit(ucl1sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT_1,lcl1sigma);
 					
 					SPCControlLimitRecord lcl0sigmalimitrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
@@ -982,25 +982,25 @@ namespace com.ixnerel.spcchartnet
 					
 					SPCControlLimitRecord trendrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						"TREND",
 						"Primary Chart: WECO Trend Rule #9 Violation");
 					SPCControlLimitRecord osrecord1=new SPCControlLimitRecord(controller,
 						xbarvar,
-						6,
+						SPCControlLimitRecord.SPC_STRATIFICATION_LIMIT,
 						0.0,
 						"INSIDE 1-S",
 						"Primary Chart: WECO Inside 1-sigma Rule #10 Violation");
 					SPCControlLimitRecord altrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
-						7,
+						SPCControlLimitRecord.SPC_OSCILLATION_LIMIT,
 						0.0,
 						"ALTERNATING",
 						"Primary Chart: WECO Alternating Rule #11 Violation");
 					SPCControlLimitRecord osrecord2=new SPCControlLimitRecord(controller,
 						xbarvar,
-						4,
+						SPCControlLimitRecord.SPC_BEYOND_LIMIT,
 						0.0,
 						"OUTSIDE 1-S",
 						"Primary Chart: WECO Outside 1-sigma Rule #12 Violation");
@@ -1093,40 +1093,40 @@ namespace com.ixnerel.spcchartnet
 					ucl3sigmalimitrecord.SetControlRule(3, 2,true,chartPosition);
 					targetlimitrecord.SetControlRule(3, 0,true,chartPosition);
 
-					SPCControlLimitRecord lcl2sigmalimitrecord=new SPCControlLimitRecord(controller,
+					SPCControlLimitRecord ucl2sigmalimitrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
 						SPC_UPPER_CONTROL_LIMIT,
 						0.0,
 						"UCL-S2",
 						"Primary Chart: Nelson Upper Limit Rule #4 Violation");
-					SPCControlLimitRecord ucl2sigmalimitrecord=new SPCControlLimitRecord(controller,	
+					SPCControlLimitRecord lcl2sigmalimitrecord=new SPCControlLimitRecord(controller,	
 						xbarvar,
 						SPC_LOWER_CONTROL_LIMIT,
 						0.0,
 						"LCL-S2",
 						"Primary Chart: Nelson Lower Limit Rule #3 Violation");
 					
-					ucl2sigmalimitrecord.SetControlRule(3, 3,true,chartPosition);
-					lcl2sigmalimitrecord.SetControlRule(3, 4,true,chartPosition);
-					AddAdditionalControlLimit(ucl2sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT_2,lcl2sigma);
-					AddAdditionalControlLimit(lcl2sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT_2,lcl2sigma);
+					lcl2sigmalimitrecord.SetControlRule(3, 3,true,chartPosition);
+					ucl2sigmalimitrecord.SetControlRule(3, 4,true,chartPosition);
+					AddAdditionalControlLimit(lcl2sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT_2,lcl2sigma);
+					AddAdditionalControlLimit(ucl2sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT_2,lcl2sigma);
 
-					SPCControlLimitRecord lcl1sigmalimitrecord=new SPCControlLimitRecord(controller,
+					SPCControlLimitRecord ucl1sigmalimitrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
 						SPC_UPPER_CONTROL_LIMIT,
 						0.0,
 						"UCL-S1",
 						"Primary Chart: Nelson Upper Limit Rule #6 Violation");
-					SPCControlLimitRecord ucl1sigmalimitrecord=new SPCControlLimitRecord(controller,	
+					SPCControlLimitRecord lcl1sigmalimitrecord=new SPCControlLimitRecord(controller,	
 						xbarvar,
 						SPC_LOWER_CONTROL_LIMIT,
 						0.0,
 						"LCL-S1",
 						"Primary Chart: Nelson Lower Limit Rule #5 Violation");
-					ucl1sigmalimitrecord.SetControlRule(3,5,true,chartPosition);
-					lcl1sigmalimitrecord.SetControlRule(3, 6,true,chartPosition);
-					AddAdditionalControlLimit(ucl1sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT_1,lcl1sigma);
-					AddAdditionalControlLimit(lcl1sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT_1,lcl1sigma);
+					lcl1sigmalimitrecord.SetControlRule(3,5,true,chartPosition);
+					ucl1sigmalimitrecord.SetControlRule(3, 6,true,chartPosition);
+					AddAdditionalControlLimit(lcl1sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT_1,lcl1sigma);
+					AddAdditionalControlLimit(ucl1sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT_1,lcl1sigma);
 					
 					SPCControlLimitRecord ucl0sigmalimitrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
@@ -1148,25 +1148,25 @@ namespace com.ixnerel.spcchartnet
 					
 					SPCControlLimitRecord trendrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						"TREND",
 						"Primary Chart: Nelson Trend Rule #9 Violation");
 					SPCControlLimitRecord osrecord1=new SPCControlLimitRecord(controller,
 						xbarvar,
-						6,
+						SPCControlLimitRecord.SPC_STRATIFICATION_LIMIT,
 						0.0,
 						"INSIDE 1-S",
 						"Primary Chart: Nelson Inside 1-sigma Rule #10 Violation");
 					SPCControlLimitRecord altrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
-						7,
+						SPCControlLimitRecord.SPC_OSCILLATION_LIMIT,
 						0.0,
 						"ALTERNATING",
 						"Primary Chart: Nelson Alternating Rule #11 Violation");
 					SPCControlLimitRecord osrecord2=new SPCControlLimitRecord(controller,
 						xbarvar,
-						4,
+						SPCControlLimitRecord.SPC_BEYOND_LIMIT,
 						0.0,
 						"OUTSIDE 1-S",
 						"Primary Chart: Nelson Outside 1-sigma Rule #12 Violation");
@@ -1252,41 +1252,41 @@ namespace com.ixnerel.spcchartnet
 					ucl3sigmalimitrecord.SetControlRule(4, 2,true,chartPosition);
 					targetlimitrecord.SetControlRule(4, 0,true,chartPosition);
 	
-					SPCControlLimitRecord ucl2sigmalimitrecord=new SPCControlLimitRecord(controller,
+					SPCControlLimitRecord ucl0sigmalimitrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
 						SPC_UPPER_CONTROL_LIMIT,
 						0.0,
 						"Target",
 						"Primary Chart: AIAG Upper Limit Rule #4 Violation");
-					ucl2sigmalimitrecord.SetControlRule(4, 4,true,chartPosition);
-					SPCControlLimitRecord lcl2sigmalimitrecord=new SPCControlLimitRecord(controller,	
+					ucl0sigmalimitrecord.SetControlRule(4, 4,true,chartPosition);
+					SPCControlLimitRecord lcl0sigmalimitrecord=new SPCControlLimitRecord(controller,	
 						xbarvar,
 						SPC_LOWER_CONTROL_LIMIT,
 						0.0,
 						"Target",
 						"Primary Chart: AIAG Lower Limit Rule #3 Violation");
 					
-					lcl2sigmalimitrecord.SetControlRule(4,3,true,chartPosition);
-					AddAdditionalControlLimit(lcl2sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT_0,lcl1sigma,false);
-					AddAdditionalControlLimit(ucl2sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT_0,lcl1sigma,false);
+					lcl0sigmalimitrecord.SetControlRule(4,3,true,chartPosition);
+					AddAdditionalControlLimit(lcl0sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT_0,lcl1sigma,false);
+					AddAdditionalControlLimit(ucl0sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT_0,lcl1sigma,false);
 					
-					SPCControlLimitRecord incrtrendrecord=new SPCControlLimitRecord(controller,
+					SPCControlLimitRecord decrtrendrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						"TREND",
 						"Primary Chart: AIAG Decreasing Trend Rule #5 Violation");
-					SPCControlLimitRecord decrtrendrecord=new SPCControlLimitRecord(controller,
+					SPCControlLimitRecord incrtrendrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						"TREND",
 						"Primary Chart: AIAG Increasing Trend Rule #6 Violation");
 					
-					incrtrendrecord.SetControlRule(4, 5,true,chartPosition);
-					decrtrendrecord.SetControlRule(4, 6,true,chartPosition);
-					AddAdditionalControlLimit(incrtrendrecord,6,lcl1sigma,false);
+					decrtrendrecord.SetControlRule(4, 5,true,chartPosition);
+					incrtrendrecord.SetControlRule(4, 6,true,chartPosition);
 					AddAdditionalControlLimit(decrtrendrecord,6,lcl1sigma,false);
+					AddAdditionalControlLimit(incrtrendrecord,6,lcl1sigma,false);
 					
 				}
 				else if(chartPosition==SECONDARY_CHART)
@@ -1313,23 +1313,23 @@ namespace com.ixnerel.spcchartnet
 					ucl2sigmalimitrecord.SetControlRule(4,4,true,chartPosition);
 					AddAdditionalControlLimit(ucl2sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT_2,lcl2sigma);
 
-					SPCControlLimitRecord incrtrendrecord=new SPCControlLimitRecord(controller,
+					SPCControlLimitRecord decrtrendrecord=new SPCControlLimitRecord(controller,
 						mrvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						"TREND",
 						"Secondary Chart: AIAG Decreasing Trend Rule #5 Violation");
-					incrtrendrecord.SetControlRule(4,5,true,chartPosition);
-					AddAdditionalControlLimit(incrtrendrecord,6,lcl1sigma,false);
+					decrtrendrecord.SetControlRule(4,5,true,chartPosition);
+					AddAdditionalControlLimit(decrtrendrecord,6,lcl1sigma,false);
 
-					SPCControlLimitRecord decrtrendrecord=new SPCControlLimitRecord(controller,
+					SPCControlLimitRecord incrtrendrecord=new SPCControlLimitRecord(controller,
 						mrvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						 "TREND",
 						 "Secondary Chart: AIAG Increasing Trend Rule #6 Violation");
-					decrtrendrecord.SetControlRule(4, 6,true,chartPosition);		
-					AddAdditionalControlLimit(decrtrendrecord,6,lcl1sigma,false);
+					incrtrendrecord.SetControlRule(4, 6,true,chartPosition);		
+					AddAdditionalControlLimit(incrtrendrecord,6,lcl1sigma,false);
 				
 				}
 			}
@@ -1396,13 +1396,13 @@ namespace com.ixnerel.spcchartnet
 					
 					SPCControlLimitRecord decrtrendrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						"TREND",
 						"Primary Chart: Juran Decreasing Trend Rule #7 Violation");
 					SPCControlLimitRecord incrtrendrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						"TREND",
 						"Primary Chart: Juran Increasing Trend Rule #8 Violation");
@@ -1430,7 +1430,7 @@ namespace com.ixnerel.spcchartnet
 					
 					SPCControlLimitRecord outsidelimitrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
-						4,
+						SPCControlLimitRecord.SPC_BEYOND_LIMIT,
 						0.0,
 						"OUTSIDE 1-S",
 						"Primary Chart: Juran Outside 1-sigma Rule #11 Violation");
@@ -1474,13 +1474,13 @@ namespace com.ixnerel.spcchartnet
 					
 					SPCControlLimitRecord decrtrendrecord=new SPCControlLimitRecord(controller,
 						mrvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						 "TREND",
 						"Secondary Chart: Juran Decreasing Trend Rule #7 Violation");
 					SPCControlLimitRecord incrtrendrecord=new SPCControlLimitRecord(controller,
 						mrvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						 "TREND",
 						 "Secondary Chart: Juran Increasing Trend Rule #8 Violation");
@@ -1501,11 +1501,11 @@ namespace com.ixnerel.spcchartnet
 					
 					SPCControlLimitRecord outsidelimitrecord=new SPCControlLimitRecord(controller,
 						mrvar,
-						4,
+						SPCControlLimitRecord.SPC_BEYOND_LIMIT,
 						0.0,
  						"OUTSIDE 1-S",
 						"Secondary Chart: Juran Outside 1-sigma Rule #11 Violation");
-					outsidelimitrecord.SetControlRule(5,SPC_MEASURED_VARIABLE,true,chartPosition);
+					outsidelimitrecord.SetControlRule(5,11,true,chartPosition);
 					AddAdditionalControlLimit(outsidelimitrecord,6,lcl1sigma,false);
 
 				
@@ -1608,13 +1608,13 @@ namespace com.ixnerel.spcchartnet
 
 					SPCControlLimitRecord decrtrendrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						"TREND",
 						"Primary Chart: Hughes Decreasing Trend Rule #11 Violation");
 					SPCControlLimitRecord incrtrendrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						"TREND",
 						"Primary Chart: Hughes Increasing Trend Rule #12 Violation");
@@ -1629,14 +1629,14 @@ namespace com.ixnerel.spcchartnet
 						0.0,
 						 "Target",
 						 "Primary Chart: Hughes Upper Limit Rule #14 Violation");
-					ucl0sigmalimitrecord.SetControlRule(6,SPC_UPPER_PC_LIMIT,true,chartPosition);
+					ucl0sigmalimitrecord.SetControlRule(6,14,true,chartPosition);
 					SPCControlLimitRecord lcl0sigmalimitrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
 						SPC_LOWER_CONTROL_LIMIT,
 						0.0,
 						"Target",
 						"Primary Chart: Hughes Lower Limit Rule #13 Violation");
-					lcl0sigmalimitrecord.SetControlRule(6, SPC_LOWER_PC_LIMIT,true,chartPosition);
+					lcl0sigmalimitrecord.SetControlRule(6, 13,true,chartPosition);
 					AddAdditionalControlLimit(lcl0sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT_0,lcl1sigma,false);
 					AddAdditionalControlLimit(ucl0sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT_0,lcl1sigma,false);
 					
@@ -1713,19 +1713,19 @@ namespace com.ixnerel.spcchartnet
 
 					SPCControlLimitRecord decrtrendrecord=new SPCControlLimitRecord(controller,
 						mrvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
  						"TREND",
 						"Secondary Chart: Hughes Decreasing Trend Rule #11 Violation");
 					SPCControlLimitRecord incrtrendrecord=new SPCControlLimitRecord(controller,
 						mrvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						"TREND",
 						 "Secondary Chart: Hughes Increasing Trend Rule #12 Violation");
 
-					decrtrendrecord.SetControlRule(6, SPC_MEASURED_VARIABLE,true,chartPosition);
-					incrtrendrecord.SetControlRule(6, SPC_SAMPLED_DATA,true,chartPosition);
+					decrtrendrecord.SetControlRule(6, 11,true,chartPosition);
+					incrtrendrecord.SetControlRule(6, 12,true,chartPosition);
 					AddAdditionalControlLimit(decrtrendrecord,6,lcl1sigma,false);
 					AddAdditionalControlLimit(incrtrendrecord,6,lcl1sigma,false);
 
@@ -1735,7 +1735,7 @@ namespace com.ixnerel.spcchartnet
 						0.0,
 						 "Target",
 						 "Secondary Chart: Hughes Upper Limit Rule #14 Violation");
-					ucl0sigmalimitrecord3.SetControlRule(6,SPC_UPPER_PC_LIMIT,true,chartPosition);
+					ucl0sigmalimitrecord3.SetControlRule(6,14,true,chartPosition);
 					AddAdditionalControlLimit(ucl0sigmalimitrecord3,SPC_UPPER_CONTROL_LIMIT_0,lcl1sigma,false);
 					
 					SPCControlLimitRecord ucl0sigmalimitrecord4=new SPCControlLimitRecord(controller,
@@ -1809,13 +1809,13 @@ namespace com.ixnerel.spcchartnet
 					
 					SPCControlLimitRecord decrtrendrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						"TREND",
 						"Primary Chart: Gitlow Decreasing Trend Rule #7 Violation");
 					SPCControlLimitRecord incrtrendrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						"TREND",
 						"Primary Chart: Gitlow Increasing Trend Rule #8 Violation");
@@ -1879,13 +1879,13 @@ namespace com.ixnerel.spcchartnet
 					
 					SPCControlLimitRecord decrtrendrecord=new SPCControlLimitRecord(controller,
 						mrvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						 "TREND",
 						"Secondary Chart: Gitlow Decreasing Trend Rule #7 Violation");
 					SPCControlLimitRecord incrtrendrecord=new SPCControlLimitRecord(controller,
 						mrvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						 "TREND",
 						 "Secondary Chart: Gitlow Increasing Trend Rule #8 Violation");
@@ -1965,13 +1965,13 @@ namespace com.ixnerel.spcchartnet
 					
 					SPCControlLimitRecord decrtrendrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						"TREND",
 						"Primary Chart: Duncan Decreasing Trend Rule #7 Violation");
 					SPCControlLimitRecord incrtrendrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						"TREND",
 						"Primary Chart: Duncan Increasing Trend Rule #8 Violation");
@@ -2019,13 +2019,13 @@ namespace com.ixnerel.spcchartnet
 					
 					SPCControlLimitRecord decrtrendrecord=new SPCControlLimitRecord(controller,
 						mrvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						 "TREND",
 						"Secondary Chart: Duncan Decreasing Trend Rule #7 Violation");
 					SPCControlLimitRecord incrtrendrecord=new SPCControlLimitRecord(controller,
 						mrvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						 "TREND",
 						 "Secondary Chart: Duncan Increasing Trend Rule #8 Violation");
@@ -2113,30 +2113,30 @@ namespace com.ixnerel.spcchartnet
 					AddAdditionalControlLimit(lcl0sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT_0,lcl1sigma,false);
 					AddAdditionalControlLimit(ucl0sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT_0,lcl1sigma,false);
 					
-					SPCControlLimitRecord trendrecord=new SPCControlLimitRecord(controller,
+					SPCControlLimitRecord alternatingrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
-						7,
+						SPCControlLimitRecord.SPC_OSCILLATION_LIMIT,
 						0.0,
 						"ALTERNATING 2-S",
 						"Primary Chart: Westgard Rule #9 Alternating about 2-sigma Violation");
-					SPCControlLimitRecord osrecord=new SPCControlLimitRecord(controller,
+					SPCControlLimitRecord trendrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
-						5,
+						SPCControlLimitRecord.SPC_TRENDING_LIMIT,
 						0.0,
 						"TREND",
 						"Primary Chart: Westgard Trend Rule #10 Trending Violation");
 					
-					trendrecord.SetControlRule(9,9,true,chartPosition);
-					osrecord.SetControlRule(9,10,true,chartPosition);
-					AddAdditionalControlLimit(trendrecord,SPC_UPPER_CONTROL_LIMIT_2,lcl2sigma,false);
-					AddAdditionalControlLimit(osrecord,SPC_UPPER_CONTROL_LIMIT_0,lcl1sigma,false);
+					alternatingrecord.SetControlRule(9,9,true,chartPosition);
+					trendrecord.SetControlRule(9,10,true,chartPosition);
+					AddAdditionalControlLimit(alternatingrecord,SPC_UPPER_CONTROL_LIMIT_2,lcl2sigma,false);
+					AddAdditionalControlLimit(trendrecord,SPC_UPPER_CONTROL_LIMIT_0,lcl1sigma,false);
 					
-					trendrecord.AlarmMessage=SPCChartStrings.GetString(SPCChartStrings.SPCStringEnum.primarychart)+": "
+					alternatingrecord.AlarmMessage=SPCChartStrings.GetString(SPCChartStrings.SPCStringEnum.primarychart)+": "
 						+SPCChartStrings.GetString(SPCChartStrings.SPCStringEnum.westgard)+" "
 						+SPCChartStrings.GetString(SPCChartStrings.SPCStringEnum.rule)+" #9 "
 						+SPCChartStrings.GetString(SPCChartStrings.SPCStringEnum.r2s)+" "
 						+SPCChartStrings.GetString(SPCChartStrings.SPCStringEnum.violation);
-					trendrecord.alarmStatusRowString=SPCChartStrings.GetString(SPCChartStrings.SPCStringEnum.r4sAlarmStatus);
+					alternatingrecord.alarmStatusRowString=SPCChartStrings.GetString(SPCChartStrings.SPCStringEnum.r4sAlarmStatus);
 
 					SPCControlLimitRecord ucl4sigmalimitrecord=new SPCControlLimitRecord(controller,
 						xbarvar,
@@ -2150,8 +2150,8 @@ namespace com.ixnerel.spcchartnet
 						0.0,
 						"LCL-S2",
 						"Primary Chart: Westgard Lower Limit Rule #12 Violation");
-					lcl4sigmalimitrecord.SetControlRule(9,SPC_MEASURED_VARIABLE,true,chartPosition);
-					ucl4sigmalimitrecord.SetControlRule(9,SPC_SAMPLED_DATA,true,chartPosition);
+					lcl4sigmalimitrecord.SetControlRule(9,11,true,chartPosition);
+					ucl4sigmalimitrecord.SetControlRule(9,12,true,chartPosition);
 					AddAdditionalControlLimit(lcl4sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT_2,lcl2sigma,false);
 					AddAdditionalControlLimit(ucl4sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT_2,lcl2sigma,false);
 				
@@ -2167,8 +2167,8 @@ namespace com.ixnerel.spcchartnet
 						0.0,
 						"LCL-S2",
 						"Primary Chart: Westgard Lower Limit Rule #12 Violation");
-					lcl4sigmalimitrecord2.SetControlRule(9,SPC_LOWER_PC_LIMIT,true,chartPosition);
-					ucl4sigmalimitrecord2.SetControlRule(9,SPC_UPPER_PC_LIMIT,true,chartPosition);
+					lcl4sigmalimitrecord2.SetControlRule(9,13,true,chartPosition);
+					ucl4sigmalimitrecord2.SetControlRule(9,14,true,chartPosition);
 					AddAdditionalControlLimit(lcl4sigmalimitrecord2,SPC_LOWER_CONTROL_LIMIT_2,lcl2sigma,false);
 					AddAdditionalControlLimit(ucl4sigmalimitrecord2,SPC_UPPER_CONTROL_LIMIT_2,lcl2sigma,false);
 				
@@ -2592,7 +2592,7 @@ namespace com.ixnerel.spcchartnet
 				SPCControlChartData datavar=spccontrollimit.spcDataVar;
 				if(datavar!=null)
 				{
-					if(limittype<13)
+					if(limittype<SPC_LOWER_PC_LIMIT)
 					{
 						if(chartPosition==PRIMARY_CHART)
 							spccontrollimit.calculatedValueSrc=(SPCCalculatedValueRecord)datavar.calculatedValues[datavar.primaryCalculatedVariableIndex];
@@ -2647,7 +2647,7 @@ namespace com.ixnerel.spcchartnet
 				SPCControlChartData datavar=spccontrollimit.spcDataVar;
 				if(datavar!=null)
 				{
-					if(limittype<13)
+					if(limittype<SPC_LOWER_PC_LIMIT)
 					{
 						if(chartPosition==PRIMARY_CHART)
 							spccontrollimit.calculatedValueSrc=(SPCCalculatedValueRecord)datavar.calculatedValues[datavar.primaryCalculatedVariableIndex];
@@ -2850,9 +2850,9 @@ namespace com.ixnerel.spcchartnet
 							SPCControlLimitRecord targetlimitrecord=(SPCControlLimitRecord) parentSPCChartBase.ChartData.controlLimitValues[0];		
                             SPCControlLimitRecord lcl3sigmalimitrecord=(SPCControlLimitRecord) parentSPCChartBase.ChartData.controlLimitValues[1];		
 							SPCControlLimitRecord ucl3sigmalimitrecord=(SPCControlLimitRecord) parentSPCChartBase.ChartData.controlLimitValues[2];		
-							AddControlLimit(targetlimitrecord,0,parentSPCChartBase.DefaultControlLimitSigma);
-							AddControlLimit(lcl3sigmalimitrecord,1,parentSPCChartBase.DefaultControlLimitSigma);
-							AddControlLimit(ucl3sigmalimitrecord,2,parentSPCChartBase.DefaultControlLimitSigma);
+							AddControlLimit(targetlimitrecord,SPC_CONTROL_TARGET,parentSPCChartBase.DefaultControlLimitSigma);
+							AddControlLimit(lcl3sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT,parentSPCChartBase.DefaultControlLimitSigma);
+							AddControlLimit(ucl3sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT,parentSPCChartBase.DefaultControlLimitSigma);
 						}
 					}
 				}
@@ -2868,9 +2868,9 @@ namespace com.ixnerel.spcchartnet
 								SPCControlLimitRecord targetlimitrecord=(SPCControlLimitRecord) parentSPCChartBase.ChartData.controlLimitValues[6];		
 								SPCControlLimitRecord lcl3sigmalimitrecord=(SPCControlLimitRecord) parentSPCChartBase.ChartData.controlLimitValues[7];		
 								SPCControlLimitRecord ucl3sigmalimitrecord=(SPCControlLimitRecord) parentSPCChartBase.ChartData.controlLimitValues[8];		
-								AddControlLimit(targetlimitrecord,0,parentSPCChartBase.DefaultControlLimitSigma);
-								AddControlLimit(lcl3sigmalimitrecord,1,parentSPCChartBase.DefaultControlLimitSigma);
-								AddControlLimit(ucl3sigmalimitrecord,2,parentSPCChartBase.DefaultControlLimitSigma);
+								AddControlLimit(targetlimitrecord,SPC_CONTROL_TARGET,parentSPCChartBase.DefaultControlLimitSigma);
+								AddControlLimit(lcl3sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT,parentSPCChartBase.DefaultControlLimitSigma);
+								AddControlLimit(ucl3sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT,parentSPCChartBase.DefaultControlLimitSigma);
 							}
 						}
 					}
@@ -2887,9 +2887,9 @@ namespace com.ixnerel.spcchartnet
 								SPCControlLimitRecord targetlimitrecord=(SPCControlLimitRecord) parentSPCChartBase.ChartData.controlLimitValues[3];		
 								SPCControlLimitRecord lcl3sigmalimitrecord=(SPCControlLimitRecord) parentSPCChartBase.ChartData.controlLimitValues[4];		
 								SPCControlLimitRecord ucl3sigmalimitrecord=(SPCControlLimitRecord) parentSPCChartBase.ChartData.controlLimitValues[5];		
-								AddControlLimit(targetlimitrecord,0,parentSPCChartBase.DefaultControlLimitSigma);
-								AddControlLimit(lcl3sigmalimitrecord,1,parentSPCChartBase.DefaultControlLimitSigma);
-								AddControlLimit(ucl3sigmalimitrecord,2,parentSPCChartBase.DefaultControlLimitSigma);
+								AddControlLimit(targetlimitrecord,SPC_CONTROL_TARGET,parentSPCChartBase.DefaultControlLimitSigma);
+								AddControlLimit(lcl3sigmalimitrecord,SPC_LOWER_CONTROL_LIMIT,parentSPCChartBase.DefaultControlLimitSigma);
+								AddControlLimit(ucl3sigmalimitrecord,SPC_UPPER_CONTROL_LIMIT,parentSPCChartBase.DefaultControlLimitSigma);
 							}
 						}
 					}
@@ -2944,7 +2944,7 @@ namespace com.ixnerel.spcchartnet
 		public SPCControlPlotObjectData EnableGrandMeanPlot(string displaystring,  ChartAttribute attrib,bool enablelabel)
 		{
 			plotGrandMean=true;
-			SPCControlLimitRecord num=new SPCControlLimitRecord(parentSPCChartBase.ChartData, 0 ,0.0,displaystring, displaystring);
+			SPCControlLimitRecord num=new SPCControlLimitRecord(parentSPCChartBase.ChartData, SPCControlLimitRecord.SPC_NOTA_LIMIT ,0.0,displaystring, displaystring);
 			grandMeanData=new SPCControlPlotObjectData(this,num,SPC_CONTROL_TARGET,3);
 			grandMeanData.LabelFont=controlLimitLabelFont;
 			grandMeanData.labelLimit=enablelabel;
