@@ -79,7 +79,7 @@ namespace com.ixnerel.spcchartnet
 		public void ShowAlarmStatusToolTip(MouseEventArgs mouseevent)
 		{
 			Point2D loc = new Point2D();
-			loc.SetLocation ((double) mouseevent.X, (double) mouseevent.Y);
+			loc.SetLocation (mouseevent.X, mouseevent.Y);
 			if(ObjEnable) if((mouseevent.Button & ButtonMask) != 0)
 			{
 				NearestPointData nearestpoint = new NearestPointData();
@@ -137,7 +137,7 @@ namespace com.ixnerel.spcchartnet
 		public void CloseAlarmStatusToolTip(MouseEventArgs mouseevent)
 		{
 			Point2D loc = new Point2D();
-			loc.SetLocation ((double) mouseevent.X, (double) mouseevent.Y);
+			loc.SetLocation (mouseevent.X, mouseevent.Y);
 			if(alarmStringTextBox != null)
 			{
 				ChartObjComponent.Controls.Remove(alarmStringTextBox);

@@ -68,7 +68,7 @@ namespace com.ixnerel.spcchartnet
             Point2D loc = new Point2D();
             SPCChartBase spcchart = (SPCChartBase)ChartObjComponent;
             double columnwidth = ((SPCChartBase)ChartObjComponent).ChartTable.NumericColumnSpacing / 2.0;
-            loc.SetLocation((double)mouseevent.X, (double)mouseevent.Y);
+            loc.SetLocation(mouseevent.X, mouseevent.Y);
 
             if (ObjEnable) if ((mouseevent.Button & ButtonMask) != 0)
                 {

@@ -62,7 +62,7 @@ namespace com.ixnerel.spcchartnet
          descString=sv.ValueDescription;
 		    double procVal=chartData.GetProcessCapabilityValue(k,index);
          ((NumericLabel) GetYValueTemplate()).SetNumericValue(procVal);
-         valueString=((ChartText) GetYValueTemplate()).GetTextString();
+         valueString=GetYValueTemplate().GetTextString();
          valString=valString+"\n"+descString+" = "+valueString;
         }
       return valString;
@@ -80,7 +80,7 @@ namespace com.ixnerel.spcchartnet
          descString=sv.ValueDescription;
 		    double samplVal=chartData.GetSampledValue(j,index);
          ((NumericLabel) GetYValueTemplate()).SetNumericValue(samplVal);
-         valueString=((ChartText) GetYValueTemplate()).GetTextString();
+         valueString=GetYValueTemplate().GetTextString();
          valString=valString+"\n"+descString+" = "+valueString;
         }
       return valString;
@@ -98,7 +98,7 @@ namespace com.ixnerel.spcchartnet
          descString=sv.ValueDescription;
 		    double classifierValue=chartData.GetCalculatedValue(l,index);
          ((NumericLabel) GetYValueTemplate()).SetNumericValue(classifierValue);
-         valueString=((ChartText) GetYValueTemplate()).GetTextString();
+         valueString=GetYValueTemplate().GetTextString();
          valString=valString+"\n"+descString+" = "+valueString;
         }
        return valString;
@@ -208,7 +208,7 @@ namespace com.ixnerel.spcchartnet
                          if(spcDataToolTipEventHandler!=null)
                          {
                          SPCSampledValueRecord[] sampleValues=GetSampledValueRecords(nearestPointIndex);
-                         DateTime timestamp=(DateTime) this.chartData.GetTimeValue(nearestPointIndex).GetDateTimeValue();
+                         DateTime timestamp=this.chartData.GetTimeValue(nearestPointIndex).GetDateTimeValue();
                          SPCDataToolTipEventArgs args=new SPCDataToolTipEventArgs(sampleValues,timestamp,nearestPointIndex);
                          if(npData.NearestPoint.Y==primaryCalcValue) args.ClickedChart=0;
                          else args.ClickedChart=1;

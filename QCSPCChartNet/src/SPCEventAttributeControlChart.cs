@@ -126,7 +126,7 @@ namespace com.ixnerel.spcchartnet
 			InitSPCChartBase(SPCChartType, numcategories, numsamplespersubgroup, numdatapointsinview, 1);
 			SetChartTypeSpecificValues(SPCChartType);
 			InitChart();
-			xAxisStringLabelMode = (int)SPCChartObjects.AXIS_LABEL_MODE_DEFAULT;
+			xAxisStringLabelMode = SPCChartObjects.AXIS_LABEL_MODE_DEFAULT;
 		}
 
 		//*********************************************************************
@@ -272,7 +272,7 @@ namespace com.ixnerel.spcchartnet
 			SPCChartType = SPCControlChartData.PERCENT_DEFECTIVE_PARTS_CHART; // type of chart
 			if (PrimaryChart != null)  xScaleMode = (int) ChartObj.MAP_MODE.SCALE_DATA_INDEX;
 			xAxisTickMode = com.ixnerel.chart2dnet.ChartObj.TICK_RULE.USER_POINTS_PER_TICK;
-			XAxisStringLabelMode = (int)SPCChartObjects.AXIS_LABEL_MODE_TIME;
+			XAxisStringLabelMode = SPCChartObjects.AXIS_LABEL_MODE_TIME;
 		}
 
 		private void SetChartTypeSpecificValues(int charttype)

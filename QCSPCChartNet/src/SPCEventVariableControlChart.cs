@@ -165,7 +165,7 @@ namespace com.ixnerel.spcchartnet
 			}
 
 			CalcNumCharts();
-			xAxisStringLabelMode = (int)SPCChartObjects.AXIS_LABEL_MODE_DEFAULT;
+			xAxisStringLabelMode = SPCChartObjects.AXIS_LABEL_MODE_DEFAULT;
 		}
 
 		//*********************************************************************
@@ -204,9 +204,9 @@ namespace com.ixnerel.spcchartnet
 			chartData.cusumHValue = hvalue;
 
 			// H, positive, negative, mean control limits
-			ChartData.SetControlLimitValue((int)SPCChartObjects.SPC_UPPER_CONTROL_LIMIT, hvalue);
-			ChartData.SetControlLimitValue((int) SPCChartObjects.SPC_LOWER_CONTROL_LIMIT, -hvalue); 
-			ChartData.SetControlLimitValue((int) SPCChartObjects.SPC_CONTROL_TARGET,mean);
+			ChartData.SetControlLimitValue(SPCChartObjects.SPC_UPPER_CONTROL_LIMIT, hvalue);
+			ChartData.SetControlLimitValue(SPCChartObjects.SPC_LOWER_CONTROL_LIMIT, -hvalue); 
+			ChartData.SetControlLimitValue(SPCChartObjects.SPC_CONTROL_TARGET,mean);
 			ChartData.SetControlLimitValue(5, hvalue);
 			ChartData.SetControlLimitValue(4, -hvalue);
 
@@ -215,13 +215,13 @@ namespace com.ixnerel.spcchartnet
 
 
 			InitChart();
-			PrimaryChart.EnableControlLimitItem((int)SPCChartObjects.SPC_CONTROL_TARGET,false);
-            PrimaryChart.EnableControlLimitItem((int)SPCChartObjects.SPC_LOWER_CONTROL_LIMIT, true);
-            PrimaryChart.EnableControlLimitItem((int)SPCChartObjects.SPC_UPPER_CONTROL_LIMIT, true);
-			SecondaryChart.EnableControlLimitItem((int)SPCChartObjects.SPC_CONTROL_TARGET,true);
+			PrimaryChart.EnableControlLimitItem(SPCChartObjects.SPC_CONTROL_TARGET,false);
+            PrimaryChart.EnableControlLimitItem(SPCChartObjects.SPC_LOWER_CONTROL_LIMIT, true);
+            PrimaryChart.EnableControlLimitItem(SPCChartObjects.SPC_UPPER_CONTROL_LIMIT, true);
+			SecondaryChart.EnableControlLimitItem(SPCChartObjects.SPC_CONTROL_TARGET,true);
 			// Secondary chart disabled for CUSUM
-			SecondaryChart.EnableControlLimitItem((int) SPCChartObjects.SPC_LOWER_CONTROL_LIMIT, false);
-			SecondaryChart.EnableControlLimitItem((int) SPCChartObjects.SPC_UPPER_CONTROL_LIMIT, false);
+			SecondaryChart.EnableControlLimitItem(SPCChartObjects.SPC_LOWER_CONTROL_LIMIT, false);
+			SecondaryChart.EnableControlLimitItem(SPCChartObjects.SPC_UPPER_CONTROL_LIMIT, false);
 
 			((ChartText)PrimaryChart.YAxisTitle).TextString = "C-   C+";	// special labels
 
@@ -365,7 +365,7 @@ namespace com.ixnerel.spcchartnet
 			SPCChartType = 2; // type of chart
 			XScaleMode = (int) ChartObj.MAP_MODE.SCALE_DATA_INDEX;
 			xAxisTickMode = com.ixnerel.chart2dnet.ChartObj.TICK_RULE.USER_POINTS_PER_TICK;
-			XAxisStringLabelMode = (int)SPCChartObjects.AXIS_LABEL_MODE_TIME;
+			XAxisStringLabelMode = SPCChartObjects.AXIS_LABEL_MODE_TIME;
 		}
 
 		private void SetChartTypeSpecificValues(int charttype)
