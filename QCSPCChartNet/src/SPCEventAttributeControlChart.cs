@@ -283,35 +283,35 @@ namespace com.ixnerel.spcchartnet
 					PrimaryChart.ChartValueSource = 1;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 0;		
 					break;
-				case 22: 
+				case SPCControlChartData.FRACTION_DEFECTIVE_PARTS_CHART: 
 					PrimaryChart.ChartValueSource = 1;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 0;		
 					break;
-				case 23: 
+				case SPCControlChartData.NUMBER_DEFECTIVE_PARTS_CHART: 
 					PrimaryChart.ChartValueSource = 1;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 0;		
 					break;
-				case 25: 
+				case SPCControlChartData.NUMBER_DEFECTS_PERUNIT_CHART: 
 					PrimaryChart.ChartValueSource = 1;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 0;		
 					break;
-				case 24: 
+				case SPCControlChartData.NUMBER_DEFECTS_CHART: 
 					PrimaryChart.ChartValueSource = 1;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 0;		
 					break;
-				case 26: 
+				case SPCControlChartData.FRACTION_DEFECTIVE_PARTS_CHART_VSS: 
 					PrimaryChart.ChartValueSource = 1;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 0;		
 					break;
-				case 28: 
+				case SPCControlChartData.PERCENT_DEFECTIVE_PARTS_CHART_VSS: 
 					PrimaryChart.ChartValueSource = 1;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 0;		
 					break;
-				case 27: 
+				case SPCControlChartData.NUMBER_DEFECTS_PERUNIT_CHART_VSS: 
 					PrimaryChart.ChartValueSource = 1;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 0;		
 					break;
-				case 30: 
+				case SPCControlChartData.NUMBER_DEFECTS_PER_MILLION_CHART: 
 					PrimaryChart.ChartValueSource = 1;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 1;		
 					break;

@@ -373,7 +373,7 @@ namespace com.ixnerel.spcchartnet
 
 			switch(charttype) 
 			{ 
-				case 1: 
+				case SPCControlChartData.MEAN_RANGE_CHART: 
 					PrimaryChart.ChartValueSource = 1;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 0;		
 					SecondaryChart.ChartValueSource= 1;	// Use calculated values
@@ -409,7 +409,7 @@ namespace com.ixnerel.spcchartnet
 					SecondaryChart.ChartValueSource= 1;	// Use calculated values
 					SecondaryChart.ChartValueIndex = 1;		
 					break;
-				case 10: 
+				case SPCControlChartData.EWMA_CHART: 
 					PrimaryChart.DisplayChart = true;
 					SecondaryChart.DisplayChart = false;
 					GraphStartPosX = 0.120;
@@ -417,7 +417,7 @@ namespace com.ixnerel.spcchartnet
 					PrimaryChart.ChartValueSource = 1;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 0;		
 					break;
-				case 11: 
+				case SPCControlChartData.MA_CHART: 
 					PrimaryChart.DisplayChart = true;
 					SecondaryChart.DisplayChart = false;
 					GraphStartPosX = 0.120;
