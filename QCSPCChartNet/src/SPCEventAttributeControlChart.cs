@@ -280,39 +280,39 @@ namespace com.ixnerel.spcchartnet
 			switch(charttype) 
 			{ 
 				case SPCControlChartData.PERCENT_DEFECTIVE_PARTS_CHART: 
-					PrimaryChart.ChartValueSource = 1;	// Use calculated values
+					PrimaryChart.ChartValueSource = SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 0;		
 					break;
 				case SPCControlChartData.FRACTION_DEFECTIVE_PARTS_CHART: 
-					PrimaryChart.ChartValueSource = 1;	// Use calculated values
+					PrimaryChart.ChartValueSource = SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 0;		
 					break;
 				case SPCControlChartData.NUMBER_DEFECTIVE_PARTS_CHART: 
-					PrimaryChart.ChartValueSource = 1;	// Use calculated values
+					PrimaryChart.ChartValueSource = SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 0;		
 					break;
 				case SPCControlChartData.NUMBER_DEFECTS_PERUNIT_CHART: 
-					PrimaryChart.ChartValueSource = 1;	// Use calculated values
+					PrimaryChart.ChartValueSource = SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 0;		
 					break;
 				case SPCControlChartData.NUMBER_DEFECTS_CHART: 
-					PrimaryChart.ChartValueSource = 1;	// Use calculated values
+					PrimaryChart.ChartValueSource = SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 0;		
 					break;
 				case SPCControlChartData.FRACTION_DEFECTIVE_PARTS_CHART_VSS: 
-					PrimaryChart.ChartValueSource = 1;	// Use calculated values
+					PrimaryChart.ChartValueSource = SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 0;		
 					break;
 				case SPCControlChartData.PERCENT_DEFECTIVE_PARTS_CHART_VSS: 
-					PrimaryChart.ChartValueSource = 1;	// Use calculated values
+					PrimaryChart.ChartValueSource = SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 0;		
 					break;
 				case SPCControlChartData.NUMBER_DEFECTS_PERUNIT_CHART_VSS: 
-					PrimaryChart.ChartValueSource = 1;	// Use calculated values
+					PrimaryChart.ChartValueSource = SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 0;		
 					break;
 				case SPCControlChartData.NUMBER_DEFECTS_PER_MILLION_CHART: 
-					PrimaryChart.ChartValueSource = 1;	// Use calculated values
+					PrimaryChart.ChartValueSource = SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 1;		
 					break;
 			}

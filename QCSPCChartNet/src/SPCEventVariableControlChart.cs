@@ -374,39 +374,39 @@ namespace com.ixnerel.spcchartnet
 			switch(charttype) 
 			{ 
 				case SPCControlChartData.MEAN_RANGE_CHART: 
-					PrimaryChart.ChartValueSource = 1;	// Use calculated values
+					PrimaryChart.ChartValueSource = SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 0;		
-					SecondaryChart.ChartValueSource= 1;	// Use calculated values
+					SecondaryChart.ChartValueSource= SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					SecondaryChart.ChartValueIndex = 1;		
 					break;
 				case 2: 
-					PrimaryChart.ChartValueSource = 1;	// Use calculated values
+					PrimaryChart.ChartValueSource = SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 0;		
-					SecondaryChart.ChartValueSource= 1;	// Use calculated values
+					SecondaryChart.ChartValueSource= SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					SecondaryChart.ChartValueIndex = 1;		
 					break;
 				case 3: 
-					PrimaryChart.ChartValueSource = 1;	// Use calculated values
+					PrimaryChart.ChartValueSource = SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 0;		
-					SecondaryChart.ChartValueSource= 1;	// Use calculated values
+					SecondaryChart.ChartValueSource= SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					SecondaryChart.ChartValueIndex = 1;		
 					break;
 				case 5: 
-					PrimaryChart.ChartValueSource = 1;	// Use calculated values
+					PrimaryChart.ChartValueSource = SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 0;		
-					SecondaryChart.ChartValueSource= 1;	// Use calculated values
+					SecondaryChart.ChartValueSource= SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					SecondaryChart.ChartValueIndex = 1;		
 					break;
 				case 8: 
-					PrimaryChart.ChartValueSource = 1;	// Use calculated values
+					PrimaryChart.ChartValueSource = SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 0;		
 					PrimaryChart.DisplayChart = true;
 					SecondaryChart.DisplayChart = false;
 					break;
 				case 6: 
-					PrimaryChart.ChartValueSource = 1;	// Use calculated values
+					PrimaryChart.ChartValueSource = SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 0;		
-					SecondaryChart.ChartValueSource= 1;	// Use calculated values
+					SecondaryChart.ChartValueSource= SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					SecondaryChart.ChartValueIndex = 1;		
 					break;
 				case SPCControlChartData.EWMA_CHART: 
@@ -414,7 +414,7 @@ namespace com.ixnerel.spcchartnet
 					SecondaryChart.DisplayChart = false;
 					GraphStartPosX = 0.120;
 					GraphStopPosX = 0.875;
-					PrimaryChart.ChartValueSource = 1;	// Use calculated values
+					PrimaryChart.ChartValueSource = SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 0;		
 					break;
 				case SPCControlChartData.MA_CHART: 
@@ -422,7 +422,7 @@ namespace com.ixnerel.spcchartnet
 					SecondaryChart.DisplayChart = false;
 					GraphStartPosX = 0.120;
 					GraphStopPosX = 0.875;
-					PrimaryChart.ChartValueSource = 1;	// Use calculated values
+					PrimaryChart.ChartValueSource = SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 0;		
 					break;
 				case 13: 
@@ -430,9 +430,9 @@ namespace com.ixnerel.spcchartnet
 					SecondaryChart.DisplayChart = true;
 					GraphStartPosX = 0.120;
 					GraphStopPosX = 0.875;
-					PrimaryChart.ChartValueSource = 1;	// Use calculated values
+					PrimaryChart.ChartValueSource = SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 0;		
-					SecondaryChart.ChartValueSource= 1;	// Use calculated values
+					SecondaryChart.ChartValueSource= SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					SecondaryChart.ChartValueIndex = 1;		
 					break;
 				case 14: 
@@ -440,9 +440,9 @@ namespace com.ixnerel.spcchartnet
 					SecondaryChart.DisplayChart = true;
 					GraphStartPosX = 0.120;
 					GraphStopPosX = 0.875;
-					PrimaryChart.ChartValueSource = 1;	// Use calculated values
+					PrimaryChart.ChartValueSource = SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 0;		
-					SecondaryChart.ChartValueSource= 1;	// Use calculated values
+					SecondaryChart.ChartValueSource= SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					SecondaryChart.ChartValueIndex = 1;		
 					break;
 
@@ -452,9 +452,9 @@ namespace com.ixnerel.spcchartnet
 					SecondaryChart.DisplayChart = false;
 					GraphStartPosX = 0.120;
 					GraphStopPosX = 0.875;
-					PrimaryChart.ChartValueSource = 1;	// Use calculated values
+					PrimaryChart.ChartValueSource = SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 0;	
-					SecondaryChart.ChartValueSource= 1;	// Use calculated values
+					SecondaryChart.ChartValueSource= SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					SecondaryChart.ChartValueIndex =  2;			
 					break;
 				case 16: 
@@ -463,11 +463,11 @@ namespace com.ixnerel.spcchartnet
 					ThirdChart.DisplayChart = true;
 					GraphStartPosX = 0.120;
 					GraphStopPosX = 0.875;
-					PrimaryChart.ChartValueSource = 1;	// Use calculated values
+					PrimaryChart.ChartValueSource = SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 0;		
-					SecondaryChart.ChartValueSource= 1;	// Use calculated values
+					SecondaryChart.ChartValueSource= SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					SecondaryChart.ChartValueIndex = 1;	
-					ThirdChart.ChartValueSource= 1;	// Use calculated values
+					ThirdChart.ChartValueSource= SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					ThirdChart.ChartValueIndex = 2;		
 					break;
 
