@@ -95,7 +95,7 @@ namespace com.ixnerel.spcchartnet
                             if (pointindex < refreshrecord.calculatedValueSrc.CalculatedValues.Length)
                             {
                                 refreshrecord.CheckAlarm(refreshrecord.calculatedValueSrc.CalculatedValues[pointindex], pointindex);
-                                if (refreshrecord.controlLimitType != 0)
+                                if (refreshrecord.controlLimitType != SPCControlLimitRecord.SPC_NOTA_LIMIT)
                                 {
                                     spcchart.ChartData.OnColumnAlarmToolTipEvent(refreshrecord, pointindex);
                                     break;

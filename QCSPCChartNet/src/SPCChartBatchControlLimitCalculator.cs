@@ -73,13 +73,13 @@ public class SPCChartBatchControlLimitCalculator
         controlrangescale = (limitsarray[2] - limitsarray[0]) / 3.0;
 
 
-        sourceChart.ChartData.UpdateControlLimitsUsingMeanAndSigma(0, controlrangemean, controlrangescale);
+        sourceChart.ChartData.UpdateControlLimitsUsingMeanAndSigma(SPCChartObjects.PRIMARY_CHART, controlrangemean, controlrangescale);
 
         if (hasRchart)
         {
             myrmean = limitsarray[3];
             myrscale = (limitsarray[5] - limitsarray[3]) / 3.0;
-            sourceChart.ChartData.UpdateControlLimitsUsingMeanAndSigma(1, myrmean, myrscale);
+            sourceChart.ChartData.UpdateControlLimitsUsingMeanAndSigma(SPCChartObjects.SECONDARY_CHART, myrmean, myrscale);
 
         }
         limits.Copy(limitsarray);
@@ -114,13 +114,13 @@ public class SPCChartBatchControlLimitCalculator
         controlrangescale = (limitsarray[2] - limitsarray[0]) / 3.0;
 
 
-        sourceChart.ChartData.UpdateControlLimitsUsingMeanAndSigma(0, controlrangemean, controlrangescale);
+        sourceChart.ChartData.UpdateControlLimitsUsingMeanAndSigma(SPCChartObjects.PRIMARY_CHART, controlrangemean, controlrangescale);
 
         if (hasRchart)
         {
             myrmean = limitsarray[3];
             myrscale = (limitsarray[5] - limitsarray[3]) / 3.0;
-            sourceChart.ChartData.UpdateControlLimitsUsingMeanAndSigma(1, myrmean, myrscale);
+            sourceChart.ChartData.UpdateControlLimitsUsingMeanAndSigma(SPCChartObjects.SECONDARY_CHART, myrmean, myrscale);
 
         }
         limits.Copy(limitsarray);

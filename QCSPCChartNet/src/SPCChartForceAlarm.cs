@@ -78,13 +78,13 @@ namespace com.ixnerel.spcchartnet
 	{
 		switch (chartnum)
 		{
-			case 0:
+			case SPCChartObjects.PRIMARY_CHART:
 				primaryForceChart = value;
 				break;
-			case 1:
+			case SPCChartObjects.SECONDARY_CHART:
 				secondaryForceChart = value;
 				break;
-			case 2:
+			case SPCChartObjects.THIRD_CHART:
 				thirdForceChart = value;
 				break;
 		}
@@ -99,13 +99,13 @@ namespace com.ixnerel.spcchartnet
 		int forcedalarm = 0;
 		switch (chartnum)
 		{
-			case 0:
+			case SPCChartObjects.PRIMARY_CHART:
 				forcedalarm = primaryForceChart;
 				break;
-			case 1:
+			case SPCChartObjects.SECONDARY_CHART:
 				forcedalarm = secondaryForceChart;
 				break;
-			case 2:
+			case SPCChartObjects.THIRD_CHART:
 				forcedalarm = thirdForceChart;
 				break;
 		}
@@ -122,10 +122,10 @@ namespace com.ixnerel.spcchartnet
 	{
 		bool checkstatus = false;
 		int forcevalue = GetForcingValue(chartnum);
-		if (limittype == 1) //low limits.
+		if (limittype == SPCControlLimitRecord.SPC_LOWERTHAN_LIMIT) //low limits.
 			if (forcevalue == FORCE_LOW)
 				checkstatus = true;
-		if (limittype == 2) //high limits
+		if (limittype == SPCControlLimitRecord.SPC_GREATERTHAN_LIMIT) //high limits
 			if (forcevalue == FORCE_HIGH)
 				checkstatus = true;
 		return checkstatus;

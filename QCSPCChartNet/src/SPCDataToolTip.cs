@@ -210,8 +210,8 @@ namespace com.ixnerel.spcchartnet
                          SPCSampledValueRecord[] sampleValues=GetSampledValueRecords(nearestPointIndex);
                          DateTime timestamp=this.chartData.GetTimeValue(nearestPointIndex).GetDateTimeValue();
                          SPCDataToolTipEventArgs args=new SPCDataToolTipEventArgs(sampleValues,timestamp,nearestPointIndex);
-                         if(npData.NearestPoint.Y==primaryCalcValue) args.ClickedChart=0;
-                         else args.ClickedChart=1;
+                         if(npData.NearestPoint.Y==primaryCalcValue) args.ClickedChart=SPCChartObjects.PRIMARY_CHART;
+                         else args.ClickedChart=SPCChartObjects.SECONDARY_CHART;
                          args.ClickedValue=npData.NearestPoint.Y;
                          spcDataToolTipEventHandler(this,args);
                          } // if(spcDataToolTipEventHandler!=null)
