@@ -20,9 +20,7 @@ namespace com.ixnerel.spcchartnet
 
 		public override int ErrorCheck(int nerror)
 		{
-			int nerrorout=0;
-			nerrorout = base.ErrorCheck(nerror);
-			return nerrorout;
+			return base.ErrorCheck(nerror);
 		}
 
 		

@@ -65,9 +65,7 @@ namespace com.ixnerel.spcchartnet
     ///<remarks> NonUser API</remarks>
 	public int GetForcingValue(int chartnum)
 	{
-		int force = 0;
-		force = GetForceAlarm(chartnum);
-		return force;
+		return GetForceAlarm(chartnum);
 	}
 
     ///<summary> Set forcing value</summary>

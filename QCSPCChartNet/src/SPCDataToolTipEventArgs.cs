@@ -25,8 +25,7 @@ namespace com.ixnerel.spcchartnet
      private void InitDefaults()
      {}
      public int ErrorCheck(int nerror)
-      { int err=0;
-      return err;}
+      { return 0;}
       public void Copy(SPCDataToolTipEventArgs source)
       {
       if(source!=null){
