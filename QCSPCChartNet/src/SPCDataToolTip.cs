@@ -96,8 +96,8 @@ namespace com.ixnerel.spcchartnet
         {
 		    SPCCalculatedValueRecord sv=(SPCCalculatedValueRecord) chartData.calculatedValues[l];
          descString=sv.ValueDescription;
-		    double classifierValue=chartData.GetCalculatedValue(l,index);
-         ((NumericLabel) GetYValueTemplate()).SetNumericValue(classifierValue);
+		    double calcVal=chartData.GetCalculatedValue(l,index);
+         ((NumericLabel) GetYValueTemplate()).SetNumericValue(calcVal);
          valueString=GetYValueTemplate().GetTextString();
          valString=valString+"\n"+descString+" = "+valueString;
         }

@@ -232,7 +232,7 @@ namespace com.ixnerel.spcchartnet
 		}
 
 
-		private void SPCBatchAttributeControlChart_Load(object sender, System.EventArgs e)
+		private void SPCEventAttributeControlChart_Load(object sender, System.EventArgs e)
 		{
 
 		}
