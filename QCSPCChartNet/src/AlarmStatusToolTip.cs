@@ -20,9 +20,7 @@ namespace com.ixnerel.spcchartnet
 
 		public override int ErrorCheck(int nerror)
 		{
-			int nerrorout=0;
-			nerrorout = base.ErrorCheck(nerror);
-			return nerrorout;
+			return base.ErrorCheck(nerror);
 		}
 
 		
@@ -79,7 +77,7 @@ namespace com.ixnerel.spcchartnet
 		public void ShowAlarmStatusToolTip(MouseEventArgs mouseevent)
 		{
 			Point2D loc = new Point2D();
-			loc.SetLocation ((double) mouseevent.X, (double) mouseevent.Y);
+			loc.SetLocation (mouseevent.X, mouseevent.Y);
 			if(ObjEnable) if((mouseevent.Button & ButtonMask) != 0)
 			{
 				NearestPointData nearestpoint = new NearestPointData();
@@ -137,7 +135,7 @@ namespace com.ixnerel.spcchartnet
 		public void CloseAlarmStatusToolTip(MouseEventArgs mouseevent)
 		{
 			Point2D loc = new Point2D();
-			loc.SetLocation ((double) mouseevent.X, (double) mouseevent.Y);
+			loc.SetLocation (mouseevent.X, mouseevent.Y);
 			if(alarmStringTextBox != null)
 			{
 				ChartObjComponent.Controls.Remove(alarmStringTextBox);

@@ -17,9 +17,7 @@ namespace com.ixnerel.spcchartnet
 
         public override int ErrorCheck(int nerror)
         {
-            int nerrorout = 0;
-            nerrorout = base.ErrorCheck(nerror);
-            return nerrorout;
+            return base.ErrorCheck(nerror);
         }
 
         private void InitDefaults()
@@ -68,7 +66,7 @@ namespace com.ixnerel.spcchartnet
             Point2D loc = new Point2D();
             SPCChartBase spcchart = (SPCChartBase)ChartObjComponent;
             double columnwidth = ((SPCChartBase)ChartObjComponent).ChartTable.NumericColumnSpacing / 2.0;
-            loc.SetLocation((double)mouseevent.X, (double)mouseevent.Y);
+            loc.SetLocation(mouseevent.X, mouseevent.Y);
 
             if (ObjEnable) if ((mouseevent.Button & ButtonMask) != 0)
                 {
@@ -95,7 +93,7 @@ namespace com.ixnerel.spcchartnet
                             if (pointindex < refreshrecord.calculatedValueSrc.CalculatedValues.Length)
                             {
                                 refreshrecord.CheckAlarm(refreshrecord.calculatedValueSrc.CalculatedValues[pointindex], pointindex);
-                                if (refreshrecord.controlLimitType != 0)
+                                if (refreshrecord.controlLimitType != SPCControlLimitRecord.SPC_NOTA_LIMIT)
                                 {
                                     spcchart.ChartData.OnColumnAlarmToolTipEvent(refreshrecord, pointindex);
                                     break;

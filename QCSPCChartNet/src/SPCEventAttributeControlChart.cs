@@ -126,7 +126,7 @@ namespace com.ixnerel.spcchartnet
 			InitSPCChartBase(SPCChartType, numcategories, numsamplespersubgroup, numdatapointsinview, 1);
 			SetChartTypeSpecificValues(SPCChartType);
 			InitChart();
-			xAxisStringLabelMode = (int)SPCChartObjects.AXIS_LABEL_MODE_DEFAULT;
+			xAxisStringLabelMode = SPCChartObjects.AXIS_LABEL_MODE_DEFAULT;
 		}
 
 		//*********************************************************************
@@ -232,7 +232,7 @@ namespace com.ixnerel.spcchartnet
 		}
 
 
-		private void SPCBatchAttributeControlChart_Load(object sender, System.EventArgs e)
+		private void SPCEventAttributeControlChart_Load(object sender, System.EventArgs e)
 		{
 
 		}
@@ -272,7 +272,7 @@ namespace com.ixnerel.spcchartnet
 			SPCChartType = SPCControlChartData.PERCENT_DEFECTIVE_PARTS_CHART; // type of chart
 			if (PrimaryChart != null)  xScaleMode = (int) ChartObj.MAP_MODE.SCALE_DATA_INDEX;
 			xAxisTickMode = com.ixnerel.chart2dnet.ChartObj.TICK_RULE.USER_POINTS_PER_TICK;
-			XAxisStringLabelMode = (int)SPCChartObjects.AXIS_LABEL_MODE_TIME;
+			XAxisStringLabelMode = SPCChartObjects.AXIS_LABEL_MODE_TIME;
 		}
 
 		private void SetChartTypeSpecificValues(int charttype)
@@ -280,39 +280,39 @@ namespace com.ixnerel.spcchartnet
 			switch(charttype) 
 			{ 
 				case SPCControlChartData.PERCENT_DEFECTIVE_PARTS_CHART: 
-					PrimaryChart.ChartValueSource = 1;	// Use calculated values
+					PrimaryChart.ChartValueSource = SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 0;		
 					break;
-				case 22: 
-					PrimaryChart.ChartValueSource = 1;	// Use calculated values
+				case SPCControlChartData.FRACTION_DEFECTIVE_PARTS_CHART: 
+					PrimaryChart.ChartValueSource = SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 0;		
 					break;
-				case 23: 
-					PrimaryChart.ChartValueSource = 1;	// Use calculated values
+				case SPCControlChartData.NUMBER_DEFECTIVE_PARTS_CHART: 
+					PrimaryChart.ChartValueSource = SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 0;		
 					break;
-				case 25: 
-					PrimaryChart.ChartValueSource = 1;	// Use calculated values
+				case SPCControlChartData.NUMBER_DEFECTS_PERUNIT_CHART: 
+					PrimaryChart.ChartValueSource = SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 0;		
 					break;
-				case 24: 
-					PrimaryChart.ChartValueSource = 1;	// Use calculated values
+				case SPCControlChartData.NUMBER_DEFECTS_CHART: 
+					PrimaryChart.ChartValueSource = SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 0;		
 					break;
-				case 26: 
-					PrimaryChart.ChartValueSource = 1;	// Use calculated values
+				case SPCControlChartData.FRACTION_DEFECTIVE_PARTS_CHART_VSS: 
+					PrimaryChart.ChartValueSource = SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 0;		
 					break;
-				case 28: 
-					PrimaryChart.ChartValueSource = 1;	// Use calculated values
+				case SPCControlChartData.PERCENT_DEFECTIVE_PARTS_CHART_VSS: 
+					PrimaryChart.ChartValueSource = SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 0;		
 					break;
-				case 27: 
-					PrimaryChart.ChartValueSource = 1;	// Use calculated values
+				case SPCControlChartData.NUMBER_DEFECTS_PERUNIT_CHART_VSS: 
+					PrimaryChart.ChartValueSource = SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 0;		
 					break;
-				case 30: 
-					PrimaryChart.ChartValueSource = 1;	// Use calculated values
+				case SPCControlChartData.NUMBER_DEFECTS_PER_MILLION_CHART: 
+					PrimaryChart.ChartValueSource = SPCChartObjects.CALCULATED_VALUE_SOURCE;	// Use calculated values
 					PrimaryChart.ChartValueIndex = 1;		
 					break;
 			}
