@@ -122,19 +122,19 @@ public class ProbabilitySigmaAxis:LinearAxis
 
    public override void CalcAutoAxis()
    {
-       ProbabilityAutoScale sea;
-       sea = new ProbabilityAutoScale(ChartObjScale,AxisType,ChartConstants.NO_CALC);
-       sea.CalcChartAutoScaleTransform();
-       InitAxis(ChartObjScale,AxisType,sea.GetFinalMin(),sea.GetFinalMax());
+       ProbabilityAutoScale scale;
+       scale = new ProbabilityAutoScale(ChartObjScale,AxisType,ChartConstants.NO_CALC);
+       scale.CalcChartAutoScaleTransform();
+       InitAxis(ChartObjScale,AxisType,scale.GetFinalMin(),scale.GetFinalMax());
        if(AxisLabelsObj!= null) AxisLabelsObj.SetAxisLabelsDecimalPos(0);
    }
 
   public void CalcAutoAxis(double rmin,double rmax)
   {
-      ProbabilityAutoScale sea;
-      sea = new ProbabilityAutoScale(rmin,rmax,AxisType,ChartConstants.NO_CALC);
-      sea.CalcChartAutoScaleTransform();
-      InitAxis(ChartObjScale,AxisType,sea.GetFinalMin(),sea.GetFinalMax());
+      ProbabilityAutoScale scale;
+      scale = new ProbabilityAutoScale(rmin,rmax,AxisType,ChartConstants.NO_CALC);
+      scale.CalcChartAutoScaleTransform();
+      InitAxis(ChartObjScale,AxisType,scale.GetFinalMin(),scale.GetFinalMax());
      if(AxisLabelsObj!= null)AxisLabelsObj.SetAxisLabelsDecimalPos(0);
   }
 
