@@ -130,7 +130,7 @@ public class ProbabilityAutoScale : com.ixnerel.chart2dnet.AutoScale
     /// <summary>
     /// Calculate the min value of the probability auto scale axis. The program ensures that it's within the valid range.
     /// </summary>
-    private double CalcLogMin(double rmin, double rmax, int nroundmode)
+    private double CalcProbabilityMin(double rmin, double rmax, int nroundmode)
         {
 
         if (rmin < ProbabilityScale.MinAllowableValue)
@@ -144,7 +144,7 @@ public class ProbabilityAutoScale : com.ixnerel.chart2dnet.AutoScale
     /// <summary>
     /// Calculate the max value of the probability auto scale axis. The program ensures that it's within the valid range.
     /// </summary>
-    private double CalcLogMax(double rmin, double rmax, int nroundmode)
+    private double CalcProbabilityMax(double rmin, double rmax, int nroundmode)
         {
         if (rmax < ProbabilityScale.MinAllowableValue)
                 rmax = ProbabilityScale.MinAllowableValue;
