@@ -309,14 +309,14 @@ public class ProbabilityAxis : com.ixnerel.chart2dnet.Axis
         }
     private void AddMinorTicks(double majortickstart, double increment, int count)
         {
-        double tcount;
+        double tickvalue;
 
-        tcount = majortickstart;
+        tickvalue = majortickstart;
 
         for(int i=0;i<count;++i)
             {
-            tcount += increment;
-            CreateTickAt(tcount, 1);
+            tickvalue += increment;
+            CreateTickAt(tickvalue, 1);
             }
 
 
@@ -324,7 +324,7 @@ public class ProbabilityAxis : com.ixnerel.chart2dnet.Axis
 
     private void DefineProbabilityAxisTicks()
     {
-        double acount;
+        double amin;
         double amax;
         double axisorgin;
 
@@ -333,15 +333,15 @@ public class ProbabilityAxis : com.ixnerel.chart2dnet.Axis
 
         amax = 1.0;
 
-        acount = this.AxisMin;
+        amin = this.AxisMin;
         amax   = this.AxisMax;
         this.ResetAxisTicks();
 
         axisorgin = this.AxisTickOrigin;
 
         axisorgin = .002;
-        if (this.AxisTickOrigin < acount)
-            axisorgin = acount;
+        if (this.AxisTickOrigin < amin)
+            axisorgin = amin;
         if (this.AxisTickOrigin > amax)
             axisorgin = amax;
         
