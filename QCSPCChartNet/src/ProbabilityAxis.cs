@@ -124,7 +124,7 @@ public class ProbabilityAxis : com.ixnerel.chart2dnet.Axis
             return;
         if(this.probabilityInversion)
             {
-            if (axtype == 0)
+            if (axtype == ChartSupport.X)
                 coords.InvertScaleX();
             else
                 coords.InvertScaleY();
@@ -168,7 +168,7 @@ public class ProbabilityAxis : com.ixnerel.chart2dnet.Axis
             return;
         if(this.probabilityInversion)
             {
-            if (axtype == 0)
+            if (axtype == ChartSupport.X)
                 coords.InvertScaleX();
             else
                 coords.InvertScaleY();
@@ -219,7 +219,7 @@ public class ProbabilityAxis : com.ixnerel.chart2dnet.Axis
     /// </summary>
 	public override void CalcAutoAxis()
     {
-    ProbabilityAutoScale scale = new ProbabilityAutoScale(ChartObjScale, AxisType, 0);
+    ProbabilityAutoScale scale = new ProbabilityAutoScale(ChartObjScale, AxisType, ChartConstants.NO_CALC);
 
     scale.CalcChartAutoScaleTransform();
 
@@ -240,7 +240,7 @@ public class ProbabilityAxis : com.ixnerel.chart2dnet.Axis
     /// <param name="rmax"> The maximum value of the axis. </param>
 	public void CalcAutoAxis(double rmin, double rmax)
     {
-    ProbabilityAutoScale scale = new ProbabilityAutoScale(rmin, rmax, AxisType, 0);
+    ProbabilityAutoScale scale = new ProbabilityAutoScale(rmin, rmax, AxisType, ChartConstants.NO_CALC);
 
     scale.CalcChartAutoScaleTransform();
 
@@ -316,7 +316,7 @@ public class ProbabilityAxis : com.ixnerel.chart2dnet.Axis
         for(int i=0;i<count;++i)
             {
             tickvalue += increment;
-            CreateTickAt(tickvalue, 1);
+            CreateTickAt(tickvalue, ChartConstants.MINORTICK);
             }
 
 
@@ -347,66 +347,66 @@ public class ProbabilityAxis : com.ixnerel.chart2dnet.Axis
         
         axisorgin = .002;
 
-        CreateTickAt(0.002, 0);
+        CreateTickAt(0.002, ChartConstants.MAJORTICK);
         AddMinorTicks(0.002, ProbabilityScale.MinAllowableValue, 2);
 
-        CreateTickAt(0.005, 0);
+        CreateTickAt(0.005, ChartConstants.MAJORTICK);
         AddMinorTicks(0.005, ProbabilityScale.MinAllowableValue, 4);
 
 
 
-        CreateTickAt(0.01, 0);
+        CreateTickAt(0.01, ChartConstants.MAJORTICK);
         AddMinorTicks(0.01, 0.002, 4);     
 
 
 
-        CreateTickAt(0.02, 0);
+        CreateTickAt(0.02, ChartConstants.MAJORTICK);
         AddMinorTicks(0.02, 0.01, 2);
 
-        CreateTickAt(0.05, 0);
+        CreateTickAt(0.05, ChartConstants.MAJORTICK);
         AddMinorTicks(0.05, 0.01, 4);
 
-        CreateTickAt(0.10, 0);
+        CreateTickAt(0.10, ChartConstants.MAJORTICK);
         AddMinorTicks(0.10, 0.01, 9);
 
-        CreateTickAt(0.20, 0);
+        CreateTickAt(0.20, ChartConstants.MAJORTICK);
         AddMinorTicks(0.20, 0.02, 4);
 
-        CreateTickAt(0.30, 0);
+        CreateTickAt(0.30, ChartConstants.MAJORTICK);
         AddMinorTicks(0.30, 0.02, 4);
 
-        CreateTickAt(0.40, 0);
+        CreateTickAt(0.40, ChartConstants.MAJORTICK);
         AddMinorTicks(0.40, 0.02, 4);
 
-        CreateTickAt(0.50, 0);
+        CreateTickAt(0.50, ChartConstants.MAJORTICK);
         AddMinorTicks(0.50, 0.02, 4);
 
-        CreateTickAt(0.60, 0);
+        CreateTickAt(0.60, ChartConstants.MAJORTICK);
         AddMinorTicks(0.60, 0.02, 4);
 
-        CreateTickAt(0.70, 0);
+        CreateTickAt(0.70, ChartConstants.MAJORTICK);
         AddMinorTicks(0.70, 0.02, 4);
 
-        CreateTickAt(0.80, 0);
+        CreateTickAt(0.80, ChartConstants.MAJORTICK);
         AddMinorTicks(0.80, 0.01, 9);
 
-        CreateTickAt(0.90, 0);
+        CreateTickAt(0.90, ChartConstants.MAJORTICK);
         AddMinorTicks(0.90, 0.01, 4);
 
-        CreateTickAt(0.95, 0);
+        CreateTickAt(0.95, ChartConstants.MAJORTICK);
         AddMinorTicks(0.95, 0.01, 2);
 
-        CreateTickAt(0.98, 0);
+        CreateTickAt(0.98, ChartConstants.MAJORTICK);
         AddMinorTicks(0.98, 0.002, 4);
 
-        CreateTickAt(0.99, 0);
+        CreateTickAt(0.99, ChartConstants.MAJORTICK);
         AddMinorTicks(0.99, ProbabilityScale.MinAllowableValue, 4);
 
 
-        CreateTickAt(0.995, 0);
+        CreateTickAt(0.995, ChartConstants.MAJORTICK);
         AddMinorTicks(0.995, ProbabilityScale.MinAllowableValue, 2);
 
-        CreateTickAt(0.998, 0);
+        CreateTickAt(0.998, ChartConstants.MAJORTICK);
 
 
     }
@@ -439,11 +439,11 @@ public class ProbabilityAxis : com.ixnerel.chart2dnet.Axis
 	{
         this.FixAxisValues();
 
-    if(this.ErrorCheck(0) != 0)
+    if(this.ErrorCheck(ChartConstants.CHECK_ALL) != ChartConstants.NO_ERROR)
         return;
 	this.PrePlot(g2);
  	this.DrawProbabilityAxis(ThePath);
- 	if(this.GetChartObjEnable() == 1)
+ 	if(this.GetChartObjEnable() == ChartConstants.ENABLED)
  	    ChartObjScale.DrawPath(g2, ChartObjAttributes.GetCurrentPen(),ThePath);
     }
 
