@@ -19,9 +19,7 @@ namespace com.ixnerel.spcchartnet
 
         override public int ErrorCheck(int nerror)
         {
-            int error = 0;
-            error = base.ErrorCheck(nerror);
-            return error;
+            return base.ErrorCheck(nerror);
         }
 
         public NotesLabel(PhysicalCoordinates transform)

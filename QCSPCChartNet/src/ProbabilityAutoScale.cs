@@ -105,11 +105,7 @@ public class ProbabilityAutoScale : com.ixnerel.chart2dnet.AutoScale
     /// <returns> Returns an error code if problems are detected. 0 means all is OK. </returns>
     public override int ErrorCheck(int nerror)
     {
-    int e;
-
-        e = 0;
-	e = base.ErrorCheck(nerror);
-	return(e);
+	return base.ErrorCheck(nerror);
     }
 
     /// <summary>

@@ -56,11 +56,7 @@ public class ProbabilityAxis : com.ixnerel.chart2dnet.Axis
     /// <returns> Returns an error code if problems are detected. 0 means all is OK. </returns>
     public override int ErrorCheck(int nerror)
     {
-    int e;
-
-        e = 0;
-	e = base.ErrorCheck(nerror);
-	return(e);
+	return base.ErrorCheck(nerror);
     }
 
     /// <summary>
@@ -295,8 +291,7 @@ public class ProbabilityAxis : com.ixnerel.chart2dnet.Axis
     /// </summary>
 	public override int CalcAxisLabelsDecimalPos() 
 	{
-	int e=-98;
-	return(e);
+	return -98;
     }
     private void CreateTickAt(double p1,int ticktype)
         {

@@ -13,9 +13,7 @@ public class ProbabilityCoordinates:PhysicalCoordinates
 
   public override int ErrorCheck( int nerror)
   {
-    int status = 0;
-    status=base.ErrorCheck(nerror);
-    return(status);
+    return base.ErrorCheck(nerror);
   }
 
   public void Copy( ProbabilityCoordinates source)  
@@ -203,8 +201,7 @@ public class ProbabilityCoordinates:PhysicalCoordinates
 
   public override bool CheckValidPoint(double x, double y)
   {
-    bool ret = ChartSupport.BGoodValue(x,y);
-    return(ret);
+    return ChartSupport.BGoodValue(x,y);
   }
 
 }

@@ -19,9 +19,7 @@ public class ProbabilitySigmaAxis:LinearAxis
 
    public override int ErrorCheck( int nerror)
    {
-     int status = 0;
-    status=base.ErrorCheck(nerror);
-    return(status);
+    return base.ErrorCheck(nerror);
    }
 
    public void Copy(ProbabilitySigmaAxis source)
@@ -82,8 +80,7 @@ public class ProbabilitySigmaAxis:LinearAxis
 
     public override int CalcAxisLabelsDecimalPos()
     {
- 	int ndecimalpos=0;
-	return(ndecimalpos);
+	return 0;
     }
 
    private void CreateTickAt(double p1, int ticktype)
