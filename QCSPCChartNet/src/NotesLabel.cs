@@ -55,9 +55,9 @@ namespace com.ixnerel.spcchartnet
         private void InitDefaults()
         {
             ChartObjType = 608;
-            ChartObjClipping = 1;
-            MoveableType = 1;
-            PositionType = 1;
+            ChartObjClipping = ChartConstants.CLIPPING_COORDINATES;
+            MoveableType = GlobalConstants.MOVEABLE_RELATIVE;
+            PositionType = ChartConstants.PHYSICAL_COORDINATES;
         }
         
         public void Copy(NotesLabel source)
@@ -85,7 +85,7 @@ namespace com.ixnerel.spcchartnet
                 base.TextString = longString;           
             else 
                 base.TextString = shortString;
-            if (ErrorCheck(0) != 0)
+            if (ErrorCheck(ChartConstants.CHECK_ALL) != ChartConstants.NO_ERROR)
                 return;
             base.Draw(g2);
         }

@@ -6,7 +6,7 @@ public class ProbabilityCoordinates:PhysicalCoordinates
 {
   private void InitDefaults()
   {
-    SetProbabilityScaleTransforms(0,3);
+    SetProbabilityScaleTransforms(ChartConstants.LINEAR,ChartConstants.NORMPROB);
     ChartObjType = ChartConstants.PROBABILITY_COORDS;
   }
 
