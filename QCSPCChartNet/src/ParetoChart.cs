@@ -33,8 +33,8 @@ namespace com.ixnerel.spcchartnet
         internal CartesianCoordinates coordinateSystem1 = new CartesianCoordinates();
         internal Background graphBackground = new Background(null, 0, Color.White);
         internal Background plotBackground = new Background(null, 1, Color.White);
-        internal LinearAxis xAxis = new LinearAxis(null, 0);
-        internal LinearAxis yAxis1 = new LinearAxis(null, 1);
+        internal LinearAxis xAxis = new LinearAxis(null, LinearAxis.X_AXIS);
+        internal LinearAxis yAxis1 = new LinearAxis(null, LinearAxis.Y_AXIS);
         internal StringAxisLabels xAxisLab = new StringAxisLabels();
         internal NumericAxisLabels yAxisLab1 = new NumericAxisLabels();
         internal AxisTitle yAxisTitle1 = new AxisTitle();
@@ -49,7 +49,7 @@ namespace com.ixnerel.spcchartnet
 
         internal SimpleDataset cumulativeFreqDataset = new SimpleDataset();
         internal CartesianCoordinates coordinateSystem2 = new CartesianCoordinates();
-        internal LinearAxis yAxis2 = new LinearAxis(null, 1);
+        internal LinearAxis yAxis2 = new LinearAxis(null, LinearAxis.Y_AXIS);
         internal AxisTitle yAxisTitle2 = new AxisTitle();
         internal NumericAxisLabels yAxisLab2 = new NumericAxisLabels();
         internal SimpleLineMarkerPlot lineMarkerPlot;
@@ -79,13 +79,13 @@ namespace com.ixnerel.spcchartnet
 
             plotBackground = new Background(coordinateSystem1, 1, Color.White);
 
-            xAxis = new LinearAxis(coordinateSystem1, 0);
+            xAxis = new LinearAxis(coordinateSystem1, LinearAxis.X_AXIS);
             xAxis.AxisTickOrigin = 0.5;
             xAxis.AxisTickSpace = 1.0;
             xAxis.AxisMinorTicksPerMajor = 1;
 
-            yAxis1 = new LinearAxis(coordinateSystem1, 1);
-            yAxis2 = new LinearAxis(coordinateSystem2, 1);
+            yAxis1 = new LinearAxis(coordinateSystem1, LinearAxis.Y_AXIS);
+            yAxis2 = new LinearAxis(coordinateSystem2, LinearAxis.Y_AXIS);
             yAxis2.SetAxisIntercept(coordinateSystem1.ScaleMaxX);
             yAxis2.SetAxisTickDir(2);
 

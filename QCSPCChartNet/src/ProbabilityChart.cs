@@ -32,7 +32,7 @@ namespace com.ixnerel.spcchartnet
         internal NumericAxisLabels yAxisLab1 = new NumericAxisLabels();
         internal NumericAxisLabels yAxisLab2 = new NumericAxisLabels();
 
-        internal ProbabilitySigmaAxis sigmaAxis = new ProbabilitySigmaAxis(null, 1);
+        internal ProbabilitySigmaAxis sigmaAxis = new ProbabilitySigmaAxis(null, ProbabilitySigmaAxis.Y_AXIS);
         internal NumericAxisLabels sigmaAxisLab = new NumericAxisLabels();
 
         internal AxisTitle yAxisTitle = new AxisTitle();
@@ -120,7 +120,7 @@ namespace com.ixnerel.spcchartnet
 			yAxis1 = new ProbabilityAxis(coordinateSystem,LinearAxis.Y_AXIS, false);
 			yAxis2 = new ProbabilityAxis(coordinateSystem,LinearAxis.Y_AXIS, true);
 
-            sigmaAxis = new ProbabilitySigmaAxis(coordinateSystem, 1);
+            sigmaAxis = new ProbabilitySigmaAxis(coordinateSystem, ProbabilitySigmaAxis.Y_AXIS);
             sigmaAxis.AxisIntercept = coordinateSystem.GetStopX();
             sigmaAxis.AxisTickDir = 2;
             sigmaAxis.AxisMajorTickLength = 40.0;
