@@ -137,8 +137,7 @@ namespace com.ixnerel.spcchartnet
             ((NumericLabel)datatooltip.YValueTemplate).TextFont = defaultToolTipFont;
             datatooltip.TextTemplate.TextFont = defaultToolTipFont;
             datatooltip.SetChartObjComponent(this);
-            int tooltipdecimalpos = yAxisLab1.AxisLabelsDecimalPos + 2;
-            ((NumericLabel)datatooltip.YValueTemplate).DecimalPos = tooltipdecimalpos;
+            ((NumericLabel)datatooltip.YValueTemplate).DecimalPos = yAxisLab1.AxisLabelsDecimalPos + 2;
             datatooltip.GetToolTipSymbol().SetSymbolNumber(0);
             datatooltip.SetEnable(true);
         }
