@@ -56,11 +56,7 @@ public class ProbabilityAxis : com.ixnerel.chart2dnet.Axis
     /// <returns> Returns an error code if problems are detected. 0 means all is OK. </returns>
     public override int ErrorCheck(int nerror)
     {
-    int e;
-
-        e = 0;
-	e = base.ErrorCheck(nerror);
-	return(e);
+	return base.ErrorCheck(nerror);
     }
 
     /// <summary>
@@ -124,7 +120,7 @@ public class ProbabilityAxis : com.ixnerel.chart2dnet.Axis
             return;
         if(this.probabilityInversion)
             {
-            if (axtype == 0)
+            if (axtype == ChartSupport.X)
                 coords.InvertScaleX();
             else
                 coords.InvertScaleY();
@@ -168,7 +164,7 @@ public class ProbabilityAxis : com.ixnerel.chart2dnet.Axis
             return;
         if(this.probabilityInversion)
             {
-            if (axtype == 0)
+            if (axtype == ChartSupport.X)
                 coords.InvertScaleX();
             else
                 coords.InvertScaleY();
@@ -219,7 +215,7 @@ public class ProbabilityAxis : com.ixnerel.chart2dnet.Axis
     /// </summary>
 	public override void CalcAutoAxis()
     {
-    ProbabilityAutoScale scale = new ProbabilityAutoScale(ChartObjScale, AxisType, 0);
+    ProbabilityAutoScale scale = new ProbabilityAutoScale(ChartObjScale, AxisType, ChartConstants.NO_CALC);
 
     scale.CalcChartAutoScaleTransform();
 
@@ -240,7 +236,7 @@ public class ProbabilityAxis : com.ixnerel.chart2dnet.Axis
     /// <param name="rmax"> The maximum value of the axis. </param>
 	public void CalcAutoAxis(double rmin, double rmax)
     {
-    ProbabilityAutoScale scale = new ProbabilityAutoScale(rmin, rmax, AxisType, 0);
+    ProbabilityAutoScale scale = new ProbabilityAutoScale(rmin, rmax, AxisType, ChartConstants.NO_CALC);
 
     scale.CalcChartAutoScaleTransform();
 
@@ -295,8 +291,7 @@ public class ProbabilityAxis : com.ixnerel.chart2dnet.Axis
     /// </summary>
 	public override int CalcAxisLabelsDecimalPos() 
 	{
-	int e=-98;
-	return(e);
+	return -98;
     }
     private void CreateTickAt(double p1,int ticktype)
         {
@@ -309,14 +304,14 @@ public class ProbabilityAxis : com.ixnerel.chart2dnet.Axis
         }
     private void AddMinorTicks(double majortickstart, double increment, int count)
         {
-        double tcount;
+        double tickvalue;
 
-        tcount = majortickstart;
+        tickvalue = majortickstart;
 
         for(int i=0;i<count;++i)
             {
-            tcount += increment;
-            CreateTickAt(tcount, 1);
+            tickvalue += increment;
+            CreateTickAt(tickvalue, ChartConstants.MINORTICK);
             }
 
 
@@ -324,7 +319,7 @@ public class ProbabilityAxis : com.ixnerel.chart2dnet.Axis
 
     private void DefineProbabilityAxisTicks()
     {
-        double acount;
+        double amin;
         double amax;
         double axisorgin;
 
@@ -333,80 +328,80 @@ public class ProbabilityAxis : com.ixnerel.chart2dnet.Axis
 
         amax = 1.0;
 
-        acount = this.AxisMin;
+        amin = this.AxisMin;
         amax   = this.AxisMax;
         this.ResetAxisTicks();
 
         axisorgin = this.AxisTickOrigin;
 
         axisorgin = .002;
-        if (this.AxisTickOrigin < acount)
-            axisorgin = acount;
+        if (this.AxisTickOrigin < amin)
+            axisorgin = amin;
         if (this.AxisTickOrigin > amax)
             axisorgin = amax;
         
         axisorgin = .002;
 
-        CreateTickAt(0.002, 0);
+        CreateTickAt(0.002, ChartConstants.MAJORTICK);
         AddMinorTicks(0.002, ProbabilityScale.MinAllowableValue, 2);
 
-        CreateTickAt(0.005, 0);
+        CreateTickAt(0.005, ChartConstants.MAJORTICK);
         AddMinorTicks(0.005, ProbabilityScale.MinAllowableValue, 4);
 
 
 
-        CreateTickAt(0.01, 0);
+        CreateTickAt(0.01, ChartConstants.MAJORTICK);
         AddMinorTicks(0.01, 0.002, 4);     
 
 
 
-        CreateTickAt(0.02, 0);
+        CreateTickAt(0.02, ChartConstants.MAJORTICK);
         AddMinorTicks(0.02, 0.01, 2);
 
-        CreateTickAt(0.05, 0);
+        CreateTickAt(0.05, ChartConstants.MAJORTICK);
         AddMinorTicks(0.05, 0.01, 4);
 
-        CreateTickAt(0.10, 0);
+        CreateTickAt(0.10, ChartConstants.MAJORTICK);
         AddMinorTicks(0.10, 0.01, 9);
 
-        CreateTickAt(0.20, 0);
+        CreateTickAt(0.20, ChartConstants.MAJORTICK);
         AddMinorTicks(0.20, 0.02, 4);
 
-        CreateTickAt(0.30, 0);
+        CreateTickAt(0.30, ChartConstants.MAJORTICK);
         AddMinorTicks(0.30, 0.02, 4);
 
-        CreateTickAt(0.40, 0);
+        CreateTickAt(0.40, ChartConstants.MAJORTICK);
         AddMinorTicks(0.40, 0.02, 4);
 
-        CreateTickAt(0.50, 0);
+        CreateTickAt(0.50, ChartConstants.MAJORTICK);
         AddMinorTicks(0.50, 0.02, 4);
 
-        CreateTickAt(0.60, 0);
+        CreateTickAt(0.60, ChartConstants.MAJORTICK);
         AddMinorTicks(0.60, 0.02, 4);
 
-        CreateTickAt(0.70, 0);
+        CreateTickAt(0.70, ChartConstants.MAJORTICK);
         AddMinorTicks(0.70, 0.02, 4);
 
-        CreateTickAt(0.80, 0);
+        CreateTickAt(0.80, ChartConstants.MAJORTICK);
         AddMinorTicks(0.80, 0.01, 9);
 
-        CreateTickAt(0.90, 0);
+        CreateTickAt(0.90, ChartConstants.MAJORTICK);
         AddMinorTicks(0.90, 0.01, 4);
 
-        CreateTickAt(0.95, 0);
+        CreateTickAt(0.95, ChartConstants.MAJORTICK);
         AddMinorTicks(0.95, 0.01, 2);
 
-        CreateTickAt(0.98, 0);
+        CreateTickAt(0.98, ChartConstants.MAJORTICK);
         AddMinorTicks(0.98, 0.002, 4);
 
-        CreateTickAt(0.99, 0);
+        CreateTickAt(0.99, ChartConstants.MAJORTICK);
         AddMinorTicks(0.99, ProbabilityScale.MinAllowableValue, 4);
 
 
-        CreateTickAt(0.995, 0);
+        CreateTickAt(0.995, ChartConstants.MAJORTICK);
         AddMinorTicks(0.995, ProbabilityScale.MinAllowableValue, 2);
 
-        CreateTickAt(0.998, 0);
+        CreateTickAt(0.998, ChartConstants.MAJORTICK);
 
 
     }
@@ -439,11 +434,11 @@ public class ProbabilityAxis : com.ixnerel.chart2dnet.Axis
 	{
         this.FixAxisValues();
 
-    if(this.ErrorCheck(0) != 0)
+    if(this.ErrorCheck(ChartConstants.CHECK_ALL) != ChartConstants.NO_ERROR)
         return;
 	this.PrePlot(g2);
  	this.DrawProbabilityAxis(ThePath);
- 	if(this.GetChartObjEnable() == 1)
+ 	if(this.GetChartObjEnable() == ChartConstants.ENABLED)
  	    ChartObjScale.DrawPath(g2, ChartObjAttributes.GetCurrentPen(),ThePath);
     }
 

@@ -6,16 +6,14 @@ public class ProbabilityCoordinates:PhysicalCoordinates
 {
   private void InitDefaults()
   {
-    SetProbabilityScaleTransforms(0,3);
+    SetProbabilityScaleTransforms(ChartConstants.LINEAR,ChartConstants.NORMPROB);
     ChartObjType = ChartConstants.PROBABILITY_COORDS;
   }
 
 
   public override int ErrorCheck( int nerror)
   {
-    int status = 0;
-    status=base.ErrorCheck(nerror);
-    return(status);
+    return base.ErrorCheck(nerror);
   }
 
   public void Copy( ProbabilityCoordinates source)  
@@ -203,8 +201,7 @@ public class ProbabilityCoordinates:PhysicalCoordinates
 
   public override bool CheckValidPoint(double x, double y)
   {
-    bool ret = ChartSupport.BGoodValue(x,y);
-    return(ret);
+    return ChartSupport.BGoodValue(x,y);
   }
 
 }

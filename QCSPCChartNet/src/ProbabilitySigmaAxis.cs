@@ -19,9 +19,7 @@ public class ProbabilitySigmaAxis:LinearAxis
 
    public override int ErrorCheck( int nerror)
    {
-     int status = 0;
-    status=base.ErrorCheck(nerror);
-    return(status);
+    return base.ErrorCheck(nerror);
    }
 
    public void Copy(ProbabilitySigmaAxis source)
@@ -82,8 +80,7 @@ public class ProbabilitySigmaAxis:LinearAxis
 
     public override int CalcAxisLabelsDecimalPos()
     {
- 	int ndecimalpos=0;
-	return(ndecimalpos);
+	return 0;
     }
 
    private void CreateTickAt(double p1, int ticktype)
@@ -122,19 +119,19 @@ public class ProbabilitySigmaAxis:LinearAxis
 
    public override void CalcAutoAxis()
    {
-       ProbabilityAutoScale sea;
-       sea = new ProbabilityAutoScale(ChartObjScale,AxisType,ChartConstants.NO_CALC);
-       sea.CalcChartAutoScaleTransform();
-       InitAxis(ChartObjScale,AxisType,sea.GetFinalMin(),sea.GetFinalMax());
+       ProbabilityAutoScale scale;
+       scale = new ProbabilityAutoScale(ChartObjScale,AxisType,ChartConstants.NO_CALC);
+       scale.CalcChartAutoScaleTransform();
+       InitAxis(ChartObjScale,AxisType,scale.GetFinalMin(),scale.GetFinalMax());
        if(AxisLabelsObj!= null) AxisLabelsObj.SetAxisLabelsDecimalPos(0);
    }
 
   public void CalcAutoAxis(double rmin,double rmax)
   {
-      ProbabilityAutoScale sea;
-      sea = new ProbabilityAutoScale(rmin,rmax,AxisType,ChartConstants.NO_CALC);
-      sea.CalcChartAutoScaleTransform();
-      InitAxis(ChartObjScale,AxisType,sea.GetFinalMin(),sea.GetFinalMax());
+      ProbabilityAutoScale scale;
+      scale = new ProbabilityAutoScale(rmin,rmax,AxisType,ChartConstants.NO_CALC);
+      scale.CalcChartAutoScaleTransform();
+      InitAxis(ChartObjScale,AxisType,scale.GetFinalMin(),scale.GetFinalMax());
      if(AxisLabelsObj!= null)AxisLabelsObj.SetAxisLabelsDecimalPos(0);
   }
 
