@@ -170,14 +170,14 @@ namespace SellaNo
         private void SPCControlLimitAlarm(Object sender, SPCControlLimitAlarmArgs e)
         {
             SPCControlLimitRecord clr = e.EventAlarm;
-            double t1 = clr.ControlLimitValue;
-            string t2 = t1.ToString();
+            double limitvalue = clr.ControlLimitValue;
+            string limitstring = limitvalue.ToString();
             SPCControlChartData chartdata = clr.SPCProcessVar;
-            string t3 = e.SPCSource.CalculatedValue.ToString();
-            string t4 = clr.AlarmMessage;
-            string t5 = chartdata.TimeStamp.ToString();
+            string currentvalue = e.SPCSource.CalculatedValue.ToString();
+            string message = clr.AlarmMessage;
+            string timestamp = chartdata.TimeStamp.ToString();
             if (clr.AlarmState)
-                System.Console.Out.WriteLine(t5 + " " + t4 + "=" + t2 + " Current Value=" + t3);
+                System.Console.Out.WriteLine(timestamp + " " + message + "=" + limitstring + " Current Value=" + currentvalue);
         } // SPCControlLimitAlarm
     }
 }

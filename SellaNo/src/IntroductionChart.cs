@@ -113,12 +113,12 @@ public void InitializeChart()
 	"                                                                              Roy Disney";
 						       
   Font datafont =new Font( SPCChartBase.DefaultChartFontString, 12.0f, FontStyle.Italic);
-  ChartText title5items = new ChartText(
+  ChartText footnote = new ChartText(
 	PrimaryChart.PPhysTransform1, datafont, footnotestring, 0.15, 0.95, 3,
 	0,
 	0,
 	0);
-  AddChartObject(title5items);
+  AddChartObject(footnote);
   }
 
 

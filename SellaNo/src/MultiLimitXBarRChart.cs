@@ -79,24 +79,24 @@ namespace SellaNo
 			double ocl2offset = 2;
 			double ocl1offset = 1;
 			// use an extra function to set the data outside the normal LCL, UCL, AND LCLR, UCLR limits.
-			SPCControlLimitRecord od = null;
-			SPCControlLimitRecord odr = null;
+			SPCControlLimitRecord firstlimit = null;
+			SPCControlLimitRecord secondlimit = null;
 
-			od = new SPCControlLimitRecord(ChartData, 1, 0.0,"LCLR2","LCLR2");
-			odr = new SPCControlLimitRecord(ChartData, 2, 0.0, "UCLR2", "UCLR2");			
-			PrimaryChart.AddAdditionalControlLimit(od, 3, ocl2offset);
-			PrimaryChart.AddAdditionalControlLimit(odr, 4, ocl2offset);
+			firstlimit = new SPCControlLimitRecord(ChartData, 1, 0.0,"LCLR2","LCLR2");
+			secondlimit = new SPCControlLimitRecord(ChartData, 2, 0.0, "UCLR2", "UCLR2");			
+			PrimaryChart.AddAdditionalControlLimit(firstlimit, 3, ocl2offset);
+			PrimaryChart.AddAdditionalControlLimit(secondlimit, 4, ocl2offset);
 
-			od = new SPCControlLimitRecord(ChartData, 1, 0.0, "LCLR1", "LCLR1");
-			odr = new SPCControlLimitRecord(ChartData, 2, 0.0, "UCLR1", "UCLR1");
-			PrimaryChart.AddAdditionalControlLimit(od, 5, ocl1offset);
-			PrimaryChart.AddAdditionalControlLimit(odr, 6, ocl1offset);
+			firstlimit = new SPCControlLimitRecord(ChartData, 1, 0.0, "LCLR1", "LCLR1");
+			secondlimit = new SPCControlLimitRecord(ChartData, 2, 0.0, "UCLR1", "UCLR1");
+			PrimaryChart.AddAdditionalControlLimit(firstlimit, 5, ocl1offset);
+			PrimaryChart.AddAdditionalControlLimit(secondlimit, 6, ocl1offset);
 
 			// Example for just adding extra control limits, the value is for the lines that already appear in the data chart.
-			od = new SPCControlLimitRecord(ChartData, 2, 0.0, "UCLR2", "UCLR2");
-			odr = new SPCControlLimitRecord(ChartData, 2, 0.0, "UCLR1", "UCLR1");
-			SecondaryChart.AddAdditionalControlLimit(od, 4, ocl2offset);
-			SecondaryChart.AddAdditionalControlLimit(odr, 6, ocl1offset);
+			firstlimit = new SPCControlLimitRecord(ChartData, 2, 0.0, "UCLR2", "UCLR2");
+			secondlimit = new SPCControlLimitRecord(ChartData, 2, 0.0, "UCLR1", "UCLR1");
+			SecondaryChart.AddAdditionalControlLimit(firstlimit, 4, ocl2offset);
+			SecondaryChart.AddAdditionalControlLimit(secondlimit, 6, ocl1offset);
 
 
 			// Set the margins, if they don't fit move the Start and Stop X Position, usually on the Left.

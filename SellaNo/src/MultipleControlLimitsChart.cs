@@ -84,16 +84,16 @@ namespace SellaNo
 			lc = PrimaryChart.GetControlLimitData(2);
 			lc.LinePlot.LineWidth = 6;
 
-			SPCControlLimitRecord od = null;
-			SPCControlLimitRecord odr = null;
+			SPCControlLimitRecord firstlimit = null;
+			SPCControlLimitRecord secondlimit = null;
 			int lx = 0;
-			od = new SPCControlLimitRecord(ChartData, 2, 30, "UCLR2", "UCLR2");
-			lx = PrimaryChart.AddAdditionalControlLimit(od, 4, ocl2offset);
+			firstlimit = new SPCControlLimitRecord(ChartData, 2, 30, "UCLR2", "UCLR2");
+			lx = PrimaryChart.AddAdditionalControlLimit(firstlimit, 4, ocl2offset);
 			lc = PrimaryChart.GetControlLimitData(lx);
 			lc.LinePlot.LineWidth = 4;
 			
-			odr = new SPCControlLimitRecord(ChartData, 2, 35, "UCLR1", "UCLR1");
-			lx = PrimaryChart.AddAdditionalControlLimit(odr, 6, ocl1offset);
+			secondlimit = new SPCControlLimitRecord(ChartData, 2, 35, "UCLR1", "UCLR1");
+			lx = PrimaryChart.AddAdditionalControlLimit(secondlimit, 6, ocl1offset);
 			lc = PrimaryChart.GetControlLimitData(lx);
 			lc.LinePlot.LineWidth = 2;
 
