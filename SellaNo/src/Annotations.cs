@@ -18,7 +18,7 @@ namespace SellaNo
 
         ChartCalendar startTime = new ChartCalendar();
 
-		int charttype = (int) SPCControlChartData.MEAN_RANGE_CHART;
+		int charttype = SPCControlChartData.MEAN_RANGE_CHART;
 		int numsamplespersubgroup = 5;
 		int numdatapointsinview = 17;
 		int timeincrementminutes = 15;

@@ -59,8 +59,8 @@ namespace SellaNo
             EnableScrollBar = true;
             EnableDisplayOptionToggles = true;
 
-            ChartData.ProcessCapabilityLSLValue = (double)27; // These are needed to calaculate Cpk.
-            ChartData.ProcessCapabilityUSLValue = (double)35; // These are needed to calaculate Cpk.
+            ChartData.ProcessCapabilityLSLValue = 27; // These are needed to calaculate Cpk.
+            ChartData.ProcessCapabilityUSLValue = 35; // These are needed to calaculate Cpk.
             ChartData.ProcessCapabilityDecimalPrecision = 2; // This sets the decimal precison for the 
             // displaying value of Cp, Cpk etc in the status
             // panel to the left of the chart.

@@ -42,7 +42,7 @@ namespace SellaNo
 			InitSPCTimeCusumControlChart(charttype,
                    numsamplespersubgroup,
                    numdatapointsinview,
-                   (double)sampleincrement,
+                   sampleincrement,
                    processMean,
                    kValue,
                    hValue);

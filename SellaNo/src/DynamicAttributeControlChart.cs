@@ -40,7 +40,7 @@ namespace SellaNo
                       numcategories,
                       numsamplespersubgroup,
                       numdatapointsinview,
-                      (double)timeincrementminutes);
+                      timeincrementminutes);
             GraphStartPosX = 0.2;       // Starting position of the graph on the control.
             GraphStopPosX = 0.875;       // Position of the right edge of the graph on the control.
             ChartData.Title = "Fraction Defective (p) Chart";

@@ -19,7 +19,7 @@ namespace SellaNo
         // The sample start time.
         ChartCalendar startTime = new ChartCalendar();
 
-		int charttype = (int) SPCControlChartData.MEAN_RANGE_CHART;
+		int charttype = SPCControlChartData.MEAN_RANGE_CHART;
 		int numsamplespersubgroup = 5;
 		int numdatapointsinview = 17;
 		int timeincrementminutes = 15;
@@ -38,7 +38,7 @@ namespace SellaNo
             InitSPCTimeVariableControlChart(charttype,
                                       numsamplespersubgroup,
                                       numdatapointsinview,
-                                      (double)timeincrementminutes);
+                                      timeincrementminutes);
             ChartData.Title = "Variable Control Chart (X-Bar & R)";
             ChartData.PartNumber = "283501";
             ChartData.ChartNumber = "17";
@@ -75,8 +75,8 @@ namespace SellaNo
             ((SimpleLineMarkerPlot)(SecondaryChart.ProcessVariableData.LineMarkerPlot)).SymbolAttributes.PrimaryColor = Color.LightGreen;
             ((SimpleLineMarkerPlot)(SecondaryChart.ProcessVariableData.LineMarkerPlot)).SymbolAttributes.FillColor = Color.White;
 
-            PrimaryChart.ControlLineMode = (int)SPCChartObjects.CONTROL_LINE_VARIABLE;
-            SecondaryChart.ControlLineMode = (int)SPCChartObjects.CONTROL_LINE_VARIABLE;
+            PrimaryChart.ControlLineMode = SPCChartObjects.CONTROL_LINE_VARIABLE;
+            SecondaryChart.ControlLineMode = SPCChartObjects.CONTROL_LINE_VARIABLE;
 
             GraphStartPosX = 0.15;       // Starting position of the graph on the control.
             GraphStopPosX = 0.85;       // Position of the right edge of the graph on the control.
