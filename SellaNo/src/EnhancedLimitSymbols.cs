@@ -14,7 +14,7 @@ namespace SellaNo
 
         ChartCalendar startTime = new ChartCalendar();
 
-        int charttype = 1;
+        int charttype = SPCControlChartData.MEAN_RANGE_CHART;
         int numsamplespersubgroup = 5;
 
 

@@ -17,7 +17,7 @@ private System.ComponentModel.IContainer components;
 
 // store the time and date of the first sample in the chart
 private ChartCalendar startTime = new ChartCalendar();
-int charttype = 22; // fraction defective parts chart
+int charttype = SPCControlChartData.FRACTION_DEFECTIVE_PARTS_CHART; // fraction defective parts chart
 int numsamplespersubgroup = 50; // number of parts inspected per subgroup - constant
 int numcategories = 6; // number of data comparison categories performed by the inspector on each part
 int numdatapointsinview = 17; // number of datapoints displayed on each screen

@@ -20,7 +20,7 @@ namespace  SellaNo
 	private System.ComponentModel.IContainer components;
 	// store the time and date of the first sample in the chart
 	private ChartCalendar startTime = new ChartCalendar();
-	int charttype = 1;
+	int charttype = SPCControlChartData.MEAN_RANGE_CHART;
 	int numsamplespersubgroup=5;   // number of measurements of the critical dimension per subgroup
 	int numdatapointsinview=15;  // number of data groups (subgroups) displayed on each screen
 	int timeincrementminutes=15; // elapsed time between parts being measured   

@@ -13,7 +13,7 @@ public class IntroductionChart:SPCTimeVariableControlChart
 {
 // store the time and date of the first sample in the chart
 private ChartCalendar startTime = new ChartCalendar();
-int charttype = 1;
+int charttype = SPCControlChartData.MEAN_RANGE_CHART;
 int numsamplespersubgroup=5;
 int numdatapointsinview=17;
 int timeincrementminutes=15;

@@ -17,7 +17,7 @@ namespace SellaNo
 		private System.ComponentModel.IContainer components;
 
 		ChartCalendar startTime = new ChartCalendar();
-		int charttype = 11; // moving average chart
+		int charttype = SPCControlChartData.MA_CHART; // moving average chart
 		int numsamplespersubgroup = 1;
 		int numdatapointsinview = 17;
 		double [] Ewma8_2Data = { 9.45, 7.99, 9.29, 11.66, 12.16, 10.18, 8.04,			

@@ -18,7 +18,7 @@ namespace SellaNo
 		private System.ComponentModel.IContainer components;
 
 		ChartCalendar startTime = new ChartCalendar();
-		int charttype = 1; // X-bar R chart
+		int charttype = SPCControlChartData.MEAN_RANGE_CHART; // X-bar R chart
 		int numsamplespersubgroup = 3;
 		int numdatapointsinview = 17;
 		int timeincrementminutes = 15;

@@ -21,7 +21,7 @@ namespace SellaNo
 		private System.ComponentModel.IContainer components;
 
 		ChartCalendar startTime = new ChartCalendar();
-		int charttype = 22; // fraction defective (p) chart
+		int charttype = SPCControlChartData.FRACTION_DEFECTIVE_PARTS_CHART; // fraction defective (p) chart
 		int numsamplespersubgroup = 50;
 		int numcategories = 6;
 		int numdatapointsinview = 17;

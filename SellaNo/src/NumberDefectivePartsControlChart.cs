@@ -20,7 +20,7 @@ namespace SellaNo
 		private System.ComponentModel.IContainer components;
 
 		ChartCalendar startTime = new ChartCalendar();
-		int charttype = 23; // number defective (np) chart
+		int charttype = SPCControlChartData.NUMBER_DEFECTIVE_PARTS_CHART; // number defective (np) chart
 		int numsamplespersubgroup = 50;
 		int numcategories = 5;
 		int numdatapointsinview = 17;

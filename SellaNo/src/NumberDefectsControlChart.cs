@@ -20,7 +20,7 @@ namespace SellaNo
 		private System.ComponentModel.IContainer components;
 
 		ChartCalendar startTime = new ChartCalendar();
-		int charttype = 24; // number defects (c) chart
+		int charttype = SPCControlChartData.NUMBER_DEFECTS_CHART; // number defects (c) chart
 		int numsamplespersubgroup = 100;
 		int numcategories = 5;
 		int numdatapointsinview = 17;

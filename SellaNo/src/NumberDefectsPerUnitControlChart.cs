@@ -20,7 +20,7 @@ namespace SellaNo
 		private System.ComponentModel.IContainer components;
 
 		ChartCalendar startTime = new ChartCalendar();
-		int charttype = 25; // number defects per unit (u) chart
+		int charttype = SPCControlChartData.NUMBER_DEFECTS_PERUNIT_CHART; // number defects per unit (u) chart
 		int numsamplespersubgroup = 50;
 		int numcategories = 5;
 		int numdatapointsinview = 17;

@@ -20,7 +20,7 @@ namespace SellaNo
 		private System.ComponentModel.IContainer components;
 
 		ChartCalendar startTime = new ChartCalendar();
-		int charttype = 27; // u chart with variable subgroup size
+		int charttype = SPCControlChartData.NUMBER_DEFECTS_PERUNIT_CHART_VSS; // u chart with variable subgroup size
 		int numsamplespersubgroup = 50;
 		int numcategories = 5;
 		int numdatapointsinview = 17;
