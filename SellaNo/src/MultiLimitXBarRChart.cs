@@ -167,7 +167,7 @@ namespace SellaNo
 				// i is the measurement number, you can always retrieve the time and date from the ChartData Object
 				// Pass it a ChartCalendar object, it has several options for initializing, it is a sub-class of a standard Calendar object
 				// but with a few added features.
-				startTime.Add(12, timeincrementminutes); // 12 is the minute field; use different fields to change it, hours, days, months, etc.  
+				startTime.Add(ChartCalendar.MINUTE, timeincrementminutes); // use different fields to change it, hours, days, months, etc.  
 			}
 	}
 	} // end class
