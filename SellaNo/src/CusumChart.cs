@@ -62,7 +62,7 @@ namespace SellaNo
             ChartData.NotesMessage = "Control limits prepared May 10";
             ChartData.NotesHeader = "NOTES";
             HeaderStringsLevel = 1;
-            ChartTable.TableBackgroundMode = 2;
+            ChartTable.TableBackgroundMode = SPCGeneralizedTableDisplay.TABLE_STRIPED_COLOR_BACKGROUND;
             ChartTable.BackgroundColor1 = Color.Bisque;
             ChartTable.BackgroundColor2 = Color.LightGoldenrodYellow;
             ChartTable.SampleItemTemplate.DecimalPos = 2;

@@ -51,7 +51,7 @@ ChartData.PartName = "Pre-paint touchup";
 ChartData.TheOperator= "M. Carter";
 
 // set the appearance of control limits and sample lines
-ChartTable.TableBackgroundMode = 0;
+ChartTable.TableBackgroundMode = SPCGeneralizedTableDisplay.TABLE_NO_COLOR_BACKGROUND;
 ChartTable.SampleItemTemplate.LineColor = Color.Red;
 ChartTable.CalculatedItemTemplate.LineColor = Color.Blue;
 // don't need precision down to a nanosecond

@@ -47,7 +47,7 @@ AddFrequencyHistogramControlLine(60.0, new ChartAttribute(Color.Yellow, 2.0));
 
 // generate the chart and labels
 BuildChart();
-ChartOrientation = 1; // flip orientation
+ChartOrientation = ChartObj.VERTICAL; // flip orientation
 BarFillColor = Color.LightCoral; // bar fill color
 FrequencyHistogramPlot.SetSegmentFillColor(4, Color.Blue); // change the color of a single bin
 }

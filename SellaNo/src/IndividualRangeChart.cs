@@ -57,7 +57,7 @@ ChartData.NotesMessage= "Control limits prepared May 10";
 ChartData.NotesHeader="NOTES";
 HeaderStringsLevel=3;
 // color chart table
-ChartTable.TableBackgroundMode = 2;
+ChartTable.TableBackgroundMode = SPCGeneralizedTableDisplay.TABLE_STRIPED_COLOR_BACKGROUND;
 ChartTable.BackgroundColor1 =Color.Bisque;
 ChartTable.BackgroundColor2 = Color.LightGoldenrodYellow;
 PrimaryChart.GraphBackground.FillColor = Color.LightGoldenrodYellow;

@@ -92,12 +92,12 @@ public void InitializeChart()
 	ChartText maintitle = PrimaryChart.MainTitle;
 	maintitle.TextString = "QCSPCChart 3.0 - SPC Charting Tools for .Net";
 	// enable chart title object
-	maintitle.SetChartObjEnable(1); // enable it and have it drawn
+	maintitle.SetChartObjEnable(ChartObj.ENABLED); // enable it and have it drawn
 	PrimaryChart.SubHead.LineColor=Color.Red;
 	ChartText subhead = PrimaryChart.SubHead;
 	subhead.TextString = "Quality is the goal. Software is the tool.";
 	// enable chart subtitle object
-	subhead.SetChartObjEnable(1); // enable it and have it drawn
+	subhead.SetChartObjEnable(ChartObj.ENABLED); // enable it and have it drawn
 	AutoCalculateControlLimits();
 	AutoScalePrimaryChartYRange();
 	AutoScaleSecondaryChartYRange();
@@ -114,9 +114,9 @@ public void InitializeChart()
 						       
   Font datafont =new Font( SPCChartBase.DefaultChartFontString, 12.0f, FontStyle.Italic);
   ChartText footnote = new ChartText(
-	PrimaryChart.PPhysTransform1, datafont, footnotestring, 0.15, 0.95, 3,
-	0,
-	0,
+	PrimaryChart.PPhysTransform1, datafont, footnotestring, 0.15, 0.95, ChartObj.NORM_PLOT_POS,
+	ChartObj.LEFT,
+	ChartObj.BOTTOM,
 	0);
   AddChartObject(footnote);
   }

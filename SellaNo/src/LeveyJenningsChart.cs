@@ -45,12 +45,12 @@ HeaderStringsLevel=0;
 ChartData.PartNumber = "Ethyl Glucuronide 1 QC 1";
 ChartData.ChartNumber = "1";
 // color chart table
-ChartTable.TableBackgroundMode = 2;
+ChartTable.TableBackgroundMode = SPCGeneralizedTableDisplay.TABLE_STRIPED_COLOR_BACKGROUND;
 ChartTable.BackgroundColor1 =Color.Bisque;
 ChartTable.BackgroundColor2 = Color.LightGoldenrodYellow;
 EnableScrollBar=true;
 UseNoTable(true, false, true, "Levey-Jennings Chart for Ethyl Glucuronide 1 QC 1");
-ChartAlarmEmphasisMode = 1; // refresh point symbol in alarm condition
+ChartAlarmEmphasisMode = SPCChartBase.ALARM_HIGHLIGHT_SYMBOL; // refresh point symbol in alarm condition
 
 // attach a tooltip to it so we can see notes markers; only for demonstration purposes
 PrimaryChart.Datatooltip.EnableNotesString=true;

@@ -77,7 +77,7 @@ namespace SellaNo
 			HeaderStringsLevel = 3;
 
 			// Set Chart Table Background properties
-			ChartTable.TableBackgroundMode = 2;
+			ChartTable.TableBackgroundMode = SPCGeneralizedTableDisplay.TABLE_STRIPED_COLOR_BACKGROUND;
 			ChartTable.BackgroundColor1 = Color.Bisque;
 			ChartTable.BackgroundColor2 = Color.LightGoldenrodYellow;
 			ChartTable.SampleItemTemplate.DecimalPos = 2;

@@ -65,13 +65,13 @@ namespace SellaNo
 			ChartData.NotesHeader = "NOTES";
 
 			// Set Chart Table Background properties
-			ChartTable.TableBackgroundMode = 4;
+			ChartTable.TableBackgroundMode = SPCGeneralizedTableDisplay.TABLE_SINGLE_COLOR_BACKGROUND_GRIDCELL;
 			ChartTable.BackgroundColor1 = Color.White;
 			ChartTable.BackgroundColor2 = Color.LightGray;
 
 
 			// Setup the Control Chart Table that shows samples with alarms with red text and cells filled with red.
-			TableAlarmEmphasisMode = 2;
+			TableAlarmEmphasisMode = SPCChartBase.ALARM_HIGHLIGHT_BAR;
 
 			// An example of modifying a chart after it's created (in this case, the secondary chart)
 			// The defaults for these depend on the chart type, so you have to override them if you wish to change the ranges.

@@ -60,7 +60,7 @@ namespace SellaNo
 
 
 			// Set Chart Table Background properties
-			ChartTable.TableBackgroundMode = 3;
+			ChartTable.TableBackgroundMode = SPCGeneralizedTableDisplay.TABLE_SINGLE_COLOR_BACKGROUND_GRID;
 			ChartTable.BackgroundColor1 = Color.White;
 			ChartTable.BackgroundColor2 = Color.Gray;
 			// Line colors of the sample and calculated items in the chart table

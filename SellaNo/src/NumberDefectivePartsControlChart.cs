@@ -60,7 +60,7 @@ namespace SellaNo
 
 
 			// Set Chart Table Background properties
-			ChartTable.TableBackgroundMode = 1;
+			ChartTable.TableBackgroundMode = SPCGeneralizedTableDisplay.TABLE_SINGLE_COLOR_BACKGROUND;
 			ChartTable.BackgroundColor1 = Color.LightBlue;
 
 			// Display the input strings next to the chart.

@@ -62,7 +62,7 @@ namespace SellaNo
 			EnableCategoryValues = false;
 			// In this example, each batch or sample number is labeled with a time stamp
 			// string, using the string category label mode.
-			XAxisStringLabelMode = 1;
+			XAxisStringLabelMode = SPCChartObjects.AXIS_LABEL_MODE_TIME;
 			// No frequency histograms are shown for this example.
 			PrimaryChart.DisplayFrequencyHistogram = false;
 			SecondaryChart.DisplayFrequencyHistogram = false;

@@ -55,7 +55,7 @@ namespace SellaNo
 			ChartData.NotesMessage = "Control limits prepared May 10";
 			ChartData.NotesHeader = "NOTES";
 
-            ChartTable.TableBackgroundMode = 0;
+            ChartTable.TableBackgroundMode = SPCGeneralizedTableDisplay.TABLE_NO_COLOR_BACKGROUND;
 			EnableScrollBar = true;
 
 			// This controls whether the x axis is a time axis with a time step, or a
