@@ -57,7 +57,7 @@ public void InitializeChart()
 
 	ChartData.ProcessCapabilityLSLValue=27.0;
 	ChartData.ProcessCapabilityUSLValue=35.0;
-	ChartData.AddProcessCapabilityValue(4);
+	ChartData.AddProcessCapabilityValue(SPCProcessCapabilityRecord.SPC_CPK_CALC);
 
 // fix vertical axis range
 	PrimaryChart.MinY=0.0;
@@ -91,7 +91,7 @@ public void InitializeChart()
 	ChartData.AlarmStateEventEnable=false; // turn off alarms until we have data
 
 // we don't want the control limit labels to appear on the chart.
-	PrimaryChart.UseNamedRuleSet(3);
+	PrimaryChart.UseNamedRuleSet(SPCControlLimitRecord.NELSON_RULES);
 	PrimaryChart.GetControlLimitData(6).LabelLimit = false;
 	PrimaryChart.GetControlLimitData(5).LabelLimit = false;
 	PrimaryChart.GetControlLimitData(4).LabelLimit = false;

@@ -54,8 +54,8 @@ ChartAlarmEmphasisMode = SPCChartBase.ALARM_HIGHLIGHT_SYMBOL; // refresh point s
 
 // attach a tooltip to it so we can see notes markers; only for demonstration purposes
 PrimaryChart.Datatooltip.EnableNotesString=true;
-PrimaryChart.EnableNamedRule(9, 11, false);
-PrimaryChart.EnableNamedRule(9, 12, false);
+PrimaryChart.EnableNamedRule(SPCControlLimitRecord.WESTGARD_RULES, 11, false);
+PrimaryChart.EnableNamedRule(SPCControlLimitRecord.WESTGARD_RULES, 12, false);
 SimulateData(200, 30.0, 5.0); 	
 AutoCalculateControlLimits();
 AutoScalePrimaryChartYRange();

@@ -82,21 +82,21 @@ namespace SellaNo
 			SPCControlLimitRecord firstlimit = null;
 			SPCControlLimitRecord secondlimit = null;
 
-			firstlimit = new SPCControlLimitRecord(ChartData, 1, 0.0,"LCLR2","LCLR2");
-			secondlimit = new SPCControlLimitRecord(ChartData, 2, 0.0, "UCLR2", "UCLR2");			
-			PrimaryChart.AddAdditionalControlLimit(firstlimit, 3, ocl2offset);
-			PrimaryChart.AddAdditionalControlLimit(secondlimit, 4, ocl2offset);
+			firstlimit = new SPCControlLimitRecord(ChartData, SPCControlLimitRecord.SPC_LOWERTHAN_LIMIT, 0.0,"LCLR2","LCLR2");
+			secondlimit = new SPCControlLimitRecord(ChartData, SPCControlLimitRecord.SPC_GREATERTHAN_LIMIT, 0.0, "UCLR2", "UCLR2");			
+			PrimaryChart.AddAdditionalControlLimit(firstlimit, SPCChartObjects.SPC_LOWER_CONTROL_LIMIT_2, ocl2offset);
+			PrimaryChart.AddAdditionalControlLimit(secondlimit, SPCChartObjects.SPC_UPPER_CONTROL_LIMIT_2, ocl2offset);
 
-			firstlimit = new SPCControlLimitRecord(ChartData, 1, 0.0, "LCLR1", "LCLR1");
-			secondlimit = new SPCControlLimitRecord(ChartData, 2, 0.0, "UCLR1", "UCLR1");
-			PrimaryChart.AddAdditionalControlLimit(firstlimit, 5, ocl1offset);
-			PrimaryChart.AddAdditionalControlLimit(secondlimit, 6, ocl1offset);
+			firstlimit = new SPCControlLimitRecord(ChartData, SPCControlLimitRecord.SPC_LOWERTHAN_LIMIT, 0.0, "LCLR1", "LCLR1");
+			secondlimit = new SPCControlLimitRecord(ChartData, SPCControlLimitRecord.SPC_GREATERTHAN_LIMIT, 0.0, "UCLR1", "UCLR1");
+			PrimaryChart.AddAdditionalControlLimit(firstlimit, SPCChartObjects.SPC_LOWER_CONTROL_LIMIT_1, ocl1offset);
+			PrimaryChart.AddAdditionalControlLimit(secondlimit, SPCChartObjects.SPC_UPPER_CONTROL_LIMIT_1, ocl1offset);
 
 			// Example for just adding extra control limits, the value is for the lines that already appear in the data chart.
-			firstlimit = new SPCControlLimitRecord(ChartData, 2, 0.0, "UCLR2", "UCLR2");
-			secondlimit = new SPCControlLimitRecord(ChartData, 2, 0.0, "UCLR1", "UCLR1");
-			SecondaryChart.AddAdditionalControlLimit(firstlimit, 4, ocl2offset);
-			SecondaryChart.AddAdditionalControlLimit(secondlimit, 6, ocl1offset);
+			firstlimit = new SPCControlLimitRecord(ChartData, SPCControlLimitRecord.SPC_GREATERTHAN_LIMIT, 0.0, "UCLR2", "UCLR2");
+			secondlimit = new SPCControlLimitRecord(ChartData, SPCControlLimitRecord.SPC_GREATERTHAN_LIMIT, 0.0, "UCLR1", "UCLR1");
+			SecondaryChart.AddAdditionalControlLimit(firstlimit, SPCChartObjects.SPC_UPPER_CONTROL_LIMIT_2, ocl2offset);
+			SecondaryChart.AddAdditionalControlLimit(secondlimit, SPCChartObjects.SPC_UPPER_CONTROL_LIMIT_1, ocl1offset);
 
 
 			// Set the margins, if they don't fit move the Start and Stop X Position, usually on the Left.

@@ -79,21 +79,21 @@ namespace SellaNo
 			double ocl1offset = 1;
 			// Widen the lines of the default control limits.
 			SPCControlPlotObjectData lc;
-			lc = PrimaryChart.GetControlLimitData(1);
+			lc = PrimaryChart.GetControlLimitData(SPCChartObjects.SPC_LOWER_CONTROL_LIMIT);
 			lc.LinePlot.LineWidth = 6;
-			lc = PrimaryChart.GetControlLimitData(2);
+			lc = PrimaryChart.GetControlLimitData(SPCChartObjects.SPC_UPPER_CONTROL_LIMIT);
 			lc.LinePlot.LineWidth = 6;
 
 			SPCControlLimitRecord firstlimit = null;
 			SPCControlLimitRecord secondlimit = null;
 			int lx = 0;
-			firstlimit = new SPCControlLimitRecord(ChartData, 2, 30, "UCLR2", "UCLR2");
-			lx = PrimaryChart.AddAdditionalControlLimit(firstlimit, 4, ocl2offset);
+			firstlimit = new SPCControlLimitRecord(ChartData, SPCControlLimitRecord.SPC_GREATERTHAN_LIMIT, 30, "UCLR2", "UCLR2");
+			lx = PrimaryChart.AddAdditionalControlLimit(firstlimit, SPCChartObjects.SPC_UPPER_CONTROL_LIMIT_2, ocl2offset);
 			lc = PrimaryChart.GetControlLimitData(lx);
 			lc.LinePlot.LineWidth = 4;
 			
-			secondlimit = new SPCControlLimitRecord(ChartData, 2, 35, "UCLR1", "UCLR1");
-			lx = PrimaryChart.AddAdditionalControlLimit(secondlimit, 6, ocl1offset);
+			secondlimit = new SPCControlLimitRecord(ChartData, SPCControlLimitRecord.SPC_GREATERTHAN_LIMIT, 35, "UCLR1", "UCLR1");
+			lx = PrimaryChart.AddAdditionalControlLimit(secondlimit, SPCChartObjects.SPC_UPPER_CONTROL_LIMIT_1, ocl1offset);
 			lc = PrimaryChart.GetControlLimitData(lx);
 			lc.LinePlot.LineWidth = 2;
 
