@@ -13,7 +13,7 @@ public class IntroductionChart:SPCTimeVariableControlChart
 {
 // store the time and date of the first sample in the chart
 private ChartCalendar startTime = new ChartCalendar();
-int charttype = 1;
+int charttype = SPCControlChartData.MEAN_RANGE_CHART;
 int numsamplespersubgroup=5;
 int numdatapointsinview=17;
 int timeincrementminutes=15;
@@ -92,12 +92,12 @@ public void InitializeChart()
 	ChartText maintitle = PrimaryChart.MainTitle;
 	maintitle.TextString = "QCSPCChart 3.0 - SPC Charting Tools for .Net";
 	// enable chart title object
-	maintitle.SetChartObjEnable(1); // enable it and have it drawn
+	maintitle.SetChartObjEnable(ChartObj.ENABLED); // enable it and have it drawn
 	PrimaryChart.SubHead.LineColor=Color.Red;
 	ChartText subhead = PrimaryChart.SubHead;
 	subhead.TextString = "Quality is the goal. Software is the tool.";
 	// enable chart subtitle object
-	subhead.SetChartObjEnable(1); // enable it and have it drawn
+	subhead.SetChartObjEnable(ChartObj.ENABLED); // enable it and have it drawn
 	AutoCalculateControlLimits();
 	AutoScalePrimaryChartYRange();
 	AutoScaleSecondaryChartYRange();
@@ -113,12 +113,12 @@ public void InitializeChart()
 	"                                                                              Roy Disney";
 						       
   Font datafont =new Font( SPCChartBase.DefaultChartFontString, 12.0f, FontStyle.Italic);
-  ChartText title5items = new ChartText(
-	PrimaryChart.PPhysTransform1, datafont, footnotestring, 0.15, 0.95, 3,
-	0,
-	0,
+  ChartText footnote = new ChartText(
+	PrimaryChart.PPhysTransform1, datafont, footnotestring, 0.15, 0.95, ChartObj.NORM_PLOT_POS,
+	ChartObj.LEFT,
+	ChartObj.BOTTOM,
 	0);
-  AddChartObject(title5items);
+  AddChartObject(footnote);
   }
 
 

@@ -17,7 +17,7 @@ namespace SellaNo
 		private System.ComponentModel.IContainer components;
 
 		ChartCalendar startTime = new ChartCalendar();
-		int charttype = 11; // moving average chart
+		int charttype = SPCControlChartData.MA_CHART; // moving average chart
 		int numsamplespersubgroup = 1;
 		int numdatapointsinview = 17;
 		double [] Ewma8_2Data = { 9.45, 7.99, 9.29, 11.66, 12.16, 10.18, 8.04,			
@@ -77,7 +77,7 @@ namespace SellaNo
 			HeaderStringsLevel = 3;
 
 			// Set Chart Table Background properties
-			ChartTable.TableBackgroundMode = 2;
+			ChartTable.TableBackgroundMode = SPCGeneralizedTableDisplay.TABLE_STRIPED_COLOR_BACKGROUND;
 			ChartTable.BackgroundColor1 = Color.Bisque;
 			ChartTable.BackgroundColor2 = Color.LightGoldenrodYellow;
 			ChartTable.SampleItemTemplate.DecimalPos = 2;
@@ -160,7 +160,7 @@ namespace SellaNo
 				// i is the measurement number, you can always retrieve the time and date from the ChartData Object
 				// Pass it a ChartCalendar object, it has several options for initializing, it is a sub-class of a standard Calendar object
 				// but with a few added features.
-				startTime.Add(12, sampleincrement); // 12 is the minute field; use different fields to change it, hours, days, months, etc.  
+				startTime.Add(ChartCalendar.MINUTE, sampleincrement); // use different fields to change it, hours, days, months, etc.  
 			}
 	}
 	} // end class

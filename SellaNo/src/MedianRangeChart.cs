@@ -65,13 +65,13 @@ namespace SellaNo
 			ChartData.NotesHeader = "NOTES";
 
 			// Set Chart Table Background properties
-			ChartTable.TableBackgroundMode = 4;
+			ChartTable.TableBackgroundMode = SPCGeneralizedTableDisplay.TABLE_SINGLE_COLOR_BACKGROUND_GRIDCELL;
 			ChartTable.BackgroundColor1 = Color.White;
 			ChartTable.BackgroundColor2 = Color.LightGray;
 
 
 			// Setup the Control Chart Table that shows samples with alarms with red text and cells filled with red.
-			TableAlarmEmphasisMode = 2;
+			TableAlarmEmphasisMode = SPCChartBase.ALARM_HIGHLIGHT_BAR;
 
 			// An example of modifying a chart after it's created (in this case, the secondary chart)
 			// The defaults for these depend on the chart type, so you have to override them if you wish to change the ranges.
@@ -170,7 +170,7 @@ namespace SellaNo
 				// i is the measurement number, you can always retrieve the time and date from the ChartData Object
 				// Pass it a ChartCalendar object, it has several options for initializing, it is a sub-class of a standard Calendar object
 				// but with a few added features.
-				startTime.Add(12, timeincrementminutes); // 12 is the minute field; use different fields to change it, hours, days, months, etc.  
+				startTime.Add(ChartCalendar.MINUTE, timeincrementminutes); // use different fields to change it, hours, days, months, etc.  
 			}
 		}
 	} // end class   

@@ -21,7 +21,7 @@ namespace SellaNo
 		private System.ComponentModel.IContainer components;
 
 		ChartCalendar startTime = new ChartCalendar();
-		int charttype = 22; // fraction defective (p) chart
+		int charttype = SPCControlChartData.FRACTION_DEFECTIVE_PARTS_CHART; // fraction defective (p) chart
 		int numsamplespersubgroup = 50;
 		int numcategories = 6;
 		int numdatapointsinview = 17;
@@ -60,7 +60,7 @@ namespace SellaNo
 
 
 			// Set Chart Table Background properties
-			ChartTable.TableBackgroundMode = 3;
+			ChartTable.TableBackgroundMode = SPCGeneralizedTableDisplay.TABLE_SINGLE_COLOR_BACKGROUND_GRID;
 			ChartTable.BackgroundColor1 = Color.White;
 			ChartTable.BackgroundColor2 = Color.Gray;
 			// Line colors of the sample and calculated items in the chart table
@@ -79,21 +79,21 @@ namespace SellaNo
 			double ocl1offset = 1;
 			// Widen the lines of the default control limits.
 			SPCControlPlotObjectData lc;
-			lc = PrimaryChart.GetControlLimitData(1);
+			lc = PrimaryChart.GetControlLimitData(SPCChartObjects.SPC_LOWER_CONTROL_LIMIT);
 			lc.LinePlot.LineWidth = 6;
-			lc = PrimaryChart.GetControlLimitData(2);
+			lc = PrimaryChart.GetControlLimitData(SPCChartObjects.SPC_UPPER_CONTROL_LIMIT);
 			lc.LinePlot.LineWidth = 6;
 
-			SPCControlLimitRecord od = null;
-			SPCControlLimitRecord odr = null;
+			SPCControlLimitRecord firstlimit = null;
+			SPCControlLimitRecord secondlimit = null;
 			int lx = 0;
-			od = new SPCControlLimitRecord(ChartData, 2, 30, "UCLR2", "UCLR2");
-			lx = PrimaryChart.AddAdditionalControlLimit(od, 4, ocl2offset);
+			firstlimit = new SPCControlLimitRecord(ChartData, SPCControlLimitRecord.SPC_GREATERTHAN_LIMIT, 30, "UCLR2", "UCLR2");
+			lx = PrimaryChart.AddAdditionalControlLimit(firstlimit, SPCChartObjects.SPC_UPPER_CONTROL_LIMIT_2, ocl2offset);
 			lc = PrimaryChart.GetControlLimitData(lx);
 			lc.LinePlot.LineWidth = 4;
 			
-			odr = new SPCControlLimitRecord(ChartData, 2, 35, "UCLR1", "UCLR1");
-			lx = PrimaryChart.AddAdditionalControlLimit(odr, 6, ocl1offset);
+			secondlimit = new SPCControlLimitRecord(ChartData, SPCControlLimitRecord.SPC_GREATERTHAN_LIMIT, 35, "UCLR1", "UCLR1");
+			lx = PrimaryChart.AddAdditionalControlLimit(secondlimit, SPCChartObjects.SPC_UPPER_CONTROL_LIMIT_1, ocl1offset);
 			lc = PrimaryChart.GetControlLimitData(lx);
 			lc.LinePlot.LineWidth = 2;
 
@@ -155,7 +155,7 @@ namespace SellaNo
 				// i is the measurement number, you can always retrieve the time and date from the ChartData Object
 				// Pass it a ChartCalendar object, it has several options for initializing, it is a sub-class of a standard Calendar object
 				// but with a few added features.
-				startTime.Add(12, timeincrementminutes); // 12 is the minute field; use different fields to change it, hours, days, months, etc.  
+				startTime.Add(ChartCalendar.MINUTE, timeincrementminutes); // use different fields to change it, hours, days, months, etc.  
 			}
 	}
 	} // end class

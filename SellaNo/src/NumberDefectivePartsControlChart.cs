@@ -20,7 +20,7 @@ namespace SellaNo
 		private System.ComponentModel.IContainer components;
 
 		ChartCalendar startTime = new ChartCalendar();
-		int charttype = 23; // number defective (np) chart
+		int charttype = SPCControlChartData.NUMBER_DEFECTIVE_PARTS_CHART; // number defective (np) chart
 		int numsamplespersubgroup = 50;
 		int numcategories = 5;
 		int numdatapointsinview = 17;
@@ -60,7 +60,7 @@ namespace SellaNo
 
 
 			// Set Chart Table Background properties
-			ChartTable.TableBackgroundMode = 1;
+			ChartTable.TableBackgroundMode = SPCGeneralizedTableDisplay.TABLE_SINGLE_COLOR_BACKGROUND;
 			ChartTable.BackgroundColor1 = Color.LightBlue;
 
 			// Display the input strings next to the chart.
@@ -129,7 +129,7 @@ namespace SellaNo
 				// i is the measurement number, you can always retrieve the time and date from the ChartData Object
 				// Pass it a ChartCalendar object, it has several options for initializing, it is a sub-class of a standard Calendar object
 				// but with a few added features.
-				startTime.Add(12, timeincrementminutes); // 12 is the minute field; use different fields to change it, hours, days, months, etc.  
+				startTime.Add(ChartCalendar.MINUTE, timeincrementminutes); // use different fields to change it, hours, days, months, etc.  
 			}
 	}
 	} // end class
