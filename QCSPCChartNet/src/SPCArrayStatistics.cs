@@ -383,12 +383,12 @@ namespace com.ixnerel.spcchartnet
             int n = r.Length;
             if (n > 0)
             {
-                int isodd;
+                int iseven;
 
                 if (n % 2 != 0)
-                    isodd = 0;
+                    iseven = 0;
                 else
-                    isodd = 1;
+                    iseven = 1;
 
                 int median_pos;
 
@@ -397,7 +397,7 @@ namespace com.ixnerel.spcchartnet
                 // Find the position of the array element containing the median value.
                 median_pos = (n + 1) / 2 - 1;
 
-                if (isodd == 1)
+                if (iseven == 1)
                     median = (sortedarray[median_pos] + sortedarray[median_pos + 1]) / 2.0;
                 else
                     median = sortedarray[median_pos];
