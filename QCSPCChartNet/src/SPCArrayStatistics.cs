@@ -29,8 +29,7 @@ namespace com.ixnerel.spcchartnet
         public override Object Clone()
         {
             // Clone all the properties 
-            SPCArrayStatistics newobj = new SPCArrayStatistics();
-            return newobj;
+            return new SPCArrayStatistics();
         }
         /// <summary>
         /// <para>Computes the sum of an array of values.</para>
@@ -63,8 +62,7 @@ namespace com.ixnerel.spcchartnet
         public static double GetSum(double[] r)
         {
             DoubleArray v = new DoubleArray(r);
-            double sum = GetSum(v);
-            return sum;
+            return GetSum(v);
         }
 
 
@@ -89,8 +87,7 @@ namespace com.ixnerel.spcchartnet
         public static double GetMean(double[] r)
         {
             DoubleArray v = new DoubleArray(r);
-            double mean = GetMean(v);
-            return mean;
+            return GetMean(v);
         }
         /// <summary>
         /// <para>Computes the range of an array of values given as Max - Min of the values.</para>
@@ -113,8 +110,7 @@ namespace com.ixnerel.spcchartnet
         public static double GetRange(double[] r)
         {
             DoubleArray v = new DoubleArray(r);
-            double range = GetRange(v);
-            return range;
+            return GetRange(v);
         }
 
         /// <summary>
@@ -140,8 +136,7 @@ namespace com.ixnerel.spcchartnet
         public static double GetSSQ(double[] r)
         {
             DoubleArray v = new DoubleArray(r);
-            double ssq = GetSSQ(v);
-            return ssq;
+            return GetSSQ(v);
         }
 
         /// <summary>
@@ -153,14 +148,12 @@ namespace com.ixnerel.spcchartnet
         /// <returns>Standard deviation of an array of values</returns>
         public static double GetStandardDeviation(DoubleArray r)
         {
-            double std = Math.Sqrt(GetVariance(r));
-            return std;
+            return Math.Sqrt(GetVariance(r));
         }
         public static double GetStandardDeviation(double[] r)
         {
             DoubleArray v = new DoubleArray(r);
-            double std = GetStandardDeviation(v);
-            return std;
+            return GetStandardDeviation(v);
         }
         /// <summary>
         /// <para>Computes the standard deviation of an array of values.</para>
@@ -172,14 +165,12 @@ namespace com.ixnerel.spcchartnet
         /// <returns>Standard deviation of an array of values</returns>
         public static double GetStandardDeviation(DoubleArray r, bool useN)
         {
-            double std = Math.Sqrt(GetVariance(r, useN));
-            return std;
+            return Math.Sqrt(GetVariance(r, useN));
         }
         public static double GetStandardDeviation(double[] r, bool useN)
         {
             DoubleArray v = new DoubleArray(r);
-            double std = GetStandardDeviation(v, useN);
-            return std;
+            return GetStandardDeviation(v, useN);
         }
         private static bool varUseN = false;
 
@@ -243,8 +234,7 @@ namespace com.ixnerel.spcchartnet
         public static double GetVariance(double[] r, bool useN)
         {
             DoubleArray v = new DoubleArray(r);
-            double var = GetVariance(v, useN);
-            return var;
+            return GetVariance(v, useN);
         }
         public static double GetVariance(double[] r)
         {
@@ -409,8 +399,7 @@ namespace com.ixnerel.spcchartnet
         public static double GetMedian(double[] r)
         {
             DoubleArray v = new DoubleArray(r);
-            double median = GetMedian(v);
-            return median;
+            return GetMedian(v);
         }
         /// <summary>
         /// Old frequency distribution method - not currently used.
