@@ -674,8 +674,6 @@ namespace com.ixnerel.spcchartnet
 
         public static double ChiSqrCumDistribution(double X, int NU)
         {
-            double ChiSqrCumDistribution_RETURN = 0.0;
-
             double ARG, F, PROB, ZA, H, PF, DIV;
             double SUM = 0.0;
             double UNDER, ARGU30, ARGL30;
@@ -697,8 +695,8 @@ namespace com.ixnerel.spcchartnet
             double Z;
             double FNU;
 
-            FNU = (double)NU;
-            H = (double)NU;
+            FNU = NU;
+            H = NU;
             if (X <= 0.0)
                 SUM = 0.0;
             else
@@ -791,8 +789,7 @@ namespace com.ixnerel.spcchartnet
                 }
 
             }
-            ChiSqrCumDistribution_RETURN = SUM;
-            return ChiSqrCumDistribution_RETURN;
+            return SUM;
         }
     }
 }
