@@ -152,7 +152,7 @@ namespace com.ixnerel.spcchartnet
         public static String GetString(SPCStringEnum value)
         {
             String s = "";
-            if ((int)value < 0 || (int)value >= (int)currentDefaultStrings.Length)
+            if ((int)value < 0 || (int)value >= currentDefaultStrings.Length)
                 return s;
             s = currentDefaultStrings[(int)value];           
             return s;
@@ -165,9 +165,9 @@ namespace com.ixnerel.spcchartnet
         public static String GetString(int value)
         {
             String s = "";
-            if ((int)value < 0 || (int)value >= (int)currentDefaultStrings.Length)
+            if (value < 0 || value >= currentDefaultStrings.Length)
                 return s;
-            s = currentDefaultStrings[(int)value];           
+            s = currentDefaultStrings[value];           
             return s;
         }
 
@@ -180,7 +180,7 @@ namespace com.ixnerel.spcchartnet
 		public static String SetString(SPCStringEnum value, String s)
 		{
 			String tempstring = "";
-			if ((int)value < 0 || (int)value >= (int)currentDefaultStrings.Length)
+			if ((int)value < 0 || (int)value >= currentDefaultStrings.Length)
                 return tempstring;
             tempstring = currentDefaultStrings[(int)value];
 			currentDefaultStrings[(int)value] = s;
@@ -196,10 +196,10 @@ namespace com.ixnerel.spcchartnet
         public static String SetString(int value, String s)
 		{
 			String tempstring = "";
-			if ((int)value < 0 || (int)value >= (int)currentDefaultStrings.Length)
+			if (value < 0 || value >= currentDefaultStrings.Length)
                 return tempstring;
-            tempstring = currentDefaultStrings[(int)value];
-			currentDefaultStrings[(int)value] = s;
+            tempstring = currentDefaultStrings[value];
+			currentDefaultStrings[value] = s;
 			return tempstring;
 		}
 
