@@ -392,7 +392,7 @@ namespace com.ixnerel.spcchartnet
             {
              double ret_val = 0;           
 
-             sigma = sigma/Math.Sqrt((double)samplesize); // estimated sigma of xbar
+             sigma = sigma/Math.Sqrt(samplesize); // estimated sigma of xbar
                 
                 ret_val = u + sigma * clsigma*Math.Sqrt(lambda/(2.0-lambda));
              return ret_val;
@@ -402,7 +402,7 @@ namespace com.ixnerel.spcchartnet
             {
              double ret_val = 0;
 
-                sigma = sigma/Math.Sqrt((double)samplesize); // estimated sigma of xbar
+                sigma = sigma/Math.Sqrt(samplesize); // estimated sigma of xbar
                 
                 ret_val = u - sigma * clsigma*Math.Sqrt(lambda/(2.0-lambda));
 
@@ -414,7 +414,7 @@ namespace com.ixnerel.spcchartnet
              double ret_val = 0;
 
             
-             sigma = sigma/Math.Sqrt((double)samplesize); // estimated sigma of xbar
+             sigma = sigma/Math.Sqrt(samplesize); // estimated sigma of xbar
              
              ret_val = u + sigma * clsigma *  Math.Sqrt(lambda/(2.0-lambda)*(1.0 - Math.Pow(1.0 - lambda,2*(index+1))));
              return ret_val;
@@ -424,7 +424,7 @@ namespace com.ixnerel.spcchartnet
             {
              double ret_val = 0;
 
-                sigma = sigma/Math.Sqrt((double)samplesize); // estimated sigma of xbar
+                sigma = sigma/Math.Sqrt(samplesize); // estimated sigma of xbar
                 
                 ret_val = u - sigma * clsigma *  Math.Sqrt(lambda/(2.0-lambda)*(1.0 - Math.Pow(1.0 - lambda,2*(index+1))));
 
@@ -479,7 +479,7 @@ namespace com.ixnerel.spcchartnet
             {
              double ret_val = 0;
 
-                sigma = sigma/Math.Sqrt((double)samplesize); // estimated sigma of xbar
+                sigma = sigma/Math.Sqrt(samplesize); // estimated sigma of xbar
                 
                 ret_val = u + sigma * clsigma;
 
@@ -490,7 +490,7 @@ namespace com.ixnerel.spcchartnet
             {
              double ret_val = 0;
 
-                sigma = sigma/Math.Sqrt((double)samplesize); // estimated sigma of xbar
+                sigma = sigma/Math.Sqrt(samplesize); // estimated sigma of xbar
                 
                 ret_val = u - sigma * clsigma;
 
