@@ -414,8 +414,8 @@ namespace com.ixnerel.spcchartnet
 				for (int i = 0; i < xval.Length; ++i)
 					{
 						x = mean - 5.0*stddev + i*(5.0*stddev)/50.0;
-						exponand = -0.5*Math.Pow(((x-mean)/stddev),(double) 2.0);
-						exponand = Math.Exp(exponand)*(1.0/(stddev*Math.Sqrt((double) 2.0*Math.PI)));
+						exponand = -0.5*Math.Pow(((x-mean)/stddev),2.0);
+						exponand = Math.Exp(exponand)*(1.0/(stddev*Math.Sqrt(2.0*Math.PI)));
 						xval[i] = x;
 						yval[i] = amp*exponand;
 						sum += yval[i]*stddev/10.0;
@@ -443,9 +443,7 @@ namespace com.ixnerel.spcchartnet
 					}
 				SimpleDataset linedataUCL = new SimpleDataset("Primary FH High Limit", lineXArray, lineYArray);
 
-				ChartAttribute lineDataUCLAttrib = attrib;
-
-				SimpleLinePlot lineplotUCL = new SimpleLinePlot(CoordinateSystem, linedataUCL, lineDataUCLAttrib);
+				SimpleLinePlot lineplotUCL = new SimpleLinePlot(CoordinateSystem, linedataUCL, attrib);
 				chartvu.AddChartObject(lineplotUCL);
 
 				// the UCL value label
@@ -974,8 +972,7 @@ namespace com.ixnerel.spcchartnet
 				 
 				get
 					{
-						var mean = SPCArrayStatistics.GetMean(frequencyValues);
-						return mean;
+						return SPCArrayStatistics.GetMean(frequencyValues);
 					}
 			}
 
@@ -988,8 +985,7 @@ namespace com.ixnerel.spcchartnet
 				 
 				get
 					{
-						var stddev = SPCArrayStatistics.GetStandardDeviation(frequencyValues);
-						return stddev;
+						return SPCArrayStatistics.GetStandardDeviation(frequencyValues);
 					}
 			}
 
