@@ -441,10 +441,10 @@ namespace com.ixnerel.spcchartnet
 						lineYArray[0] = xvalue;
 						lineYArray[1] = xvalue;
 					}
-				SimpleDataset linedataUCL = new SimpleDataset("Primary FH High Limit", lineXArray, lineYArray);
+				SimpleDataset lineData = new SimpleDataset("Primary FH High Limit", lineXArray, lineYArray);
 
-				SimpleLinePlot lineplotUCL = new SimpleLinePlot(CoordinateSystem, linedataUCL, attrib);
-				chartvu.AddChartObject(lineplotUCL);
+				SimpleLinePlot linePlot = new SimpleLinePlot(CoordinateSystem, lineData, attrib);
+				chartvu.AddChartObject(linePlot);
 
 				// the UCL value label
 				if (text)
