@@ -98,7 +98,7 @@ namespace com.ixnerel.spcchartnet
 
 		///<summary>horizontal or vertical
 		///</summary>
-		internal int chartOrientation = 1;
+		internal int chartOrientation = VERTICAL;
 
 		///<summary> flag to initialize dataset at start
 		///</summary>
@@ -286,7 +286,7 @@ namespace com.ixnerel.spcchartnet
 				histogramDataset.InitDataset("Frequency Data", iv, sv);
 
 				// bounds
-				if (chartOrientation == 1)
+				if (chartOrientation == VERTICAL)
 					coordinateSystem.SetPhysScale(minXbar, minYbar, maxXbar, maxYbar);
 				else
 					coordinateSystem.SetPhysScale(minYbar, minXbar, maxYbar, maxXbar);
@@ -340,7 +340,7 @@ namespace com.ixnerel.spcchartnet
 				chartVu.AddChartObject(xAxisTitle);
 
 				// Grids
-				if (chartOrientation == 1)
+				if (chartOrientation == VERTICAL)
 					{
 						xGrid.ChartObjClipping = 1;
 						xGrid.ChartObjEnable = 0;
@@ -422,7 +422,7 @@ namespace com.ixnerel.spcchartnet
 					}
 
 				SimpleDataset simpleData;
-				if (chartOrientation == 1)
+				if (chartOrientation == VERTICAL)
 					simpleData = new SimpleDataset("NormDataset", xval, yval);
 				else
 					simpleData = new SimpleDataset("NormDataset", yval, xval);
@@ -434,7 +434,7 @@ namespace com.ixnerel.spcchartnet
 			{
 				double[] lineXArray = new double[2] {xvalue, xvalue};
 				double[] lineYArray = new double[2] {CoordinateSystem.ScaleMinY, CoordinateSystem.ScaleMaxY};
-				if (chartOrientation == 0)
+				if (chartOrientation == HORIZONTAL)
 					{
 						lineXArray[0] = CoordinateSystem.ScaleMinX;
 						lineXArray[1] = CoordinateSystem.ScaleMaxX;
@@ -451,7 +451,7 @@ namespace com.ixnerel.spcchartnet
 					{
 						NumericLabel ylimtext = null;
 
-						if (chartOrientation == 1)
+						if (chartOrientation == VERTICAL)
 							{
 								if (limitValueLabelTemplate != null)
 									{
