@@ -253,14 +253,14 @@ namespace com.ixnerel.spcchartnet
             var fullRectPath = new GraphicsPath();
             fullRectPath.AddRectangle(rectFull.GetRectangleF());
 
-            var menuItemRectFill = new ChartShape(defaultCoordinates, fullRectPath,
+            var barRectFill = new ChartShape(defaultCoordinates, fullRectPath,
                                                        3,
                                                        0, 0,
                                                        3, 0);
 
-            menuItemRectFill.SetChartObjAttributes(attrib1);
+            barRectFill.SetChartObjAttributes(attrib1);
 
-            chartVu.AddChartObject(menuItemRectFill);
+            chartVu.AddChartObject(barRectFill);
         }
 
         /// <summary>
