@@ -334,7 +334,7 @@ namespace com.ixnerel.spcchartnet
             if (tableBackgroundMode == TABLE_SINGLE_COLOR_BACKGROUND_GRIDCELL)
             {
                 var colwidth = spacing / 2.0;
-                var strokewidth = new ChartAttribute(backgroundColor2, 1.0, DashStyle.Solid, backgroundColor1);
+                var cellAttrib = new ChartAttribute(backgroundColor2, 1.0, DashStyle.Solid, backgroundColor1);
             }
 
             chartVu.AddChartObject(stringlabel);
@@ -399,9 +399,9 @@ namespace com.ixnerel.spcchartnet
             if (tableBackgroundMode == TABLE_SINGLE_COLOR_BACKGROUND_GRIDCELL)
             {
                 var colwidth = spacing / 2.0;
-                var strokewidth = new ChartAttribute(backgroundColor2, backgroundLineWidth, DashStyle.Solid, backgroundColor1);
+                var cellAttrib = new ChartAttribute(backgroundColor2, backgroundLineWidth, DashStyle.Solid, backgroundColor1);
 
-                AddHorizontalBar(xposition - colwidth, currentRowPosition - textRowSpacing, currentColumnPosition - colwidth, currentRowPosition, strokewidth);
+                AddHorizontalBar(xposition - colwidth, currentRowPosition - textRowSpacing, currentColumnPosition - colwidth, currentRowPosition, cellAttrib);
             }
 
             chartVu.AddChartObject(noteslabel);
@@ -447,9 +447,9 @@ namespace com.ixnerel.spcchartnet
             if (tableBackgroundMode == TABLE_SINGLE_COLOR_BACKGROUND_GRIDCELL)
             {
                 var colwidth = spacing / 2.0;
-                var strokewidth = new ChartAttribute(backgroundColor2, backgroundLineWidth, DashStyle.Solid, backgroundColor1);
+                var cellAttrib = new ChartAttribute(backgroundColor2, backgroundLineWidth, DashStyle.Solid, backgroundColor1);
 
-                AddHorizontalBar(xposition - colwidth, currentRowPosition - numericRowSpacing, currentColumnPosition - colwidth, currentRowPosition, strokewidth);
+                AddHorizontalBar(xposition - colwidth, currentRowPosition - numericRowSpacing, currentColumnPosition - colwidth, currentRowPosition, cellAttrib);
             }
 
             chartVu.AddChartObject(timelabel);
@@ -543,9 +543,9 @@ namespace com.ixnerel.spcchartnet
             if (tableBackgroundMode == TABLE_SINGLE_COLOR_BACKGROUND_GRIDCELL)
             {
                 var colwidth = spacing / 2.0;
-                var strokewidth = new ChartAttribute(backgroundColor2, backgroundLineWidth, DashStyle.Solid, backgroundColor1);
+                var cellAttrib = new ChartAttribute(backgroundColor2, backgroundLineWidth, DashStyle.Solid, backgroundColor1);
 
-                AddHorizontalBar(xposition - colwidth, currentRowPosition - numericRowSpacing, currentColumnPosition - colwidth, currentRowPosition, strokewidth);
+                AddHorizontalBar(xposition - colwidth, currentRowPosition - numericRowSpacing, currentColumnPosition - colwidth, currentRowPosition, cellAttrib);
             }
 
             chartVu.AddChartObject(numericlabel);
@@ -641,9 +641,9 @@ namespace com.ixnerel.spcchartnet
             if (tableBackgroundMode == TABLE_SINGLE_COLOR_BACKGROUND_GRIDCELL)
             {
                 var colwidth = spacing / 2.0;
-                var strokewidth = new ChartAttribute(backgroundColor2, backgroundLineWidth, DashStyle.Solid, backgroundColor1);
+                var cellAttrib = new ChartAttribute(backgroundColor2, backgroundLineWidth, DashStyle.Solid, backgroundColor1);
 
-                AddHorizontalBar(xposition - colwidth, currentRowPosition - numericRowSpacing, currentColumnPosition - colwidth, currentRowPosition, strokewidth);
+                AddHorizontalBar(xposition - colwidth, currentRowPosition - numericRowSpacing, currentColumnPosition - colwidth, currentRowPosition, cellAttrib);
             }
             chartVu.AddChartObject(numericlabel);
             return numericlabel;
@@ -703,8 +703,8 @@ namespace com.ixnerel.spcchartnet
             if (tableBackgroundMode == TABLE_SINGLE_COLOR_BACKGROUND_GRIDCELL)
             {
                 var colwidth = spacing / 2.0;
-                var strokewidth = new ChartAttribute(backgroundColor2, backgroundLineWidth, DashStyle.Solid, backgroundColor1);
-                AddHorizontalBar(xposition - colwidth, currentRowPosition - numericRowSpacing, currentColumnPosition - colwidth, currentRowPosition, strokewidth);
+                var cellAttrib = new ChartAttribute(backgroundColor2, backgroundLineWidth, DashStyle.Solid, backgroundColor1);
+                AddHorizontalBar(xposition - colwidth, currentRowPosition - numericRowSpacing, currentColumnPosition - colwidth, currentRowPosition, cellAttrib);
             }
             chartVu.AddChartObject(numericlabel);
             return numericlabel;
@@ -755,8 +755,8 @@ namespace com.ixnerel.spcchartnet
             if (tableBackgroundMode == TABLE_SINGLE_COLOR_BACKGROUND_GRIDCELL)
             {
                 var colwidth = spacing / 2.0;
-                var strokewidth = new ChartAttribute(backgroundColor2, backgroundLineWidth, DashStyle.Solid, backgroundColor1);
-                AddHorizontalBar(xposition - colwidth, currentRowPosition - textRowSpacing, currentColumnPosition - colwidth, currentRowPosition, strokewidth);
+                var cellAttrib = new ChartAttribute(backgroundColor2, backgroundLineWidth, DashStyle.Solid, backgroundColor1);
+                AddHorizontalBar(xposition - colwidth, currentRowPosition - textRowSpacing, currentColumnPosition - colwidth, currentRowPosition, cellAttrib);
             }
 
             chartVu.AddChartObject(columnlabel);
