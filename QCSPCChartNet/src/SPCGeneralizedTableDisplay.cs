@@ -326,7 +326,7 @@ namespace com.ixnerel.spcchartnet
             double yposition = currentRowPosition + textRowOffset;
 
             stringlabel.YJust = 0;
-            stringlabel.SetLocation(xposition, yposition, 3);
+            stringlabel.SetLocation(xposition, yposition, NORM_PLOT_POS);
             stringlabel.ChartObjScale = defaultCoordinates;
 
             currentColumnPosition = currentColumnPosition + spacing;
@@ -391,7 +391,7 @@ namespace com.ixnerel.spcchartnet
             double yposition = currentRowPosition + textRowOffset;
 
             noteslabel.YJust = 0;
-            noteslabel.SetLocation(xposition, yposition, 3);
+            noteslabel.SetLocation(xposition, yposition, NORM_PLOT_POS);
             noteslabel.ChartObjScale = defaultCoordinates;
 
             currentColumnPosition = currentColumnPosition + spacing;
@@ -439,7 +439,7 @@ namespace com.ixnerel.spcchartnet
 
             double xposition = currentColumnPosition;
             double yposition = currentRowPosition + textRowOffset;
-            timelabel.SetLocation(xposition, yposition, 3);
+            timelabel.SetLocation(xposition, yposition, NORM_PLOT_POS);
             timelabel.ChartObjScale = defaultCoordinates;
 
             currentColumnPosition = currentColumnPosition + spacing;
@@ -535,7 +535,7 @@ namespace com.ixnerel.spcchartnet
 
             double xposition = currentColumnPosition;
             double yposition = currentRowPosition + textRowOffset;
-            numericlabel.SetLocation(xposition, yposition, 3);
+            numericlabel.SetLocation(xposition, yposition, NORM_PLOT_POS);
             numericlabel.ChartObjScale = defaultCoordinates;
 
             currentColumnPosition = currentColumnPosition + spacing;
@@ -633,7 +633,7 @@ namespace com.ixnerel.spcchartnet
 
             double xposition = currentColumnPosition;
             double yposition = currentRowPosition + textRowOffset;
-            numericlabel.SetLocation(xposition, yposition, 3);
+            numericlabel.SetLocation(xposition, yposition, NORM_PLOT_POS);
             numericlabel.ChartObjScale = defaultCoordinates;
 
             currentColumnPosition = currentColumnPosition + spacing;
@@ -696,7 +696,7 @@ namespace com.ixnerel.spcchartnet
 
             double xposition = currentColumnPosition;
             double yposition = currentRowPosition + textRowOffset;
-            numericlabel.SetLocation(xposition, yposition, 3);
+            numericlabel.SetLocation(xposition, yposition, NORM_PLOT_POS);
             numericlabel.ChartObjScale = defaultCoordinates;
 
             currentColumnPosition = currentColumnPosition + spacing;
@@ -748,7 +748,7 @@ namespace com.ixnerel.spcchartnet
 
             double xposition = currentColumnPosition;
             double yposition = currentRowPosition + textRowOffset;
-            columnlabel.SetLocation(xposition, yposition, 3);
+            columnlabel.SetLocation(xposition, yposition, NORM_PLOT_POS);
             columnlabel.ChartObjScale = defaultCoordinates;
             currentColumnPosition = currentColumnPosition + spacing;
 
