@@ -98,7 +98,7 @@ namespace com.ixnerel.spcchartnet
 
 		///<summary>horizontal or vertical
 		///</summary>
-		internal int chartOrientation = 1;
+		internal int chartOrientation = VERTICAL;
 
 		///<summary> flag to initialize dataset at start
 		///</summary>
@@ -286,7 +286,7 @@ namespace com.ixnerel.spcchartnet
 				histogramDataset.InitDataset("Frequency Data", iv, sv);
 
 				// bounds
-				if (chartOrientation == 1)
+				if (chartOrientation == VERTICAL)
 					coordinateSystem.SetPhysScale(minXbar, minYbar, maxXbar, maxYbar);
 				else
 					coordinateSystem.SetPhysScale(minYbar, minXbar, maxYbar, maxXbar);
@@ -340,7 +340,7 @@ namespace com.ixnerel.spcchartnet
 				chartVu.AddChartObject(xAxisTitle);
 
 				// Grids
-				if (chartOrientation == 1)
+				if (chartOrientation == VERTICAL)
 					{
 						xGrid.ChartObjClipping = 1;
 						xGrid.ChartObjEnable = 0;
@@ -414,15 +414,15 @@ namespace com.ixnerel.spcchartnet
 				for (int i = 0; i < xval.Length; ++i)
 					{
 						x = mean - 5.0*stddev + i*(5.0*stddev)/50.0;
-						exponand = -0.5*Math.Pow(((x-mean)/stddev),(double) 2.0);
-						exponand = Math.Exp(exponand)*(1.0/(stddev*Math.Sqrt((double) 2.0*Math.PI)));
+						exponand = -0.5*Math.Pow(((x-mean)/stddev),2.0);
+						exponand = Math.Exp(exponand)*(1.0/(stddev*Math.Sqrt(2.0*Math.PI)));
 						xval[i] = x;
 						yval[i] = amp*exponand;
 						sum += yval[i]*stddev/10.0;
 					}
 
 				SimpleDataset simpleData;
-				if (chartOrientation == 1)
+				if (chartOrientation == VERTICAL)
 					simpleData = new SimpleDataset("NormDataset", xval, yval);
 				else
 					simpleData = new SimpleDataset("NormDataset", yval, xval);
@@ -434,26 +434,24 @@ namespace com.ixnerel.spcchartnet
 			{
 				double[] lineXArray = new double[2] {xvalue, xvalue};
 				double[] lineYArray = new double[2] {CoordinateSystem.ScaleMinY, CoordinateSystem.ScaleMaxY};
-				if (chartOrientation == 0)
+				if (chartOrientation == HORIZONTAL)
 					{
 						lineXArray[0] = CoordinateSystem.ScaleMinX;
 						lineXArray[1] = CoordinateSystem.ScaleMaxX;
 						lineYArray[0] = xvalue;
 						lineYArray[1] = xvalue;
 					}
-				SimpleDataset linedataUCL = new SimpleDataset("Primary FH High Limit", lineXArray, lineYArray);
+				SimpleDataset lineData = new SimpleDataset("Primary FH High Limit", lineXArray, lineYArray);
 
-				ChartAttribute lineDataUCLAttrib = attrib;
-
-				SimpleLinePlot lineplotUCL = new SimpleLinePlot(CoordinateSystem, linedataUCL, lineDataUCLAttrib);
-				chartvu.AddChartObject(lineplotUCL);
+				SimpleLinePlot linePlot = new SimpleLinePlot(CoordinateSystem, lineData, attrib);
+				chartvu.AddChartObject(linePlot);
 
 				// the UCL value label
 				if (text)
 					{
 						NumericLabel ylimtext = null;
 
-						if (chartOrientation == 1)
+						if (chartOrientation == VERTICAL)
 							{
 								if (limitValueLabelTemplate != null)
 									{
@@ -974,8 +972,7 @@ namespace com.ixnerel.spcchartnet
 				 
 				get
 					{
-						var mean = SPCArrayStatistics.GetMean(frequencyValues);
-						return mean;
+						return SPCArrayStatistics.GetMean(frequencyValues);
 					}
 			}
 
@@ -988,8 +985,7 @@ namespace com.ixnerel.spcchartnet
 				 
 				get
 					{
-						var stddev = SPCArrayStatistics.GetStandardDeviation(frequencyValues);
-						return stddev;
+						return SPCArrayStatistics.GetStandardDeviation(frequencyValues);
 					}
 			}
 

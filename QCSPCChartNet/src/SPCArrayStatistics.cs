@@ -29,8 +29,7 @@ namespace com.ixnerel.spcchartnet
         public override Object Clone()
         {
             // Clone all the properties 
-            SPCArrayStatistics newobj = new SPCArrayStatistics();
-            return newobj;
+            return new SPCArrayStatistics();
         }
         /// <summary>
         /// <para>Computes the sum of an array of values.</para>
@@ -63,8 +62,7 @@ namespace com.ixnerel.spcchartnet
         public static double GetSum(double[] r)
         {
             DoubleArray v = new DoubleArray(r);
-            double sum = GetSum(v);
-            return sum;
+            return GetSum(v);
         }
 
 
@@ -89,8 +87,7 @@ namespace com.ixnerel.spcchartnet
         public static double GetMean(double[] r)
         {
             DoubleArray v = new DoubleArray(r);
-            double mean = GetMean(v);
-            return mean;
+            return GetMean(v);
         }
         /// <summary>
         /// <para>Computes the range of an array of values given as Max - Min of the values.</para>
@@ -113,8 +110,7 @@ namespace com.ixnerel.spcchartnet
         public static double GetRange(double[] r)
         {
             DoubleArray v = new DoubleArray(r);
-            double range = GetRange(v);
-            return range;
+            return GetRange(v);
         }
 
         /// <summary>
@@ -140,8 +136,7 @@ namespace com.ixnerel.spcchartnet
         public static double GetSSQ(double[] r)
         {
             DoubleArray v = new DoubleArray(r);
-            double ssq = GetSSQ(v);
-            return ssq;
+            return GetSSQ(v);
         }
 
         /// <summary>
@@ -153,14 +148,12 @@ namespace com.ixnerel.spcchartnet
         /// <returns>Standard deviation of an array of values</returns>
         public static double GetStandardDeviation(DoubleArray r)
         {
-            double std = Math.Sqrt(GetVariance(r));
-            return std;
+            return Math.Sqrt(GetVariance(r));
         }
         public static double GetStandardDeviation(double[] r)
         {
             DoubleArray v = new DoubleArray(r);
-            double std = GetStandardDeviation(v);
-            return std;
+            return GetStandardDeviation(v);
         }
         /// <summary>
         /// <para>Computes the standard deviation of an array of values.</para>
@@ -172,14 +165,12 @@ namespace com.ixnerel.spcchartnet
         /// <returns>Standard deviation of an array of values</returns>
         public static double GetStandardDeviation(DoubleArray r, bool useN)
         {
-            double std = Math.Sqrt(GetVariance(r, useN));
-            return std;
+            return Math.Sqrt(GetVariance(r, useN));
         }
         public static double GetStandardDeviation(double[] r, bool useN)
         {
             DoubleArray v = new DoubleArray(r);
-            double std = GetStandardDeviation(v, useN);
-            return std;
+            return GetStandardDeviation(v, useN);
         }
         private static bool varUseN = false;
 
@@ -243,8 +234,7 @@ namespace com.ixnerel.spcchartnet
         public static double GetVariance(double[] r, bool useN)
         {
             DoubleArray v = new DoubleArray(r);
-            double var = GetVariance(v, useN);
-            return var;
+            return GetVariance(v, useN);
         }
         public static double GetVariance(double[] r)
         {
@@ -383,12 +373,12 @@ namespace com.ixnerel.spcchartnet
             int n = r.Length;
             if (n > 0)
             {
-                int isodd;
+                int iseven;
 
                 if (n % 2 != 0)
-                    isodd = 0;
+                    iseven = 0;
                 else
-                    isodd = 1;
+                    iseven = 1;
 
                 int median_pos;
 
@@ -397,7 +387,7 @@ namespace com.ixnerel.spcchartnet
                 // Find the position of the array element containing the median value.
                 median_pos = (n + 1) / 2 - 1;
 
-                if (isodd == 1)
+                if (iseven == 1)
                     median = (sortedarray[median_pos] + sortedarray[median_pos + 1]) / 2.0;
                 else
                     median = sortedarray[median_pos];
@@ -409,8 +399,7 @@ namespace com.ixnerel.spcchartnet
         public static double GetMedian(double[] r)
         {
             DoubleArray v = new DoubleArray(r);
-            double median = GetMedian(v);
-            return median;
+            return GetMedian(v);
         }
         /// <summary>
         /// Old frequency distribution method - not currently used.
@@ -685,8 +674,6 @@ namespace com.ixnerel.spcchartnet
 
         public static double ChiSqrCumDistribution(double X, int NU)
         {
-            double ChiSqrCumDistribution_RETURN = 0.0;
-
             double ARG, F, PROB, ZA, H, PF, DIV;
             double SUM = 0.0;
             double UNDER, ARGU30, ARGL30;
@@ -708,8 +695,8 @@ namespace com.ixnerel.spcchartnet
             double Z;
             double FNU;
 
-            FNU = (double)NU;
-            H = (double)NU;
+            FNU = NU;
+            H = NU;
             if (X <= 0.0)
                 SUM = 0.0;
             else
@@ -802,8 +789,7 @@ namespace com.ixnerel.spcchartnet
                 }
 
             }
-            ChiSqrCumDistribution_RETURN = SUM;
-            return ChiSqrCumDistribution_RETURN;
+            return SUM;
         }
     }
 }

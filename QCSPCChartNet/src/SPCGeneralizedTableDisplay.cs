@@ -253,14 +253,14 @@ namespace com.ixnerel.spcchartnet
             var fullRectPath = new GraphicsPath();
             fullRectPath.AddRectangle(rectFull.GetRectangleF());
 
-            var menuItemRectFill = new ChartShape(defaultCoordinates, fullRectPath,
+            var barRectFill = new ChartShape(defaultCoordinates, fullRectPath,
                                                        3,
                                                        0, 0,
                                                        3, 0);
 
-            menuItemRectFill.SetChartObjAttributes(attrib1);
+            barRectFill.SetChartObjAttributes(attrib1);
 
-            chartVu.AddChartObject(menuItemRectFill);
+            chartVu.AddChartObject(barRectFill);
         }
 
         /// <summary>
@@ -326,7 +326,7 @@ namespace com.ixnerel.spcchartnet
             double yposition = currentRowPosition + textRowOffset;
 
             stringlabel.YJust = 0;
-            stringlabel.SetLocation(xposition, yposition, 3);
+            stringlabel.SetLocation(xposition, yposition, NORM_PLOT_POS);
             stringlabel.ChartObjScale = defaultCoordinates;
 
             currentColumnPosition = currentColumnPosition + spacing;
@@ -334,7 +334,7 @@ namespace com.ixnerel.spcchartnet
             if (tableBackgroundMode == TABLE_SINGLE_COLOR_BACKGROUND_GRIDCELL)
             {
                 var colwidth = spacing / 2.0;
-                var strokewidth = new ChartAttribute(backgroundColor2, 1.0, DashStyle.Solid, backgroundColor1);
+                var cellAttrib = new ChartAttribute(backgroundColor2, 1.0, DashStyle.Solid, backgroundColor1);
             }
 
             chartVu.AddChartObject(stringlabel);
@@ -391,7 +391,7 @@ namespace com.ixnerel.spcchartnet
             double yposition = currentRowPosition + textRowOffset;
 
             noteslabel.YJust = 0;
-            noteslabel.SetLocation(xposition, yposition, 3);
+            noteslabel.SetLocation(xposition, yposition, NORM_PLOT_POS);
             noteslabel.ChartObjScale = defaultCoordinates;
 
             currentColumnPosition = currentColumnPosition + spacing;
@@ -399,9 +399,9 @@ namespace com.ixnerel.spcchartnet
             if (tableBackgroundMode == TABLE_SINGLE_COLOR_BACKGROUND_GRIDCELL)
             {
                 var colwidth = spacing / 2.0;
-                var strokewidth = new ChartAttribute(backgroundColor2, backgroundLineWidth, DashStyle.Solid, backgroundColor1);
+                var cellAttrib = new ChartAttribute(backgroundColor2, backgroundLineWidth, DashStyle.Solid, backgroundColor1);
 
-                AddHorizontalBar(xposition - colwidth, currentRowPosition - textRowSpacing, currentColumnPosition - colwidth, currentRowPosition, strokewidth);
+                AddHorizontalBar(xposition - colwidth, currentRowPosition - textRowSpacing, currentColumnPosition - colwidth, currentRowPosition, cellAttrib);
             }
 
             chartVu.AddChartObject(noteslabel);
@@ -439,7 +439,7 @@ namespace com.ixnerel.spcchartnet
 
             double xposition = currentColumnPosition;
             double yposition = currentRowPosition + textRowOffset;
-            timelabel.SetLocation(xposition, yposition, 3);
+            timelabel.SetLocation(xposition, yposition, NORM_PLOT_POS);
             timelabel.ChartObjScale = defaultCoordinates;
 
             currentColumnPosition = currentColumnPosition + spacing;
@@ -447,9 +447,9 @@ namespace com.ixnerel.spcchartnet
             if (tableBackgroundMode == TABLE_SINGLE_COLOR_BACKGROUND_GRIDCELL)
             {
                 var colwidth = spacing / 2.0;
-                var strokewidth = new ChartAttribute(backgroundColor2, backgroundLineWidth, DashStyle.Solid, backgroundColor1);
+                var cellAttrib = new ChartAttribute(backgroundColor2, backgroundLineWidth, DashStyle.Solid, backgroundColor1);
 
-                AddHorizontalBar(xposition - colwidth, currentRowPosition - numericRowSpacing, currentColumnPosition - colwidth, currentRowPosition, strokewidth);
+                AddHorizontalBar(xposition - colwidth, currentRowPosition - numericRowSpacing, currentColumnPosition - colwidth, currentRowPosition, cellAttrib);
             }
 
             chartVu.AddChartObject(timelabel);
@@ -535,7 +535,7 @@ namespace com.ixnerel.spcchartnet
 
             double xposition = currentColumnPosition;
             double yposition = currentRowPosition + textRowOffset;
-            numericlabel.SetLocation(xposition, yposition, 3);
+            numericlabel.SetLocation(xposition, yposition, NORM_PLOT_POS);
             numericlabel.ChartObjScale = defaultCoordinates;
 
             currentColumnPosition = currentColumnPosition + spacing;
@@ -543,9 +543,9 @@ namespace com.ixnerel.spcchartnet
             if (tableBackgroundMode == TABLE_SINGLE_COLOR_BACKGROUND_GRIDCELL)
             {
                 var colwidth = spacing / 2.0;
-                var strokewidth = new ChartAttribute(backgroundColor2, backgroundLineWidth, DashStyle.Solid, backgroundColor1);
+                var cellAttrib = new ChartAttribute(backgroundColor2, backgroundLineWidth, DashStyle.Solid, backgroundColor1);
 
-                AddHorizontalBar(xposition - colwidth, currentRowPosition - numericRowSpacing, currentColumnPosition - colwidth, currentRowPosition, strokewidth);
+                AddHorizontalBar(xposition - colwidth, currentRowPosition - numericRowSpacing, currentColumnPosition - colwidth, currentRowPosition, cellAttrib);
             }
 
             chartVu.AddChartObject(numericlabel);
@@ -633,7 +633,7 @@ namespace com.ixnerel.spcchartnet
 
             double xposition = currentColumnPosition;
             double yposition = currentRowPosition + textRowOffset;
-            numericlabel.SetLocation(xposition, yposition, 3);
+            numericlabel.SetLocation(xposition, yposition, NORM_PLOT_POS);
             numericlabel.ChartObjScale = defaultCoordinates;
 
             currentColumnPosition = currentColumnPosition + spacing;
@@ -641,9 +641,9 @@ namespace com.ixnerel.spcchartnet
             if (tableBackgroundMode == TABLE_SINGLE_COLOR_BACKGROUND_GRIDCELL)
             {
                 var colwidth = spacing / 2.0;
-                var strokewidth = new ChartAttribute(backgroundColor2, backgroundLineWidth, DashStyle.Solid, backgroundColor1);
+                var cellAttrib = new ChartAttribute(backgroundColor2, backgroundLineWidth, DashStyle.Solid, backgroundColor1);
 
-                AddHorizontalBar(xposition - colwidth, currentRowPosition - numericRowSpacing, currentColumnPosition - colwidth, currentRowPosition, strokewidth);
+                AddHorizontalBar(xposition - colwidth, currentRowPosition - numericRowSpacing, currentColumnPosition - colwidth, currentRowPosition, cellAttrib);
             }
             chartVu.AddChartObject(numericlabel);
             return numericlabel;
@@ -696,15 +696,15 @@ namespace com.ixnerel.spcchartnet
 
             double xposition = currentColumnPosition;
             double yposition = currentRowPosition + textRowOffset;
-            numericlabel.SetLocation(xposition, yposition, 3);
+            numericlabel.SetLocation(xposition, yposition, NORM_PLOT_POS);
             numericlabel.ChartObjScale = defaultCoordinates;
 
             currentColumnPosition = currentColumnPosition + spacing;
             if (tableBackgroundMode == TABLE_SINGLE_COLOR_BACKGROUND_GRIDCELL)
             {
                 var colwidth = spacing / 2.0;
-                var strokewidth = new ChartAttribute(backgroundColor2, backgroundLineWidth, DashStyle.Solid, backgroundColor1);
-                AddHorizontalBar(xposition - colwidth, currentRowPosition - numericRowSpacing, currentColumnPosition - colwidth, currentRowPosition, strokewidth);
+                var cellAttrib = new ChartAttribute(backgroundColor2, backgroundLineWidth, DashStyle.Solid, backgroundColor1);
+                AddHorizontalBar(xposition - colwidth, currentRowPosition - numericRowSpacing, currentColumnPosition - colwidth, currentRowPosition, cellAttrib);
             }
             chartVu.AddChartObject(numericlabel);
             return numericlabel;
@@ -748,15 +748,15 @@ namespace com.ixnerel.spcchartnet
 
             double xposition = currentColumnPosition;
             double yposition = currentRowPosition + textRowOffset;
-            columnlabel.SetLocation(xposition, yposition, 3);
+            columnlabel.SetLocation(xposition, yposition, NORM_PLOT_POS);
             columnlabel.ChartObjScale = defaultCoordinates;
             currentColumnPosition = currentColumnPosition + spacing;
 
             if (tableBackgroundMode == TABLE_SINGLE_COLOR_BACKGROUND_GRIDCELL)
             {
                 var colwidth = spacing / 2.0;
-                var strokewidth = new ChartAttribute(backgroundColor2, backgroundLineWidth, DashStyle.Solid, backgroundColor1);
-                AddHorizontalBar(xposition - colwidth, currentRowPosition - textRowSpacing, currentColumnPosition - colwidth, currentRowPosition, strokewidth);
+                var cellAttrib = new ChartAttribute(backgroundColor2, backgroundLineWidth, DashStyle.Solid, backgroundColor1);
+                AddHorizontalBar(xposition - colwidth, currentRowPosition - textRowSpacing, currentColumnPosition - colwidth, currentRowPosition, cellAttrib);
             }
 
             chartVu.AddChartObject(columnlabel);
