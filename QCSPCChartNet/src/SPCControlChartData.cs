@@ -336,65 +336,65 @@ namespace com.ixnerel.spcchartnet
 	if(charttype == PERCENT_DEFECTIVE_PARTS_CHART)
 	{
 		numCalculatedValues = 1;
-		v1 = new SPCCalculatedValueRecord(33,defaultPercentDefectiveString);
+		v1 = new SPCCalculatedValueRecord(SPCCalculatedValueRecord.SPC_PERCENT_DEFECTIVE_PARTS_CALC,defaultPercentDefectiveString);
 		calculatedValues.Add(v1); // percent defective
 	}
 	else
 	if(charttype == FRACTION_DEFECTIVE_PARTS_CHART)
 	{
 		numCalculatedValues = 1;
-		v1 = new SPCCalculatedValueRecord(34,defaultFractionDefectiveString);
+		v1 = new SPCCalculatedValueRecord(SPCCalculatedValueRecord.SPC_FRACTION_DEFECTIVE_PARTS_CALC,defaultFractionDefectiveString);
 		calculatedValues.Add(v1);
 	}
 	else
 	if(charttype == FRACTION_DEFECTIVE_PARTS_CHART_VSS) // variable sample size version
 	{
 		numCalculatedValues = 1;
-		v1 = new SPCCalculatedValueRecord(40,defaultFractionDefectiveString);
+		v1 = new SPCCalculatedValueRecord(SPCCalculatedValueRecord.SPC_FRACTION_DEFECTIVE_PARTS_VSS_CALC,defaultFractionDefectiveString);
 		calculatedValues.Add(v1);
 	}
 	else
 	if(charttype == NUMBER_DEFECTIVE_PARTS_CHART)
 	{
 		numCalculatedValues = 1;
-		v1 = new SPCCalculatedValueRecord(35,defaultNumberDefectiveString);
+		v1 = new SPCCalculatedValueRecord(SPCCalculatedValueRecord.SPC_TOTAL_DEFECTIVE_PARTS_CALC,defaultNumberDefectiveString);
 		calculatedValues.Add(v1); // number defective
 	}
 	else
 	if(charttype == NUMBER_DEFECTS_CHART)
 	{
 		numCalculatedValues = 1;
-		v1 = new SPCCalculatedValueRecord(38,defaultNumberDefectsString);
+		v1 = new SPCCalculatedValueRecord(SPCCalculatedValueRecord.SPC_TOTAL_DEFECTS_CALC,defaultNumberDefectsString);
 		calculatedValues.Add(v1);
 	}
 	else
 	if(charttype == NUMBER_DEFECTS_PERUNIT_CHART)
 	{
 		numCalculatedValues = 1;
-		v1 = new SPCCalculatedValueRecord(37,defaultNumberDefectsPerUnitString);
+		v1 = new SPCCalculatedValueRecord(SPCCalculatedValueRecord.SPC_FRACTION_DEFECTS_CALC,defaultNumberDefectsPerUnitString);
 		calculatedValues.Add(v1);
 	}
 	else
 	if(charttype == NUMBER_DEFECTS_PERUNIT_CHART_VSS)
 	{
 		numCalculatedValues = 1;
-		v1 = new SPCCalculatedValueRecord(42,defaultNumberDefectsPerUnitString);
+		v1 = new SPCCalculatedValueRecord(SPCCalculatedValueRecord.SPC_FRACTION_DEFECTS_VSS_CALC,defaultNumberDefectsPerUnitString);
 		calculatedValues.Add(v1);
 	}
 	else
 	if(charttype == PERCENT_DEFECTIVE_PARTS_CHART_VSS)
 	{
 		numCalculatedValues = 1;
-		v1 = new SPCCalculatedValueRecord(41,defaultPercentDefectiveString);
+		v1 = new SPCCalculatedValueRecord(SPCCalculatedValueRecord.SPC_PERCENT_DEFECTIVE_PARTS_VSS_CALC,defaultPercentDefectiveString);
 		calculatedValues.Add(v1); // percent defective
 	}
 	else
 	if(charttype == NUMBER_DEFECTS_PER_MILLION_CHART)
 	{
 		numCalculatedValues = 2;
-		v1 = new SPCCalculatedValueRecord(38,defaultNumberDefectsString);
+		v1 = new SPCCalculatedValueRecord(SPCCalculatedValueRecord.SPC_TOTAL_DEFECTS_CALC,defaultNumberDefectsString);
 		calculatedValues.Add(v1);
-		v1 = new SPCCalculatedValueRecord(43,defaultNumberDefectsPerMillionString);
+		v1 = new SPCCalculatedValueRecord(SPCCalculatedValueRecord.SPC_NUMBER_DEFECTS_PER_MILLION_CALC,defaultNumberDefectsPerMillionString);
 		calculatedValues.Add(v1);
 		primaryCalculatedVariableIndex = 1;
 	}
