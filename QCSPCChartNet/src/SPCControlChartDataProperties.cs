@@ -45,7 +45,7 @@ namespace com.ixnerel.spcchartnet
                     // for VSS, the secondary R-chart is simply the matching sigma value
                     // so we can use the value of the secondary chart value record
                     // to derive the secondary chart control limit values
-                    calvaltype = 39;
+                    calvaltype = SPCCalculatedValueRecord.SPC_MEAN_N_MINUS_1_CALC;
                     // overloaded to mean sample sigma
                     if (this.processSigmaOverride)
                         rbar = this.processSigma;
@@ -64,7 +64,7 @@ namespace com.ixnerel.spcchartnet
                     // for VSS, the secondary S-chart is simply the matching sigma value
                     // so we can use the value of the secondary chart value record
                     // to derive the secondary chart control limit values
-                    calvaltype = 39;
+                    calvaltype = SPCCalculatedValueRecord.SPC_MEAN_N_MINUS_1_CALC;
                     // overloaded to mean sample sigma
                     if (this.processSigmaOverride)
                         rbar = this.processSigma;
@@ -124,7 +124,7 @@ namespace com.ixnerel.spcchartnet
         public string GetYAxisTitle(int source, int index)
         {
             string mytitle = "Mean";
-            if (source == 1)
+            if (source == SPCChartObjects.CALCULATED_VALUE_SOURCE)
             {
                 SPCCalculatedValueRecord tempcalvals = (SPCCalculatedValueRecord)this.calculatedValues[index];
                 mytitle = tempcalvals.ValueDescription;
@@ -337,12 +337,12 @@ namespace com.ixnerel.spcchartnet
                             // control limits... ie. trend
                             controlrec.controlLimitValue = mean + sigma * controlrec.limitSigmaNum;
                             controlrec.limitSigma2 = sigma;
-                            if (chartpos == 0)
+                            if (chartpos == SPCChartObjects.PRIMARY_CHART)
                             {
                                 this.processMean = mean;
                                 this.processSigma = sigma;
                             }
-                            if (chartpos == 1)
+                            if (chartpos == SPCChartObjects.SECONDARY_CHART)
                             {
                                 this.processSigma = mean;
                                 this.processSigmaSigma = sigma;
