@@ -103,8 +103,7 @@ namespace com.ixnerel.spcchartnet
 
             string stestimestamp = timestamp.ToString(this.dataLogCSV.GetTimeDateFormatString(), this.dataLogCSV.GetTimeDateFormat());
             string limitmessage = alarmevent.AlarmMessage;
-            string outstr = stestimestamp + " \n" + limitmessage + "=" + strlimitval + "\nCurrent Value=" + strcurrval;
-            notesstring = outstr;
+            notesstring = stestimestamp + " \n" + limitmessage + "=" + strlimitval + "\nCurrent Value=" + strcurrval;
             return notesstring;
         }
 
@@ -139,8 +138,7 @@ namespace com.ixnerel.spcchartnet
 
         public SPCSampledValueRecord GetSampledValueRecord(int item)
         {
-            SPCSampledValueRecord tempsampleval = (SPCSampledValueRecord)this.sampledValues[item];
-            return tempsampleval;
+            return (SPCSampledValueRecord)this.sampledValues[item];
         }
 
         public bool IsSampledValueValid(int row, int col)
@@ -193,20 +191,17 @@ namespace com.ixnerel.spcchartnet
 
         public ChartCalendar GetTimeValue(int col)
         {
-            ChartCalendar mytimestamp = timeStampValues[col];
-            return mytimestamp;
+            return timeStampValues[col];
         }
 
         public double GetBatchNumberValue(int col)
         {
-            double mygroupnumber = groupNumberValues[col];
-            return mygroupnumber;
+            return groupNumberValues[col];
         }
 
         public double GetNumberOfSamplesPerSubgroup(int col)
         {
-            double mysamplesize = this.numberSamplesPerSubgroup[col];
-            return mysamplesize;
+            return this.numberSamplesPerSubgroup[col];
         }
 
         public SPCCalculatedValueRecord GetCalculatedValueRecord(int item)
@@ -704,8 +699,7 @@ namespace com.ixnerel.spcchartnet
 
         public string GetSampleRowHeaderString(int item)
         {
-            string h = this.sampleRowHeaderStrings[item];
-            return h;
+            return this.sampleRowHeaderStrings[item];
         }
 
         public void SetSampleRowHeaderString(int item, string s)
