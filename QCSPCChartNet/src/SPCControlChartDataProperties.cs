@@ -101,9 +101,9 @@ namespace com.ixnerel.spcchartnet
 
             string strlimitval = ChartSupport.NumToString(limitvalue, 1, ndecimals, "");
 
-            string stestimestamp = timestamp.ToString(this.dataLogCSV.GetTimeDateFormatString(), this.dataLogCSV.GetTimeDateFormat());
+            string strtimestamp = timestamp.ToString(this.dataLogCSV.GetTimeDateFormatString(), this.dataLogCSV.GetTimeDateFormat());
             string limitmessage = alarmevent.AlarmMessage;
-            notesstring = stestimestamp + " \n" + limitmessage + "=" + strlimitval + "\nCurrent Value=" + strcurrval;
+            notesstring = strtimestamp + " \n" + limitmessage + "=" + strlimitval + "\nCurrent Value=" + strcurrval;
             return notesstring;
         }
 
@@ -227,22 +227,22 @@ namespace com.ixnerel.spcchartnet
 
         public SPCProcessCapabilityRecord GetProcessCapabilityRecord(int item)
         {
-            SPCProcessCapabilityRecord tempcalcvals = null;
+            SPCProcessCapabilityRecord pcrec = null;
 
             if (this.processCapabilityValues.Count > item)
-                tempcalcvals = (SPCProcessCapabilityRecord)this.processCapabilityValues[item];
-            return tempcalcvals;
+                pcrec = (SPCProcessCapabilityRecord)this.processCapabilityValues[item];
+            return pcrec;
         }
 
         public double GetProcessCapabilityValue(int row, int column)
         {
             double value = 0;
-            SPCProcessCapabilityRecord tempcalcvals = null;
+            SPCProcessCapabilityRecord pcrec = null;
             if (this.processCapabilityValues.Count > row)
             {
-                tempcalcvals = (SPCProcessCapabilityRecord)this.processCapabilityValues[row];
-                if (tempcalcvals.ValidValueFlags[column])
-                    value = tempcalcvals.currentValues[column];
+                pcrec = (SPCProcessCapabilityRecord)this.processCapabilityValues[row];
+                if (pcrec.ValidValueFlags[column])
+                    value = pcrec.currentValues[column];
                 else value=double.MaxValue;
             }
             return value;
