@@ -121,25 +121,25 @@ namespace com.ixnerel.spcchartnet
                 {
                     switch (item)
                     {
-                        case (int)SPCCalculatedValueRecord.SPC_MEAN_CALC:
+                        case SPCCalculatedValueRecord.SPC_MEAN_CALC:
                             value = SPCArrayStatistics.GetMean(plotdata);
                             break;
-                        case (int)SPCCalculatedValueRecord.SPC_MIN_CALC:
+                        case SPCCalculatedValueRecord.SPC_MIN_CALC:
                             value = ChartSupport.GetMinimum(plotdata);
                             break;
-                        case (int)SPCCalculatedValueRecord.SPC_MAX_CALC:
+                        case SPCCalculatedValueRecord.SPC_MAX_CALC:
                             value = ChartSupport.GetMaximum(plotdata);
                             break;
-                        case (int)SPCCalculatedValueRecord.SPC_RANGE_CALC:
+                        case SPCCalculatedValueRecord.SPC_RANGE_CALC:
                             value = SPCArrayStatistics.GetRange(plotdata);
                             break;
-                        case (int)SPCCalculatedValueRecord.SPC_STD_DEVIATION_CALC:
+                        case SPCCalculatedValueRecord.SPC_STD_DEVIATION_CALC:
                             value = SPCArrayStatistics.GetStandardDeviation(plotdata);
                             break;
-                        case (int)SPCCalculatedValueRecord.SPC_MEDIAN_CALC:
+                        case SPCCalculatedValueRecord.SPC_MEDIAN_CALC:
                             value = SPCArrayStatistics.GetMedian(plotdata);
                             break;
-                        case (int)SPCCalculatedValueRecord.SPC_VARIANCE_CALC:
+                        case SPCCalculatedValueRecord.SPC_VARIANCE_CALC:
                             value = SPCArrayStatistics.GetVariance(plotdata);
                             break;
                     }
@@ -196,7 +196,7 @@ namespace com.ixnerel.spcchartnet
         public double GetHistoryStatistic(int item, int numintervals)
         {
             double value = 0.0;
-            if (item <= (int)SPCProcessCapabilityRecord.SPC_PPK_CALC || item >= 101)
+            if (item <= SPCProcessCapabilityRecord.SPC_PPK_CALC || item >= 101)
                 value = GetHistoryPPIStatistic(item, numintervals);
             else if (item < 101)
                 value = GetHistoryCalculatedValueStatistic(item, numintervals);
