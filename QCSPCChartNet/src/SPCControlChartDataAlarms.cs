@@ -196,9 +196,9 @@ namespace com.ixnerel.spcchartnet
         public double GetHistoryStatistic(int item, int numintervals)
         {
             double value = 0.0;
-            if (item <= SPCProcessCapabilityRecord.SPC_PPK_CALC || item >= 101)
+            if (item <= SPCProcessCapabilityRecord.SPC_PPK_CALC || item >= SPCProcessCapabilityRecord.SPC_PPM_LSL_OBS_CALC)
                 value = GetHistoryPPIStatistic(item, numintervals);
-            else if (item < 101)
+            else if (item < SPCProcessCapabilityRecord.SPC_PPM_LSL_OBS_CALC)
                 value = GetHistoryCalculatedValueStatistic(item, numintervals);
             return value;
 
