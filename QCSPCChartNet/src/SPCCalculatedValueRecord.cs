@@ -250,13 +250,13 @@ public class SPCCalculatedValueRecord : ChartObj
 
         if (calculatedValues.Length <= 0) return 0;
 
-        indx = (int)(calculatedValues.Length - 1);
+        indx = calculatedValues.Length - 1;
 
-        calculatedValues.Delete((int) indx);
+        calculatedValues.Delete(indx);
 
-        validValueFlags.Delete((int) indx);
+        validValueFlags.Delete(indx);
 
-        if (indx < samplesPerGroup.Length) samplesPerGroup.Delete((int) indx);
+        if (indx < samplesPerGroup.Length) samplesPerGroup.Delete(indx);
 
         calculatedValue = indx > 0 ? calculatedValues[indx - 1] : 0;
 
