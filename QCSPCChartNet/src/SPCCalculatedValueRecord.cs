@@ -655,9 +655,9 @@ public class SPCCalculatedValueRecord : ChartObj
                         totalsize += samplesPerGroup[i];
                     }
 
-                    double totalsizeinverse = totalsize;
+                    double divisor = totalsize;
 
-                    if (totalsizeinverse != 0) value = weightedsum / totalsizeinverse;
+                    if (divisor != 0) value = weightedsum / divisor;
                     else value = 0;
                 }
                 break;
@@ -685,9 +685,9 @@ public class SPCCalculatedValueRecord : ChartObj
                         totalsize += samplesPerGroup[i];
                     }
 
-                    double totalsizeinverse = totalsize;
+                    double divisor = totalsize;
 
-                    if (totalsizeinverse != 0) value = weightedsum / totalsizeinverse;
+                    if (divisor != 0) value = weightedsum / divisor;
                     else value = 0;
                 }
                 break;
