@@ -71,7 +71,7 @@ namespace com.ixnerel.spcchartnet
 			double Stdevw, Average;
 			double Pcapu; 
 			double sigma;
-			double control_constant=SPCControlParameters.GetSPCControlParameter(samplesize,2);
+			double control_constant=SPCControlParameters.GetSPCControlParameter(samplesize,SPCControlParameters.SPC_d2);
 			int sigma_index=SPCCalculatedValueRecord.SPC_MEAN_CALC;
 
 			if(calculatedValueMeanSrc.IsValueValid()==false)
@@ -79,7 +79,7 @@ namespace com.ixnerel.spcchartnet
 
 			if(SPCChartBase.IsIndividualRangeChartType(spcDataVar.SPCChartType)==true)
 				// individuals chart
-				sigma_index=39;
+				sigma_index=SPCCalculatedValueRecord.SPC_MEAN_N_MINUS_1_CALC;
 
 
 			switch(calctype)
@@ -247,7 +247,7 @@ namespace com.ixnerel.spcchartnet
 		{
 			double Average;
 			double sigma;
-			double control_constant=SPCControlParameters.GetSPCControlParameter(samplesize,2);
+			double control_constant=SPCControlParameters.GetSPCControlParameter(samplesize,SPCControlParameters.SPC_d2);
 			int sigma_index=SPCCalculatedValueRecord.SPC_MEAN_CALC;
 			double [] calcValues=new double[10];
 			for(int i=0;i<calcValues.Length;i++)
@@ -255,7 +255,7 @@ namespace com.ixnerel.spcchartnet
 
 			if(SPCChartBase.IsIndividualRangeChartType(spcDataVar.SPCChartType)==true)
 				// individuals chart
-				sigma_index=39; 
+				sigma_index=SPCCalculatedValueRecord.SPC_MEAN_N_MINUS_1_CALC; 
 
 			Average=calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
 
