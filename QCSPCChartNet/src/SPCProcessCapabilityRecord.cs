@@ -237,8 +237,7 @@ namespace com.ixnerel.spcchartnet
 				}
 				totalVals+=observationSize;
 			}
-			double Pcap=(1.0e6)*((double)outOfSpecValues/(double)totalVals);
-			return Pcap;
+			return (1.0e6)*((double)outOfSpecValues/(double)totalVals);
 		}
 
 
