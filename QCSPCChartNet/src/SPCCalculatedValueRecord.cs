@@ -250,13 +250,13 @@ public class SPCCalculatedValueRecord : ChartObj
 
         if (calculatedValues.Length <= 0) return 0;
 
-        indx = (int)(calculatedValues.Length - 1);
+        indx = calculatedValues.Length - 1;
 
-        calculatedValues.Delete((int) indx);
+        calculatedValues.Delete(indx);
 
-        validValueFlags.Delete((int) indx);
+        validValueFlags.Delete(indx);
 
-        if (indx < samplesPerGroup.Length) samplesPerGroup.Delete((int) indx);
+        if (indx < samplesPerGroup.Length) samplesPerGroup.Delete(indx);
 
         calculatedValue = indx > 0 ? calculatedValues[indx - 1] : 0;
 
@@ -655,9 +655,9 @@ public class SPCCalculatedValueRecord : ChartObj
                         totalsize += samplesPerGroup[i];
                     }
 
-                    double totalsizeinverse = totalsize;
+                    double divisor = totalsize;
 
-                    if (totalsizeinverse != 0) value = weightedsum / totalsizeinverse;
+                    if (divisor != 0) value = weightedsum / divisor;
                     else value = 0;
                 }
                 break;
@@ -685,9 +685,9 @@ public class SPCCalculatedValueRecord : ChartObj
                         totalsize += samplesPerGroup[i];
                     }
 
-                    double totalsizeinverse = totalsize;
+                    double divisor = totalsize;
 
-                    if (totalsizeinverse != 0) value = weightedsum / totalsizeinverse;
+                    if (divisor != 0) value = weightedsum / divisor;
                     else value = 0;
                 }
                 break;

@@ -45,7 +45,7 @@ namespace com.ixnerel.spcchartnet
                     // for VSS, the secondary R-chart is simply the matching sigma value
                     // so we can use the value of the secondary chart value record
                     // to derive the secondary chart control limit values
-                    calvaltype = 39;
+                    calvaltype = SPCCalculatedValueRecord.SPC_MEAN_N_MINUS_1_CALC;
                     // overloaded to mean sample sigma
                     if (this.processSigmaOverride)
                         rbar = this.processSigma;
@@ -64,7 +64,7 @@ namespace com.ixnerel.spcchartnet
                     // for VSS, the secondary S-chart is simply the matching sigma value
                     // so we can use the value of the secondary chart value record
                     // to derive the secondary chart control limit values
-                    calvaltype = 39;
+                    calvaltype = SPCCalculatedValueRecord.SPC_MEAN_N_MINUS_1_CALC;
                     // overloaded to mean sample sigma
                     if (this.processSigmaOverride)
                         rbar = this.processSigma;
@@ -101,10 +101,9 @@ namespace com.ixnerel.spcchartnet
 
             string strlimitval = ChartSupport.NumToString(limitvalue, 1, ndecimals, "");
 
-            string stestimestamp = timestamp.ToString(this.dataLogCSV.GetTimeDateFormatString(), this.dataLogCSV.GetTimeDateFormat());
+            string strtimestamp = timestamp.ToString(this.dataLogCSV.GetTimeDateFormatString(), this.dataLogCSV.GetTimeDateFormat());
             string limitmessage = alarmevent.AlarmMessage;
-            string outstr = stestimestamp + " \n" + limitmessage + "=" + strlimitval + "\nCurrent Value=" + strcurrval;
-            notesstring = outstr;
+            notesstring = strtimestamp + " \n" + limitmessage + "=" + strlimitval + "\nCurrent Value=" + strcurrval;
             return notesstring;
         }
 
@@ -124,7 +123,7 @@ namespace com.ixnerel.spcchartnet
         public string GetYAxisTitle(int source, int index)
         {
             string mytitle = "Mean";
-            if (source == 1)
+            if (source == SPCChartObjects.CALCULATED_VALUE_SOURCE)
             {
                 SPCCalculatedValueRecord tempcalvals = (SPCCalculatedValueRecord)this.calculatedValues[index];
                 mytitle = tempcalvals.ValueDescription;
@@ -139,8 +138,7 @@ namespace com.ixnerel.spcchartnet
 
         public SPCSampledValueRecord GetSampledValueRecord(int item)
         {
-            SPCSampledValueRecord tempsampleval = (SPCSampledValueRecord)this.sampledValues[item];
-            return tempsampleval;
+            return (SPCSampledValueRecord)this.sampledValues[item];
         }
 
         public bool IsSampledValueValid(int row, int col)
@@ -193,20 +191,17 @@ namespace com.ixnerel.spcchartnet
 
         public ChartCalendar GetTimeValue(int col)
         {
-            ChartCalendar mytimestamp = timeStampValues[col];
-            return mytimestamp;
+            return timeStampValues[col];
         }
 
         public double GetBatchNumberValue(int col)
         {
-            double mygroupnumber = groupNumberValues[col];
-            return mygroupnumber;
+            return groupNumberValues[col];
         }
 
         public double GetNumberOfSamplesPerSubgroup(int col)
         {
-            double mysamplesize = this.numberSamplesPerSubgroup[col];
-            return mysamplesize;
+            return this.numberSamplesPerSubgroup[col];
         }
 
         public SPCCalculatedValueRecord GetCalculatedValueRecord(int item)
@@ -232,22 +227,22 @@ namespace com.ixnerel.spcchartnet
 
         public SPCProcessCapabilityRecord GetProcessCapabilityRecord(int item)
         {
-            SPCProcessCapabilityRecord tempcalcvals = null;
+            SPCProcessCapabilityRecord pcrec = null;
 
             if (this.processCapabilityValues.Count > item)
-                tempcalcvals = (SPCProcessCapabilityRecord)this.processCapabilityValues[item];
-            return tempcalcvals;
+                pcrec = (SPCProcessCapabilityRecord)this.processCapabilityValues[item];
+            return pcrec;
         }
 
         public double GetProcessCapabilityValue(int row, int column)
         {
             double value = 0;
-            SPCProcessCapabilityRecord tempcalcvals = null;
+            SPCProcessCapabilityRecord pcrec = null;
             if (this.processCapabilityValues.Count > row)
             {
-                tempcalcvals = (SPCProcessCapabilityRecord)this.processCapabilityValues[row];
-                if (tempcalcvals.ValidValueFlags[column])
-                    value = tempcalcvals.currentValues[column];
+                pcrec = (SPCProcessCapabilityRecord)this.processCapabilityValues[row];
+                if (pcrec.ValidValueFlags[column])
+                    value = pcrec.currentValues[column];
                 else value=double.MaxValue;
             }
             return value;
@@ -337,12 +332,12 @@ namespace com.ixnerel.spcchartnet
                             // control limits... ie. trend
                             controlrec.controlLimitValue = mean + sigma * controlrec.limitSigmaNum;
                             controlrec.limitSigma2 = sigma;
-                            if (chartpos == 0)
+                            if (chartpos == SPCChartObjects.PRIMARY_CHART)
                             {
                                 this.processMean = mean;
                                 this.processSigma = sigma;
                             }
-                            if (chartpos == 1)
+                            if (chartpos == SPCChartObjects.SECONDARY_CHART)
                             {
                                 this.processSigma = mean;
                                 this.processSigmaSigma = sigma;
@@ -704,8 +699,7 @@ namespace com.ixnerel.spcchartnet
 
         public string GetSampleRowHeaderString(int item)
         {
-            string h = this.sampleRowHeaderStrings[item];
-            return h;
+            return this.sampleRowHeaderStrings[item];
         }
 
         public void SetSampleRowHeaderString(int item, string s)
