@@ -691,28 +691,28 @@ namespace com.ixnerel.spcchartnet
 			int[,] controlrulearray=SPCControlLimitRecord.GetControlRuleArray(ruleset);
 			double sigmadeviation= System.Math.Abs(controlrulearray[rulenum,4]);
 			int controllimittype=controlrulearray[rulenum,1];
-			SPCControlLimitRecord lcltype=new SPCControlLimitRecord(controller, 
+			SPCControlLimitRecord rulerecord=new SPCControlLimitRecord(controller, 
 				xbarvar, 
 				SPC_UPPER_CONTROL_LIMIT,
 				0.0, 
 				"Short", 
 				"Long Display String");
-			lcltype.SetControlRule(ruleset, rulenum,true,chartPosition);
+			rulerecord.SetControlRule(ruleset, rulenum,true,chartPosition);
 			bool displaycontrollimit=ControlRuleDisplayLineCalc(ruleset, rulenum);
 			
 			int controllimitlinetype=GetControlLimitLineType(ruleset, rulenum);
-			AddAdditionalControlLimit(lcltype,controllimitlinetype,sigmadeviation,displaycontrollimit);
+			AddAdditionalControlLimit(rulerecord,controllimitlinetype,sigmadeviation,displaycontrollimit);
 			
 			//Add phantom alarm conditions
 			int index=parentSPCChartBase.ChartData.controlLimitValues.Count;
 			if(displaycontrollimit)
 			{
-				if(lcltype.HasPhantomControlLimit())
+				if(rulerecord.HasPhantomControlLimit())
 				{
 					int controlrule=5;
 					int index2=AddControlRule(ruleset,controlrule,true)-1;
-					lcltype=parentSPCChartBase.ChartData.GetControlLimitRecord(index2);
-					lcltype.alarmEnable=false;
+					rulerecord=parentSPCChartBase.ChartData.GetControlLimitRecord(index2);
+					rulerecord.alarmEnable=false;
 				}
 			}
 			return index;
@@ -724,27 +724,27 @@ namespace com.ixnerel.spcchartnet
 			int[,] controlrulearray=SPCControlLimitRecord.GetControlRuleArray(ruleset);
 			double sigmadeviation= System.Math.Abs(controlrulearray[rulenum,4]);
 			int controllimittype=controlrulearray[rulenum,1];
-			SPCControlLimitRecord lcltype=new SPCControlLimitRecord(controller, 
+			SPCControlLimitRecord rulerecord=new SPCControlLimitRecord(controller, 
 				xbarvar, 
 				SPC_UPPER_CONTROL_LIMIT,
 				0.0, 
 				"Short", 
 				"Long Display String");
-			lcltype.SetControlRule(ruleset, rulenum,true,chartPosition);
+			rulerecord.SetControlRule(ruleset, rulenum,true,chartPosition);
 			bool displaycontrollimit=ControlRuleDisplayLineCalc(ruleset, rulenum)&displaylimitline;
 			int controllimitlinetype=GetControlLimitLineType(ruleset, rulenum);
-			AddAdditionalControlLimit(lcltype,controllimitlinetype,sigmadeviation,displaylimitline);
+			AddAdditionalControlLimit(rulerecord,controllimitlinetype,sigmadeviation,displaylimitline);
 
 			//Add phantom alarm conditions
 			int index=parentSPCChartBase.ChartData.controlLimitValues.Count;
 			if(displaycontrollimit)
 			{
-				if(lcltype.HasPhantomControlLimit())
+				if(rulerecord.HasPhantomControlLimit())
 				{
 					int controlrule=5;
 					int index2=AddControlRule(ruleset,controlrule,true)-1;
-					lcltype=parentSPCChartBase.ChartData.GetControlLimitRecord(index2);
-					lcltype.alarmEnable=false;
+					rulerecord=parentSPCChartBase.ChartData.GetControlLimitRecord(index2);
+					rulerecord.alarmEnable=false;
 				}
 			}
 			return index;
@@ -780,38 +780,38 @@ namespace com.ixnerel.spcchartnet
 		{
 			SPCControlChartData controller=parentSPCChartBase.ChartData;
 			SPCCalculatedValueRecord xbarvar=(SPCCalculatedValueRecord) controller.calculatedValues[chartValueIndex];
-			SPCControlLimitRecord lcltype=new SPCControlLimitRecord(controller, 
+			SPCControlLimitRecord rulerecord=new SPCControlLimitRecord(controller, 
 				xbarvar, 
 				SPC_LOWER_CONTROL_LIMIT,
 				0.0, 
 				"Short", 
 				"Long Display String");
-			lcltype.SetCustomRuleParameters(m,n);
-			lcltype.spcRuleTemplate=template;
-			lcltype.LimitSigmaNum=lcltype.LimitSigma=sigmavalue;
-			lcltype.AssignLimitPropertiesBasedOnTemplate(template);
-			lcltype.BuildTemplateStrings(chartPosition);
+			rulerecord.SetCustomRuleParameters(m,n);
+			rulerecord.spcRuleTemplate=template;
+			rulerecord.LimitSigmaNum=rulerecord.LimitSigma=sigmavalue;
+			rulerecord.AssignLimitPropertiesBasedOnTemplate(template);
+			rulerecord.BuildTemplateStrings(chartPosition);
 			int controllimitlinetype=MapSigmaValueToLimitType(template, sigmavalue);
-			AddAdditionalControlLimit(lcltype,controllimitlinetype,sigmavalue,displaylimitline);
+			AddAdditionalControlLimit(rulerecord,controllimitlinetype,sigmavalue,displaylimitline);
 			int index=parentSPCChartBase.ChartData.controlLimitValues.Count;
 			if(displaylimitline)
 			{
-				if(lcltype.HasPhantomControlLimit())
+				if(rulerecord.HasPhantomControlLimit())
 				{
-					lcltype=new SPCControlLimitRecord(controller, 
+					rulerecord=new SPCControlLimitRecord(controller, 
 						xbarvar, 
 						SPC_LOWER_CONTROL_LIMIT,
 						0.0, 
 						"Short", 
 						"Long Display String");
-					lcltype.SetCustomRuleParameters(1,1);
-					lcltype.spcRuleTemplate=1;
-					lcltype.LimitSigmaNum=lcltype.LimitSigma=sigmavalue;
-					lcltype.AssignLimitPropertiesBasedOnTemplate(template);
-					lcltype.BuildTemplateStrings(chartPosition);
+					rulerecord.SetCustomRuleParameters(1,1);
+					rulerecord.spcRuleTemplate=1;
+					rulerecord.LimitSigmaNum=rulerecord.LimitSigma=sigmavalue;
+					rulerecord.AssignLimitPropertiesBasedOnTemplate(template);
+					rulerecord.BuildTemplateStrings(chartPosition);
 					controllimitlinetype=MapSigmaValueToLimitType(template, sigmavalue)-1;
-					AddAdditionalControlLimit(lcltype,controllimitlinetype,sigmavalue,displaylimitline);
-					lcltype.alarmEnable=false;
+					AddAdditionalControlLimit(rulerecord,controllimitlinetype,sigmavalue,displaylimitline);
+					rulerecord.alarmEnable=false;
 				}
 			}
 			return index;
