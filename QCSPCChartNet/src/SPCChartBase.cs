@@ -3307,7 +3307,7 @@ namespace com.ixnerel.spcchartnet
         /// <summary>
         /// Build based string sprites that can be toggled on and off using the sprite "sticky" sprite.
         /// </summary>
-        internal void InitStringToggle(ToggleTextButton toggle, ChartLabel labtemplate, string idx)
+        internal void InitStringToggle(ToggleTextButton toggle, ChartLabel labtemplate, string buttontext)
         {
             if (labtemplate == null) return;
             Size buttonSize = defaultControlButtonSize;
@@ -3322,7 +3322,7 @@ namespace com.ixnerel.spcchartnet
             toggle.GetButtonStringLabel().YJust = 0;
             toggle.GetButtonStringLabel().SetTextBoxMode(true);
             toggle.GetButtonStringLabel().SetTextBoxColor(Color.Black);
-            toggle.SetString(idx);
+            toggle.SetString(buttontext);
             toggle.GetButtonStringLabel().InflateTextBoxDev = 1;
             toggle.SetChartObjComponent(this);
             toggle.Click -= enableOptionToggleButton_Click;
