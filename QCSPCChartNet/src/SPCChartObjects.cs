@@ -2906,10 +2906,10 @@ namespace com.ixnerel.spcchartnet
 				limittype=SPC_LOWER_CONTROL_LIMIT;
 			if(limtype==SPC_UPPER_SPEC_LIMIT)
 				limittype=SPC_UPPER_CONTROL_LIMIT;
-			SPCControlLimitRecord num=new SPCControlLimitRecord(parentSPCChartBase.ChartData, sourcevar,limittype,value,displaystring, displaystring);
-			num.IsSigmaBasedLimit=false;
-			int limindex=AddAdditionalControlLimit(num,limtype,1.0,addline);
-			SPCControlPlotObjectData controllimitdata=num.spcPlotObjectData;
+			SPCControlLimitRecord limitrecord=new SPCControlLimitRecord(parentSPCChartBase.ChartData, sourcevar,limittype,value,displaystring, displaystring);
+			limitrecord.IsSigmaBasedLimit=false;
+			int limindex=AddAdditionalControlLimit(limitrecord,limtype,1.0,addline);
+			SPCControlPlotObjectData controllimitdata=limitrecord.spcPlotObjectData;
 			controllimitdata.LinePlot.ChartObjAttributes=attrib;
 			return controllimitdata;
 		}
@@ -2923,20 +2923,20 @@ namespace com.ixnerel.spcchartnet
 			SPCControlChartData data=parentSPCChartBase.ChartData;
 			
 			SPCProcessCapabilityRecord pcsource=(SPCProcessCapabilityRecord) data.processCapabilityValues[pcindex];
-			SPCControlLimitRecord num=new SPCControlLimitRecord(parentSPCChartBase.ChartData, pcsource,limittype,value,displaystring, displaystring);
-			num.IsSigmaBasedLimit=false;
-			int limindex=AddAdditionalControlLimit(num,limtype,1.0,false);
-			SPCControlPlotObjectData controllimitdata=num.spcPlotObjectData;
+			SPCControlLimitRecord limitrecord=new SPCControlLimitRecord(parentSPCChartBase.ChartData, pcsource,limittype,value,displaystring, displaystring);
+			limitrecord.IsSigmaBasedLimit=false;
+			int limindex=AddAdditionalControlLimit(limitrecord,limtype,1.0,false);
+			SPCControlPlotObjectData controllimitdata=limitrecord.spcPlotObjectData;
 			controllimitdata.LinePlot.ChartObjAttributes=attrib;
 			return controllimitdata;
 		}
 		public SPCControlPlotObjectData AddSpecLimit(int speclimittype, double value, string displaystring,  ChartAttribute attrib)
 		{
 			int limittype=(speclimittype==SPC_LOWER_SPEC_LIMIT) ? SPC_LOWER_CONTROL_LIMIT:SPC_UPPER_CONTROL_LIMIT;
-			SPCControlLimitRecord num=new SPCControlLimitRecord(parentSPCChartBase.ChartData, limittype,value,displaystring, displaystring);
-			num.IsSigmaBasedLimit=false;
-			int limindex=AddAdditionalControlLimit(num,speclimittype,1.0);
-			SPCControlPlotObjectData controllimitdata=num.spcPlotObjectData;
+			SPCControlLimitRecord limitrecord=new SPCControlLimitRecord(parentSPCChartBase.ChartData, limittype,value,displaystring, displaystring);
+			limitrecord.IsSigmaBasedLimit=false;
+			int limindex=AddAdditionalControlLimit(limitrecord,speclimittype,1.0);
+			SPCControlPlotObjectData controllimitdata=limitrecord.spcPlotObjectData;
 			controllimitdata.LinePlot.ChartObjAttributes=attrib;
 			return controllimitdata;
 		}
@@ -2944,12 +2944,12 @@ namespace com.ixnerel.spcchartnet
 		public SPCControlPlotObjectData EnableGrandMeanPlot(string displaystring,  ChartAttribute attrib,bool enablelabel)
 		{
 			plotGrandMean=true;
-			SPCControlLimitRecord num=new SPCControlLimitRecord(parentSPCChartBase.ChartData, SPCControlLimitRecord.SPC_NOTA_LIMIT ,0.0,displaystring, displaystring);
-			grandMeanData=new SPCControlPlotObjectData(this,num,SPC_CONTROL_TARGET,3);
+			SPCControlLimitRecord limitrecord=new SPCControlLimitRecord(parentSPCChartBase.ChartData, SPCControlLimitRecord.SPC_NOTA_LIMIT ,0.0,displaystring, displaystring);
+			grandMeanData=new SPCControlPlotObjectData(this,limitrecord,SPC_CONTROL_TARGET,3);
 			grandMeanData.LabelFont=controlLimitLabelFont;
 			grandMeanData.labelLimit=enablelabel;
-			num.SPCChartObject=this;
-			num.spcPlotObjectData=grandMeanData;
+			limitrecord.SPCChartObject=this;
+			limitrecord.spcPlotObjectData=grandMeanData;
 			grandMeanData.plotLineAttrib=attrib;
 			return grandMeanData;
 		}
