@@ -86,6 +86,7 @@ namespace com.ixnerel.spcchartnet
                     NotesLabel al = (NotesLabel)alarmList[l];
                     if (al.CheckIntersection(loc, nearestpoint))
                     {
+						if(TempGraphics != null) TempGraphics.Dispose();
 						TempGraphics = ChartObjComponent.CreateGraphics ();
 						selectedObj = al;
 						alarmStringTextBox.Visible = true;

@@ -476,7 +476,7 @@ namespace com.ixnerel.spcchartnet
 									{
 										ylimtext = (NumericLabel) limitValueLabelTemplate.Clone();
 										ylimtext.InitChartText(CoordinateSystem, limitValueLabelTemplate.TextFont, "",
-											xvalue, CoordinateSystem.ScaleMaxX, 1, 1, 0, 0.0);
+											CoordinateSystem.ScaleMaxX, xvalue, 1, 1, 0, 0.0);
 										ylimtext.XJust = 1;
 										ylimtext.NumericValue = xvalue;
 										ylimtext.NumericFormat = 1;

@@ -91,6 +91,7 @@ namespace com.ixnerel.spcchartnet
                     {
                         NotesLabel lbl = (NotesLabel) notesList[k];
                         if(lbl.CheckIntersection(a, n)) {
+                            if (TempGraphics != null) TempGraphics.Dispose();
                             TempGraphics = ChartObjComponent.CreateGraphics();
                             selectedObj = lbl;
                             notesRichTextBox.Visible = true;

@@ -110,7 +110,7 @@ public class ProbabilityAxis : com.ixnerel.chart2dnet.Axis
     /// </summary>
     public void InitProbabilityAxis(ProbabilityCoordinates transform, int axtype, bool axisinversion)
       {
-        ProbabilityCoordinates coords = (ProbabilityCoordinates) transform.Clone();
+        ProbabilityCoordinates coords = (ProbabilityCoordinates) transform?.Clone();
 
         this.InitDefaults();
 
@@ -155,7 +155,7 @@ public class ProbabilityAxis : com.ixnerel.chart2dnet.Axis
     /// <param name="axisinversion"> Whether or not the axis is inverted. </param>
     public ProbabilityAxis(ProbabilityCoordinates transform, int axtype, bool axisinversion)
     {
-        ProbabilityCoordinates coords = (ProbabilityCoordinates) transform.Clone();
+        ProbabilityCoordinates coords = (ProbabilityCoordinates) transform?.Clone();
 
         this.InitDefaults();
 

@@ -113,7 +113,7 @@ namespace com.ixnerel.spcchartnet
 			// create chart objects 
 			// initializes with all defaults
 			graphBackground = new Background( coordinateSystem, 0, Color.White);
-			plotBackground = new Background( coordinateSystem, 0, Color.White);
+			plotBackground = new Background( coordinateSystem, 1, Color.White);
 
 			
 			xAxis = new LinearAxis(coordinateSystem,LinearAxis.X_AXIS);
@@ -254,8 +254,9 @@ namespace com.ixnerel.spcchartnet
 
             // Pad the min and max X values to create white space at both ends
             // of the chart
-            minX -= ((maxX - minX) * autoScaleAdjustPercent);
-            maxX += ((maxX - minX) * autoScaleAdjustPercent);
+            double xpad = (maxX - minX) * autoScaleAdjustPercent;
+            minX -= xpad;
+            maxX += xpad;
 
             coordinateSystem.AutoScale(probabilityDataset, 2, 2);
 

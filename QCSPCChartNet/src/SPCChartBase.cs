@@ -3562,7 +3562,7 @@ namespace com.ixnerel.spcchartnet
                     break;
                 case SPCChartBase.ZOOM_OPTION:
                     this.enableZoom = !this.enableZoom;
-                    this.adjEnableScrollBar = !enableZoom;
+                    this.adjEnableScrollBar = this.enableScrollBar && !enableZoom;
                     if (zoomController != null)
                         zoomController.ZoomButtonPressed(this.enableZoom);
                     break;

@@ -733,7 +733,7 @@ namespace com.ixnerel.spcchartnet
 			rulerecord.SetControlRule(ruleset, rulenum,true,chartPosition);
 			bool displaycontrollimit=ControlRuleDisplayLineCalc(ruleset, rulenum)&displaylimitline;
 			int controllimitlinetype=GetControlLimitLineType(ruleset, rulenum);
-			AddAdditionalControlLimit(rulerecord,controllimitlinetype,sigmadeviation,displaylimitline);
+			AddAdditionalControlLimit(rulerecord,controllimitlinetype,sigmadeviation,displaycontrollimit);
 
 			//Add phantom alarm conditions
 			int index=parentSPCChartBase.ChartData.controlLimitValues.Count;

@@ -166,8 +166,8 @@ namespace com.ixnerel.spcchartnet
 		{
 			if (!dragging)
 				return;
-			dragging = false;
 			OnMouseMove(mouseevent);
+			dragging = false;
 			UpdateZoomScale();
 			spcChart.RebuildChartUsingCurrentData();
 		}

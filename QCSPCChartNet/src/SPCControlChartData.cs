@@ -640,7 +640,7 @@ namespace com.ixnerel.spcchartnet
 		{
 		double [] vec = v.GetColumn(j);
 		DoubleArray dvec = new DoubleArray(vec);
-			AddNewSampleRecord(time[j],dvec);
+			AddNewSampleRecord(bn[j],time[j],dvec);
 		}
 	}
 

@@ -489,8 +489,8 @@ namespace com.ixnerel.spcchartnet
 			InitDefaults() ;
 			controlLimitType = parametertype ;
 			controlLimitValue = alarmlimitvalue ;
-			limitSigma2 = limitSigmaNum = sigma ;
 			SetRuleParameters(0, parametertype) ;
+			limitSigma2 = limitSigmaNum = sigma ;
 		}
 		
 
@@ -2635,7 +2635,7 @@ namespace com.ixnerel.spcchartnet
 		public int Delete()
 		{
 			int numvalues = controlLimitValues.Length -1;
-			controlLimitValue = (controlLimitValues)[numvalues - 1] ;
+			if (numvalues > 0) controlLimitValue = (controlLimitValues)[numvalues - 1] ;
 			controlLimitValues.Delete(numvalues);
 			return numvalues; 
 		}

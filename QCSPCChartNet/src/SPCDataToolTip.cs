@@ -27,6 +27,7 @@ namespace com.ixnerel.spcchartnet
       this.enableCategoryValues=source.enableCategoryValues;
       this.enableCalculatedValues=source.enableCalculatedValues;
       this.enableProcessCapabilityValues=source.enableProcessCapabilityValues;
+      this.enableNotesString=source.enableNotesString;
       this.chartData=source.chartData;
       }
       }

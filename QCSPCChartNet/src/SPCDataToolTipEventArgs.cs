@@ -31,6 +31,9 @@ namespace com.ixnerel.spcchartnet
       if(source!=null){
       this.sampleValues=source.sampleValues;
       this.sampleIndex=source.sampleIndex;
+      this.timeStamp=source.timeStamp;
+      this.clickedValue=source.clickedValue;
+      this.clickedChart=source.clickedChart;
       }
       }
     #region Class Variable Accessors

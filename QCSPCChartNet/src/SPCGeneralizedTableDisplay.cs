@@ -154,12 +154,14 @@ namespace com.ixnerel.spcchartnet
                 timeLabelFont = source.timeLabelFont;
                 sampleLabelFont = source.sampleLabelFont;
                 calculatedLabelFont = source.calculatedLabelFont;
+                processCapabilityLabelFont = source.processCapabilityLabelFont;
                 stringLabelFont = source.stringLabelFont;
                 notesLabelFont = source.notesLabelFont;
 
                 backgroundColor2 = source.backgroundColor2;
                 backgroundColor1 = source.backgroundColor1;
                 backgroundLineWidth = source.backgroundLineWidth;
+                tableBackgroundMode = source.tableBackgroundMode;
                                                                    
             }
         }
@@ -335,6 +337,7 @@ namespace com.ixnerel.spcchartnet
             {
                 var colwidth = spacing / 2.0;
                 var cellAttrib = new ChartAttribute(backgroundColor2, 1.0, DashStyle.Solid, backgroundColor1);
+                AddHorizontalBar(xposition - colwidth, currentRowPosition - textRowSpacing, currentColumnPosition - colwidth, currentRowPosition, cellAttrib);
             }
 
             chartVu.AddChartObject(stringlabel);

@@ -78,6 +78,8 @@ namespace com.ixnerel.spcchartnet
 				{
 					if(i<sampledValues.Length)
 						sampledValues[i]=value[i];
+					else
+						sampledValues.Add(value[i]);
 				}
 			}
 		}

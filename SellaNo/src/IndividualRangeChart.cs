@@ -37,7 +37,7 @@ public void InitializeChart()
 {
 // build the chart graphics that have been prepared The chart must be completely specified
 // before calling this function.
-InitializeComponent();
+if (components == null) InitializeComponent();
 InitSPCTimeVariableControlChart(charttype, numsamplespersubgroup, numdatapointsinview, sampleincrement);
 // overide some settings to give more more room table while we change to a centered layout
 GraphStartPosX= 0.125; // move chart to left a little. There is a lot of room on the right side.

@@ -26,6 +26,24 @@ namespace QCSPCChartNet.Tests
 		}
 
 		[Fact]
+		public void LimitConstructedWithASigmaKeepsIt()
+		{
+			SPCControlLimitRecord r = new SPCControlLimitRecord(SPCControlLimitRecord.SPC_GREATERTHAN_LIMIT, 5.0, 2.0);
+			Assert.Equal(2.0, r.LimitSigmaNum, 9);
+			Assert.Equal(2.0, r.LimitSigma2, 9);
+		}
+
+		[Fact]
+		public void ControlRuleThatTheRuleTableDrawsNoLineForAddsAHiddenLine()
+		{
+			SPCTimeVariableControlChart chart = Chart(SPCControlChartData.MEAN_RANGE_CHART);
+			// WECO rule 7: 8 in a row below the center line, a rule with no line of its own
+			chart.PrimaryChart.AddControlRule(SPCControlLimitRecord.WECO_RULES, 7, true);
+			SPCControlPlotObjectData data = chart.PrimaryChart.GetControlLimitData(chart.PrimaryChart.ControlLimitData.Count - 1);
+			Assert.Equal(SPCChartObjects.CONTROL_LINE_NOTVISIBLE, data.limitMode);
+		}
+
+		[Fact]
 		public void CheckAlarmOfWholeListTestsTheLatestCalculatedValue()
 		{
 			SPCTimeVariableControlChart chart = Chart(SPCControlChartData.MEAN_RANGE_CHART);

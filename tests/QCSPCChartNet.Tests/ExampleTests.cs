@@ -121,6 +121,18 @@ namespace QCSPCChartNet.Tests
 		}
 
 		[Fact]
+		public void IndividualRangeChartKeepsItsDesignerContainerWhenInitializedAgain()
+		{
+			using (IndividualRangeChart chart = new IndividualRangeChart())
+			{
+				FieldInfo components = typeof(IndividualRangeChart).GetField("components", BindingFlags.NonPublic | BindingFlags.Instance);
+				object first = components.GetValue(chart);
+				chart.InitializeChart();
+				Assert.Same(first, components.GetValue(chart));
+			}
+		}
+
+		[Fact]
 		public void MedianRangeChartKeepsItsFixedLimitsAndComputesMedians()
 		{
 			SPCControlChartData d = Show<MedianRangeChart>().ChartData;

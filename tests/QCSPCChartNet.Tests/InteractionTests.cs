@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
@@ -128,6 +129,23 @@ namespace QCSPCChartNet.Tests
 		}
 
 		[Fact]
+		public void AlarmStatusToolTipPressedAgainReleasesItsFirstGraphics()
+		{
+			using (Form form = new Form())
+			{
+				SPCTimeVariableControlChart chart = ShownChart(form);
+				AlarmStatusToolTip alarms = chart.ChartData.AlarmStatusToolTips;
+				alarms.ToolTipMode = AlarmStatusToolTip.MOUSEDOWN_TOOLTIP;
+				Rectangle2D box = ((NotesLabel)alarms.AlarmList[4]).BoundingBoxRect;
+				MouseDown(chart, box.X + box.Width / 2, box.Y + box.Height / 2);
+				Graphics first = alarms.TempGraphics;
+				MouseDown(chart, box.X + box.Width / 2, box.Y + box.Height / 2);
+				Assert.NotSame(first, alarms.TempGraphics);
+				Assert.Throws<ArgumentException>(() => first.DpiX);
+			}
+		}
+
+		[Fact]
 		public void ToggleButtonSwitchesItsTableRowsOff()
 		{
 			using (Form form = new Form())
@@ -196,9 +214,32 @@ namespace QCSPCChartNet.Tests
 				Assert.InRange(chart.PrimaryChart.PEventTransform1.ScaleStartX, 60, 61);
 				Assert.InRange(chart.SecondaryChart.PEventTransform1.ScaleStopX, 90, 91);
 				Paint(chart);
+				// the button is released past the last move: the release point ends the range
+				from = overview.PhysToDevice(20.5, y);
+				Mouse(chart, "OnMouseDown", from.X, from.Y);
+				Mouse(chart, "OnMouseMove", to.X, to.Y);
+				to = overview.PhysToDevice(40.5, y);
+				Mouse(chart, "OnMouseUp", to.X, to.Y);
+				Assert.InRange(chart.PrimaryChart.PEventTransform1.ScaleStopX, 40, 41);
+				Paint(chart);
 				Click(chart, SPCChartStrings.SPCStringEnum.zoomToggle);
 				Assert.True(chart.HScrollBar1.Visible);
 				Assert.DoesNotContain(zoom.zoomPlot, chart.GetChartObjectsArrayList().ToArray());
+			}
+		}
+
+		[Fact]
+		public void ZoomToggledOffLeavesADisabledScrollbarOff()
+		{
+			using (Form form = new Form())
+			{
+				SPCTimeVariableControlChart chart = ShownChart(form, true);
+				chart.EnableScrollBar = false;
+				chart.RebuildChartUsingCurrentData();
+				Paint(chart);
+				Click(chart, SPCChartStrings.SPCStringEnum.zoomToggle);
+				Click(chart, SPCChartStrings.SPCStringEnum.zoomToggle);
+				Assert.False(chart.HScrollBar1.Visible);
 			}
 		}
 

@@ -135,5 +135,23 @@ namespace QCSPCChartNet.Tests
 			Assert.Equal(new double[] { 2, 3, 1 }, new double[] { bins.GetYDataValue(0, 0), bins.GetYDataValue(0, 1), bins.GetYDataValue(0, 2) });
 			Assert.Equal(15.0, bins.GetXDataValue(1), 9);
 		}
+
+		[Fact]
+		public void HorizontalFrequencyHistogramLabelsALimitAtTheEndOfItsLine()
+		{
+			FrequencyHistogramChart histogram = new FrequencyHistogramChart();
+			histogram.InitFrequencyHistogram(new double[] { 0, 10, 20, 30 }, new double[] { 1, 5, 12, 15, 19, 25 });
+			histogram.ChartOrientation = ChartObj.HORIZONTAL;
+			histogram.LimitValueLabelTemplate = new NumericLabel();
+			histogram.AddFrequencyHistogramControlLine(22.0, new ChartAttribute(System.Drawing.Color.Red, 1, System.Drawing.Drawing2D.DashStyle.Solid));
+			histogram.BuildChart();
+			NumericLabel label = null;
+			foreach (object o in histogram.GetChartObjectsArrayList())
+				if (o is NumericLabel && ((NumericLabel)o).NumericValue == 22.0)
+					label = (NumericLabel)o;
+			Point2D at = label.GetLocation(ChartObj.PHYS_POS);
+			Assert.Equal(histogram.CoordinateSystem.ScaleMaxX, at.X, 9);
+			Assert.Equal(22.0, at.Y, 9);
+		}
 	}
 }

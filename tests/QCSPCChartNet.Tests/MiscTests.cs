@@ -106,6 +106,51 @@ namespace QCSPCChartNet.Tests
 		}
 
 		[Fact]
+		public void CopiesKeepTheSettingsOfTheSource()
+		{
+			SPCDataToolTip tip = new SPCDataToolTip();
+			tip.EnableNotesString = true;
+			Assert.True(((SPCDataToolTip)tip.Clone()).EnableNotesString);
+
+			SPCDataToolTipEventArgs args = new SPCDataToolTipEventArgs(null, new DateTime(2020, 1, 2), 3);
+			args.ClickedValue = 4.5;
+			args.ClickedChart = 1;
+			SPCDataToolTipEventArgs copy = new SPCDataToolTipEventArgs();
+			copy.Copy(args);
+			Assert.Equal(new object[] { args.TimeStamp, 4.5, 1 }, new object[] { copy.TimeStamp, copy.ClickedValue, copy.ClickedChart });
+
+			SPCGeneralizedTableDisplay table = new SPCGeneralizedTableDisplay();
+			Font font = new Font(FontFamily.GenericSerif, 12);
+			table.ProcessCapabilityLabelFont = font;
+			table.TableBackgroundMode = SPCGeneralizedTableDisplay.TABLE_SINGLE_COLOR_BACKGROUND_GRIDCELL;
+			SPCGeneralizedTableDisplay tablecopy = (SPCGeneralizedTableDisplay)table.Clone();
+			Assert.Same(font, tablecopy.ProcessCapabilityLabelFont);
+			Assert.Equal(SPCGeneralizedTableDisplay.TABLE_SINGLE_COLOR_BACKGROUND_GRIDCELL, tablecopy.TableBackgroundMode);
+		}
+
+		[Fact]
+		public void GridCellTableOutlinesStringCellsLikeTheOthers()
+		{
+			using (ChartView view = new ChartView())
+			{
+				SPCGeneralizedTableDisplay table = new SPCGeneralizedTableDisplay(view);
+				table.TableBackgroundMode = SPCGeneralizedTableDisplay.TABLE_SINGLE_COLOR_BACKGROUND_GRIDCELL;
+				int before = view.GetChartObjectsArrayList().Count;
+				table.AddStringItem("a", 0.1);
+				Assert.Equal(2, view.GetChartObjectsArrayList().Count - before);
+				Assert.IsType<ChartShape>(view.GetChartObjectsArrayList()[before]);
+			}
+		}
+
+		[Fact]
+		public void SampledValuesAssignedToAnEmptyRecordAreKept()
+		{
+			SPCSampledValueRecord record = new SPCSampledValueRecord("x");
+			record.SampledValues = new double[] { 1, 2, 3 };
+			Assert.Equal(new double[] { 1, 2, 3 }, record.SampledValues);
+		}
+
+		[Fact]
 		public void ChartObjectsResetPlotObjectsWithoutALimit()
 		{
 			SPCTimeVariableControlChart chart = XBarRChart();

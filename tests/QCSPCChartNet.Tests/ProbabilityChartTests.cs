@@ -1,4 +1,5 @@
 using com.ixnerel.chart2dnet;
+using com.ixnerel.spcchartnet;
 using SellaNo;
 using Xunit;
 
@@ -23,6 +24,12 @@ namespace QCSPCChartNet.Tests
 				Assert.Equal(middle.Y - low.Y, high.Y - middle.Y, 2);
 				Assert.True(high.Y < middle.Y);
 			}
+		}
+
+		[Fact]
+		public void ProbabilityAxisWithoutCoordinatesIsLeftUninitialized()
+		{
+			new ProbabilityAxis(null, ChartConstants.Y_AXIS, true).InitProbabilityAxis(null, ChartConstants.Y_AXIS, false);
 		}
 	}
 }

@@ -88,6 +88,12 @@ namespace QCSPCChartNet.Tests
 		}
 
 		[Fact]
+		public void XBarSigmaConstantForSubgroupOfTwentyThree()
+		{
+			Assert.Equal(0.633, SPCControlParameters.GetSPCControlParameter(23, SPCControlParameters.SPC_A3), 9);
+		}
+
+		[Fact]
 		public void SubgroupSizeIsClampedToTheTable()
 		{
 			Assert.Equal(SPCControlParameters.GetSPCControlParameter(2, SPCControlParameters.SPC_A2),
