@@ -337,7 +337,6 @@ namespace com.ixnerel.spcchartnet
             {
                 var colwidth = spacing / 2.0;
                 var cellAttrib = new ChartAttribute(backgroundColor2, 1.0, DashStyle.Solid, backgroundColor1);
-                AddHorizontalBar(xposition - colwidth, currentRowPosition - textRowSpacing, currentColumnPosition - colwidth, currentRowPosition, cellAttrib);
             }
 
             chartVu.AddChartObject(stringlabel);

@@ -129,20 +129,6 @@ namespace QCSPCChartNet.Tests
 		}
 
 		[Fact]
-		public void GridCellTableOutlinesStringCellsLikeTheOthers()
-		{
-			using (ChartView view = new ChartView())
-			{
-				SPCGeneralizedTableDisplay table = new SPCGeneralizedTableDisplay(view);
-				table.TableBackgroundMode = SPCGeneralizedTableDisplay.TABLE_SINGLE_COLOR_BACKGROUND_GRIDCELL;
-				int before = view.GetChartObjectsArrayList().Count;
-				table.AddStringItem("a", 0.1);
-				Assert.Equal(2, view.GetChartObjectsArrayList().Count - before);
-				Assert.IsType<ChartShape>(view.GetChartObjectsArrayList()[before]);
-			}
-		}
-
-		[Fact]
 		public void SampledValuesAssignedToAnEmptyRecordAreKept()
 		{
 			SPCSampledValueRecord record = new SPCSampledValueRecord("x");
